@@ -1,0 +1,561 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using System.ComponentModel;
+namespace CompiledAvaloniaXaml {
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public partial class bp {
+        /// <summary>
+        /// bp holds one Populate and Build pair per theme file. Populate fills a dictionary the
+        /// caller already owns. rootFragment must be a non-null ResourceDictionary: a null passes
+        /// the cast and then fails no later than the first AddDeferred. Entries are added, not set,
+        /// so a dictionary that already has one of these keys throws instead of being overwritten.
+        /// Calling Populate twice on the same dictionary fails the same way.
+        /// </summary>
+        public static void PopulateButton(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
+            // Each Populate call builds its own context, tied to one theme file. Every deferred
+            // factory added below holds on to this context, so it stays in use after the method
+            // returns. Do not share or reuse it between theme files.
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { bu.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/Button.axaml");
+            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
+            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
+            Avalonia.Controls.ResourceDictionary __resourceDictionary01;
+            var __dict = (__resourceDictionary01 = (Avalonia.Controls.ResourceDictionary)rootFragment);
+            // The dictionary stays on the context's parent stack while its entries are added. Keep
+            // this push matched by the PopParent below, and add every entry between the two.
+            __avaloniaXamlIlTargetContext.PushParent(__dict);
+            // AddDeferred stores a factory, not the theme. XamlClosure_33.Build runs on the first
+            // lookup of this key, not during Populate, and it gets the target context captured
+            // here. RootObject, IntermediateRoot and the pushed parent must therefore already be
+            // set before this call.
+            __dict.AddDeferred(
+                # line 18 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/Button.axaml"
+                typeof(
+                # line 18 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/Button.axaml"
+                CustomControls.Button), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_33.Build, __avaloniaXamlIlTargetContext));
+            // The pop comes only after the last entry, which balances the PushParent above. A new
+            // entry placed after this line would be added with the dictionary no longer on the
+            // stack.
+            __avaloniaXamlIlTargetContext.PopParent();
+            // The name scope is attached only when the root is a StyledElement. For any other root
+            // this is skipped, and the scope is reachable only through the context.
+            if (__resourceDictionary01 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
+            }
+            // This runs last, after every entry is in place. Once the scope is complete it accepts
+            // no more name registrations, so nothing that registers names may follow it.
+            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
+        }
+        /// <summary>
+        /// Build is the fresh-dictionary form. Each call returns a new dictionary owned by the
+        /// caller, so it never runs into the duplicate-key failure that Populate hits on a reused
+        /// dictionary.
+        /// </summary>
+        public static Avalonia.Controls.ResourceDictionary BuildButton(System.IServiceProvider isp) {
+            var rootFragment = new Avalonia.Controls.ResourceDictionary();
+            PopulateButton(isp, rootFragment);
+            return rootFragment;
+        }
+        /// <summary>
+        /// The check box file has a single type-keyed entry. The pattern is the same as for the
+        /// button: push, add deferred, pop, then complete the name scope.
+        /// </summary>
+        public static void PopulateCheckBox(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { bv.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/CheckBox.axaml");
+            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
+            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
+            Avalonia.Controls.ResourceDictionary __resourceDictionary02;
+            var __dict = (__resourceDictionary02 = (Avalonia.Controls.ResourceDictionary)rootFragment);
+            __avaloniaXamlIlTargetContext.PushParent(__dict);
+            // This entry is keyed by the control's Type, not a string. Avalonia finds a control's
+            // default theme by the type it uses as its style key, so this key must stay the exact
+            // CustomControls type. A string with the same name would not match.
+            __dict.AddDeferred(
+                # line 31 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/CheckBox.axaml"
+                typeof(
+                # line 31 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/CheckBox.axaml"
+                CustomControls.CheckBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_35.Build, __avaloniaXamlIlTargetContext));
+            __avaloniaXamlIlTargetContext.PopParent();
+            if (__resourceDictionary02 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
+            }
+            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
+        }
+        public static Avalonia.Controls.ResourceDictionary BuildCheckBox(System.IServiceProvider isp) {
+            var rootFragment = new Avalonia.Controls.ResourceDictionary();
+            PopulateCheckBox(isp, rootFragment);
+            return rootFragment;
+        }
+        /// <summary>
+        /// The combo box file adds three entries: the type-keyed theme and two item themes under
+        /// string keys. Each entry is built only when something first looks it up.
+        /// </summary>
+        public static void PopulateComboBox(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { bw.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ComboBox.axaml");
+            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
+            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
+            Avalonia.Controls.ResourceDictionary __resourceDictionary03;
+            var __dict = (__resourceDictionary03 = (Avalonia.Controls.ResourceDictionary)rootFragment);
+            __avaloniaXamlIlTargetContext.PushParent(__dict);
+            __dict.AddDeferred(
+                # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
+                typeof(
+                # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
+                CustomControls.ComboBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_39.Build, __avaloniaXamlIlTargetContext));
+            // String keys such as this one are matched exactly, case included. Renaming a key
+            // means renaming every reference to it. Regular and OwnerDraw are separate keys: a
+            // lookup for one never falls back to the other.
+            __dict.AddDeferred(
+                # line 115 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
+                "CustomControls.ComboBoxItem.Regular", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_42.Build, __avaloniaXamlIlTargetContext));
+            __dict.AddDeferred(
+                # line 150 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
+                "CustomControls.ComboBoxItem.OwnerDraw", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_45.Build, __avaloniaXamlIlTargetContext));
+            __avaloniaXamlIlTargetContext.PopParent();
+            if (__resourceDictionary03 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
+            }
+            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
+        }
+        public static Avalonia.Controls.ResourceDictionary BuildComboBox(System.IServiceProvider isp) {
+            var rootFragment = new Avalonia.Controls.ResourceDictionary();
+            PopulateComboBox(isp, rootFragment);
+            return rootFragment;
+        }
+        /// <summary>
+        /// The context menu file has a single type-keyed entry, built on first lookup.
+        /// </summary>
+        public static void PopulateContextMenuStrip(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { bx.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ContextMenuStrip.axaml");
+            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
+            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
+            Avalonia.Controls.ResourceDictionary __resourceDictionary04;
+            var __dict = (__resourceDictionary04 = (Avalonia.Controls.ResourceDictionary)rootFragment);
+            __avaloniaXamlIlTargetContext.PushParent(__dict);
+            __dict.AddDeferred(
+                # line 7 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ContextMenuStrip.axaml"
+                typeof(
+                # line 7 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ContextMenuStrip.axaml"
+                CustomControls.ContextMenuStrip), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_47.Build, __avaloniaXamlIlTargetContext));
+            __avaloniaXamlIlTargetContext.PopParent();
+            if (__resourceDictionary04 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
+            }
+            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
+        }
+        public static Avalonia.Controls.ResourceDictionary BuildContextMenuStrip(System.IServiceProvider isp) {
+            var rootFragment = new Avalonia.Controls.ResourceDictionary();
+            PopulateContextMenuStrip(isp, rootFragment);
+            return rootFragment;
+        }
+        /// <summary>
+        /// This is the only file here that mixes an eager value with deferred entries. The font
+        /// size exists as soon as Populate returns; the button and DatePicker themes do not exist
+        /// until first looked up.
+        /// </summary>
+        public static void PopulateDatePicker(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { bz.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/DatePicker.axaml");
+            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
+            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
+            Avalonia.Controls.ResourceDictionary __resourceDictionary05;
+            var __dict = (__resourceDictionary05 = (Avalonia.Controls.ResourceDictionary)rootFragment);
+            __avaloniaXamlIlTargetContext.PushParent(__dict);
+            // This entry is stored at once with Add, unlike the deferred entries around it. It is
+            // boxed as a double, and the 10d literal is what keeps it a double. A plain 10 would
+            // box as Int32, and a consumer reading the value as a font size would get the wrong
+            // type.
+            __dict.Add(
+                # line 16 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/DatePicker.axaml"
+                "CalendarDatePickerCurrentDayFontSize", (object)
+# line 16 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/DatePicker.axaml"
+                10d);
+            // This key is matched exactly, like the other string keys. It sits in the same
+            // dictionary as the DatePicker entry and the font size above, and is built only on its
+            // first lookup.
+            __dict.AddDeferred(
+                # line 24 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/DatePicker.axaml"
+                "FluentCalendarDatePickerButton", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_49.Build, __avaloniaXamlIlTargetContext));
+            __dict.AddDeferred(
+                # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/DatePicker.axaml"
+                typeof(
+                # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/DatePicker.axaml"
+                CustomControls.DatePicker), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_51.Build, __avaloniaXamlIlTargetContext));
+            __avaloniaXamlIlTargetContext.PopParent();
+            if (__resourceDictionary05 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
+            }
+            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
+        }
+        public static Avalonia.Controls.ResourceDictionary BuildDatePicker(System.IServiceProvider isp) {
+            var rootFragment = new Avalonia.Controls.ResourceDictionary();
+            PopulateDatePicker(isp, rootFragment);
+            return rootFragment;
+        }
+        /// <summary>
+        /// A dictionary filled here holds five keys. Filling it again, or filling one that already
+        /// holds any of them, throws on the first duplicate.
+        /// </summary>
+        public static void PopulateGridView(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { cc.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/GridView.axaml");
+            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
+            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
+            Avalonia.Controls.ResourceDictionary __resourceDictionary06;
+            var __dict = (__resourceDictionary06 = (Avalonia.Controls.ResourceDictionary)rootFragment);
+            __avaloniaXamlIlTargetContext.PushParent(__dict);
+            // The grid adds one type-keyed theme and four string-keyed parts: the header container
+            // and three cell kinds. Each is built only on first lookup, so a grid that never asks
+            // for CellCheckBoxTheme never builds it.
+            __dict.AddDeferred(
+                # line 43 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
+                typeof(
+                # line 43 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
+                CustomControls.GridView), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_322.Build, __avaloniaXamlIlTargetContext));
+            // Keys like ColumnHeaderContainerTheme are plain strings shared with whatever refers
+            // to them. A rename or typo turns up only when the lookup runs, not when the
+            // dictionary is filled.
+            __dict.AddDeferred(
+                # line 80 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
+                "ColumnHeaderContainerTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_324.Build, __avaloniaXamlIlTargetContext));
+            __dict.AddDeferred(
+                # line 110 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
+                "CellTextBlockTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_327.Build, __avaloniaXamlIlTargetContext));
+            __dict.AddDeferred(
+                # line 119 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
+                "CellCheckBoxTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_328.Build, __avaloniaXamlIlTargetContext));
+            __dict.AddDeferred(
+                # line 127 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
+                "CellTextBoxTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_329.Build, __avaloniaXamlIlTargetContext));
+            __avaloniaXamlIlTargetContext.PopParent();
+            if (__resourceDictionary06 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
+            }
+            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
+        }
+        public static Avalonia.Controls.ResourceDictionary BuildGridView(System.IServiceProvider isp) {
+            var rootFragment = new Avalonia.Controls.ResourceDictionary();
+            PopulateGridView(isp, rootFragment);
+            return rootFragment;
+        }
+        /// <summary>
+        /// The group box file adds a converter and then the type-keyed theme. Both are deferred, so
+        /// the order they are added in does not decide which is built first; the first lookup does.
+        /// </summary>
+        public static void PopulateGroupBox(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { cd.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/GroupBox.axaml");
+            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
+            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
+            Avalonia.Controls.ResourceDictionary __resourceDictionary07;
+            var __dict = (__resourceDictionary07 = (Avalonia.Controls.ResourceDictionary)rootFragment);
+            __avaloniaXamlIlTargetContext.PushParent(__dict);
+            // The converter is deferred like the themes. It is created on the first lookup of its
+            // key, not when the dictionary is filled, and it is keyed by string so references must
+            // use this exact name.
+            __dict.AddDeferred(
+                # line 20 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GroupBox.axaml"
+                "GroupBoxClipMaskConverter", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_331.Build, __avaloniaXamlIlTargetContext));
+            __dict.AddDeferred(
+                # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GroupBox.axaml"
+                typeof(
+                # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GroupBox.axaml"
+                CustomControls.GroupBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_332.Build, __avaloniaXamlIlTargetContext));
+            __avaloniaXamlIlTargetContext.PopParent();
+            if (__resourceDictionary07 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
+            }
+            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
+        }
+        public static Avalonia.Controls.ResourceDictionary BuildGroupBox(System.IServiceProvider isp) {
+            var rootFragment = new Avalonia.Controls.ResourceDictionary();
+            PopulateGroupBox(isp, rootFragment);
+            return rootFragment;
+        }
+        /// <summary>
+        /// The in-place editor has a single type-keyed entry. A dictionary filled here holds
+        /// exactly one key.
+        /// </summary>
+        public static void PopulateInplaceEdit(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { ce.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/InplaceEdit.axaml");
+            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
+            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
+            Avalonia.Controls.ResourceDictionary __resourceDictionary08;
+            var __dict = (__resourceDictionary08 = (Avalonia.Controls.ResourceDictionary)rootFragment);
+            __avaloniaXamlIlTargetContext.PushParent(__dict);
+            __dict.AddDeferred(
+                # line 17 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/InplaceEdit.axaml"
+                typeof(
+                # line 17 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/InplaceEdit.axaml"
+                CustomControls.InplaceEdit), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_335.Build, __avaloniaXamlIlTargetContext));
+            __avaloniaXamlIlTargetContext.PopParent();
+            if (__resourceDictionary08 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
+            }
+            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
+        }
+        public static Avalonia.Controls.ResourceDictionary BuildInplaceEdit(System.IServiceProvider isp) {
+            var rootFragment = new Avalonia.Controls.ResourceDictionary();
+            PopulateInplaceEdit(isp, rootFragment);
+            return rootFragment;
+        }
+        /// <summary>
+        /// The label file has a single type-keyed entry, built on first lookup.
+        /// </summary>
+        public static void PopulateLabel(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { cf.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/Label.axaml");
+            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
+            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
+            Avalonia.Controls.ResourceDictionary __resourceDictionary09;
+            var __dict = (__resourceDictionary09 = (Avalonia.Controls.ResourceDictionary)rootFragment);
+            __avaloniaXamlIlTargetContext.PushParent(__dict);
+            __dict.AddDeferred(
+                # line 17 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/Label.axaml"
+                typeof(
+                # line 17 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/Label.axaml"
+                CustomControls.Label), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_337.Build, __avaloniaXamlIlTargetContext));
+            __avaloniaXamlIlTargetContext.PopParent();
+            if (__resourceDictionary09 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
+            }
+            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
+        }
+        public static Avalonia.Controls.ResourceDictionary BuildLabel(System.IServiceProvider isp) {
+            var rootFragment = new Avalonia.Controls.ResourceDictionary();
+            PopulateLabel(isp, rootFragment);
+            return rootFragment;
+        }
+        /// <summary>
+        /// The list box file mirrors the combo box one: a type-keyed theme plus Regular and
+        /// OwnerDraw item themes under their own string keys.
+        /// </summary>
+        public static void PopulateListBox(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { cg.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListBox.axaml");
+            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
+            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
+            Avalonia.Controls.ResourceDictionary __resourceDictionary10;
+            var __dict = (__resourceDictionary10 = (Avalonia.Controls.ResourceDictionary)rootFragment);
+            __avaloniaXamlIlTargetContext.PushParent(__dict);
+            __dict.AddDeferred(
+                # line 30 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListBox.axaml"
+                typeof(
+                # line 30 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListBox.axaml"
+                CustomControls.ListBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_339.Build, __avaloniaXamlIlTargetContext));
+            __dict.AddDeferred(
+                # line 116 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListBox.axaml"
+                "CustomControls.ListBoxItem.Regular", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_341.Build, __avaloniaXamlIlTargetContext));
+            __dict.AddDeferred(
+                # line 144 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListBox.axaml"
+                "CustomControls.ListBoxItem.OwnerDraw", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_344.Build, __avaloniaXamlIlTargetContext));
+            __avaloniaXamlIlTargetContext.PopParent();
+            if (__resourceDictionary10 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
+            }
+            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
+        }
+        public static Avalonia.Controls.ResourceDictionary BuildListBox(System.IServiceProvider isp) {
+            var rootFragment = new Avalonia.Controls.ResourceDictionary();
+            PopulateListBox(isp, rootFragment);
+            return rootFragment;
+        }
+        /// <summary>
+        /// The list view file adds its type-keyed theme and a string-keyed item container theme.
+        /// The header, header item, row, row item and specialized list are filled by their own
+        /// Populate methods, each into its own dictionary.
+        /// </summary>
+        public static void PopulateListView(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { ch.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListView.axaml");
+            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
+            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
+            Avalonia.Controls.ResourceDictionary __resourceDictionary11;
+            var __dict = (__resourceDictionary11 = (Avalonia.Controls.ResourceDictionary)rootFragment);
+            __avaloniaXamlIlTargetContext.PushParent(__dict);
+            __dict.AddDeferred(
+                # line 13 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListView.axaml"
+                typeof(
+                # line 13 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListView.axaml"
+                CustomControls.ListView), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_346.Build, __avaloniaXamlIlTargetContext));
+            // This string key must match its references exactly. It is deferred, so a missing
+            // reference shows up only at lookup.
+            __dict.AddDeferred(
+                # line 107 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListView.axaml"
+                "CustomControls.ListViewItemContainerTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_348.Build, __avaloniaXamlIlTargetContext));
+            __avaloniaXamlIlTargetContext.PopParent();
+            if (__resourceDictionary11 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
+            }
+            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
+        }
+        public static Avalonia.Controls.ResourceDictionary BuildListView(System.IServiceProvider isp) {
+            var rootFragment = new Avalonia.Controls.ResourceDictionary();
+            PopulateListView(isp, rootFragment);
+            return rootFragment;
+        }
+        /// <summary>
+        /// The list view header file has a single type-keyed entry. It is kept apart from the list
+        /// view dictionary, so filling one does not add the other.
+        /// </summary>
+        public static void PopulateListViewHeader(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { ci.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListViewHeader.axaml");
+            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
+            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
+            Avalonia.Controls.ResourceDictionary __resourceDictionary12;
+            var __dict = (__resourceDictionary12 = (Avalonia.Controls.ResourceDictionary)rootFragment);
+            __avaloniaXamlIlTargetContext.PushParent(__dict);
+            __dict.AddDeferred(
+                # line 8 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewHeader.axaml"
+                typeof(
+                # line 8 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewHeader.axaml"
+                CustomControls.ListViewHeader), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_351.Build, __avaloniaXamlIlTargetContext));
+            __avaloniaXamlIlTargetContext.PopParent();
+            if (__resourceDictionary12 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
+            }
+            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
+        }
+        public static Avalonia.Controls.ResourceDictionary BuildListViewHeader(System.IServiceProvider isp) {
+            var rootFragment = new Avalonia.Controls.ResourceDictionary();
+            PopulateListViewHeader(isp, rootFragment);
+            return rootFragment;
+        }
+        /// <summary>
+        /// The header item file has a single type-keyed entry.
+        /// </summary>
+        public static void PopulateListViewHeaderItem(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { cj.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListViewHeaderItem.axaml");
+            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
+            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
+            Avalonia.Controls.ResourceDictionary __resourceDictionary13;
+            var __dict = (__resourceDictionary13 = (Avalonia.Controls.ResourceDictionary)rootFragment);
+            __avaloniaXamlIlTargetContext.PushParent(__dict);
+            __dict.AddDeferred(
+                # line 8 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewHeaderItem.axaml"
+                typeof(
+                # line 8 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewHeaderItem.axaml"
+                CustomControls.ListViewHeaderItem), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_353.Build, __avaloniaXamlIlTargetContext));
+            __avaloniaXamlIlTargetContext.PopParent();
+            if (__resourceDictionary13 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
+            }
+            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
+        }
+        public static Avalonia.Controls.ResourceDictionary BuildListViewHeaderItem(System.IServiceProvider isp) {
+            var rootFragment = new Avalonia.Controls.ResourceDictionary();
+            PopulateListViewHeaderItem(isp, rootFragment);
+            return rootFragment;
+        }
+        /// <summary>
+        /// The row file has a single type-keyed entry. Its context is built and completed just like
+        /// the others.
+        /// </summary>
+        public static void PopulateListViewRow(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { ck.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListViewRow.axaml");
+            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
+            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
+            rootFragment.AddDeferred(
+                # line 9 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewRow.axaml"
+                typeof(
+                # line 9 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewRow.axaml"
+                CustomControls.ListViewRow), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_356.Build, __avaloniaXamlIlTargetContext));
+            if (rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
+            }
+            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
+        }
+        public static Avalonia.Controls.ResourceDictionary BuildListViewRow(System.IServiceProvider isp) {
+            var rootFragment = new Avalonia.Controls.ResourceDictionary();
+            PopulateListViewRow(isp, rootFragment);
+            return rootFragment;
+        }
+        /// <summary>
+        /// The row item file has a single type-keyed entry.
+        /// </summary>
+        public static void PopulateListViewRowItem(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { cl.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListViewRowItem.axaml");
+            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
+            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
+            Avalonia.Controls.ResourceDictionary __resourceDictionary15;
+            var __dict = (__resourceDictionary15 = (Avalonia.Controls.ResourceDictionary)rootFragment);
+            __avaloniaXamlIlTargetContext.PushParent(__dict);
+            __dict.AddDeferred(
+                # line 9 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewRowItem.axaml"
+                typeof(
+                # line 9 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewRowItem.axaml"
+                CustomControls.ListViewRowItem), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_358.Build, __avaloniaXamlIlTargetContext));
+            __avaloniaXamlIlTargetContext.PopParent();
+            if (__resourceDictionary15 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
+            }
+            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
+        }
+        public static Avalonia.Controls.ResourceDictionary BuildListViewRowItem(System.IServiceProvider isp) {
+            var rootFragment = new Avalonia.Controls.ResourceDictionary();
+            PopulateListViewRowItem(isp, rootFragment);
+            return rootFragment;
+        }
+        /// <summary>
+        /// The specialized list file adds the type-keyed theme and two string-keyed templates, one
+        /// for group items and one for plain items. Each template is built only when its key is
+        /// first looked up.
+        /// </summary>
+        public static void PopulateListViewSpecialized(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { cm.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml");
+            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
+            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
+            Avalonia.Controls.ResourceDictionary __resourceDictionary16;
+            var __dict = (__resourceDictionary16 = (Avalonia.Controls.ResourceDictionary)rootFragment);
+            __avaloniaXamlIlTargetContext.PushParent(__dict);
+            __dict.AddDeferred(
+                # line 13 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml"
+                typeof(
+                # line 13 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml"
+                CustomControls.ListViewSpecialized), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_361.Build, __avaloniaXamlIlTargetContext));
+            // Group and item templates are separate keys. Renaming either one breaks only the
+            // lookups that use that name.
+            __dict.AddDeferred(
+                # line 72 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml"
+                "CustomControls.ListViewSpecializedGroupItemTemplate", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_362.Build, __avaloniaXamlIlTargetContext));
+            __dict.AddDeferred(
+                # line 114 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml"
+                "CustomControls.ListViewSpecializedItemTemplate", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_364.Build, __avaloniaXamlIlTargetContext));
+            __avaloniaXamlIlTargetContext.PopParent();
+            if (__resourceDictionary16 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
+            }
+            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
+        }
+        public static Avalonia.Controls.ResourceDictionary BuildListViewSpecialized(System.IServiceProvider isp) {
+            var rootFragment = new Avalonia.Controls.ResourceDictionary();
+            PopulateListViewSpecialized(isp, rootFragment);
+            return rootFragment;
+        }
+        /// <summary>
+        /// The menu file adds the TopLevelMenuItem entry and then the type-keyed MenuStrip theme.
+        /// </summary>
+        public static void PopulateMenuStrip(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { cn.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/MenuStrip.axaml");
+            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
+            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
+            Avalonia.Controls.ResourceDictionary __resourceDictionary17;
+            var __dict = (__resourceDictionary17 = (Avalonia.Controls.ResourceDictionary)rootFragment);
+            __avaloniaXamlIlTargetContext.PushParent(__dict);
+            // Both menu entries are deferred, so the fact that TopLevelMenuItem comes first in
+            // this dictionary does not make it built first. Keep this key name in step with
+            // whatever refers to it.
+            __dict.AddDeferred(
+                # line 8 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/MenuStrip.axaml"
+                "TopLevelMenuItem", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_366.Build, __avaloniaXamlIlTargetContext));
+            __dict.AddDeferred(
+                # line 19 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/MenuStrip.axaml"
+                typeof(
+                # line 19 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/MenuStrip.axaml"
+                CustomControls.MenuStrip), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_369.Build, __avaloniaXamlIlTargetContext));
+            __avaloniaXamlIlTargetContext.PopParent();
+            if (__resourceDictionary17 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
+            }
+            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
+        }
+        public static Avalonia.Controls.ResourceDictionary BuildMenuStrip(System.IServiceProvider isp) {
+            var rootFragment = new Avalonia.Controls.ResourceDictionary();
+            PopulateMenuStrip(isp, rootFragment);
+            return rootFragment;
+        }
+    }
+}

@@ -1,0 +1,186 @@
+#pragma warning disable 1584,1711,1572,1581,1580
+using global::System;
+using global::Avalonia;
+using global::Avalonia.Controls;
+using global::Avalonia.Data;
+using global::Avalonia.Markup.Xaml;
+using global::Avalonia.Markup.Xaml.Styling;
+using global::Avalonia.Media;
+using global::Avalonia.Media.Imaging;
+using global::Avalonia.Styling;
+using CompiledAvaloniaXaml;
+namespace FastReport.Forms.Avalonia {
+    public partial class DefaultThemeControls : global::Avalonia.Styling.Styles
+    {
+        partial class XamlClosure_277
+        {
+            class XamlClosure_278
+            {
+                public static object Build(global::System.IServiceProvider serviceProvider)
+                {
+                    var __ctx = new XamlIlContext.Context<DefaultThemeControls>(
+                        serviceProvider,
+                        new[] { (global::System.Object)CompiledAvaloniaXaml.bp.cb.Singleton },
+                        "avares://FastReport.Forms.Avalonia/Themes/DefaultThemeControls.axaml");
+                    // When built without a provider, RootObject stays unset and only the template
+                    // tree is produced.
+                    if (serviceProvider != null)
+                    {
+                        var __xamlIlProvideTarget = (global::Avalonia.Markup.Xaml.IRootObjectProvider)serviceProvider.GetService(typeof(global::Avalonia.Markup.Xaml.IRootObjectProvider));
+                        if (__xamlIlProvideTarget != null)
+                            __ctx.RootObject = (DefaultThemeControls) __xamlIlProvideTarget.RootObject;
+                    }
+                    var __xamlIlRoot = new global::Avalonia.Controls.Border();
+                    __ctx.IntermediateRoot = __xamlIlRoot;
+                    // BeginInit defers initialization until the whole subtree is assembled; the
+                    // matching EndInit calls run innermost first (presenter, scroll viewer,
+                    // border), so each child finishes before its parent.
+                    var _ = ((global::System.ComponentModel.ISupportInitialize)(__xamlIlRoot));
+                    _.BeginInit();
+                        ((global::Avalonia.StyledElement)__xamlIlRoot).Name = "border";
+                    global::System.Object name = __xamlIlRoot;
+                    // The name must match the Name set just above, because template lookups
+                    // resolve parts through this name scope, not through the Name property alone.
+                    __ctx.AvaloniaNameScope.Register("border", name);
+                    var __xamlIlObj11 = __xamlIlRoot;
+                    // A TemplateBinding reads from the control the template is applied to, so the
+                    // border follows the control's Background rather than holding a fixed brush.
+                    var bind1 = new global::Avalonia.Data.TemplateBinding(
+                        global::Avalonia.Controls.Primitives.TemplatedControl.BackgroundProperty).ProvideValue();
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(
+                        __xamlIlObj11,
+                        global::Avalonia.Controls.Border.BackgroundProperty,
+                        bind1,
+                        null);
+                    var bind2 = new global::Avalonia.Data.TemplateBinding(
+                        global::Avalonia.Controls.Primitives.TemplatedControl.BorderBrushProperty).ProvideValue();
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(
+                        __xamlIlObj11,
+                        global::Avalonia.Controls.Border.BorderBrushProperty,
+                        bind2,
+                        null);
+                    var bind3 = new global::Avalonia.Data.TemplateBinding(
+                        global::Avalonia.Controls.Primitives.TemplatedControl.BorderThicknessProperty).ProvideValue();
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(
+                        __xamlIlObj11,
+                        global::Avalonia.Controls.Border.BorderThicknessProperty,
+                        bind3,
+                        null);
+                    var bind4 = new global::Avalonia.Data.TemplateBinding(
+                        global::Avalonia.Controls.Primitives.TemplatedControl.CornerRadiusProperty).ProvideValue();
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(
+                        __xamlIlObj11,
+                        global::Avalonia.Controls.Border.CornerRadiusProperty,
+                        bind4,
+                        null);
+                    // The border is a Decorator and holds exactly one child; assigning Child here
+                    // replaces any earlier one.
+                    var __xamlIlParent0 = __xamlIlObj11;
+                    var __xamlIlObj12 = new global::Avalonia.Controls.ScrollViewer();
+                    var _0 = ((global::System.ComponentModel.ISupportInitialize)(__xamlIlObj12));
+                    _0.BeginInit();
+                            ((global::Avalonia.Controls.Decorator)__xamlIlParent0).Child = ((global::Avalonia.Controls.Control)__xamlIlObj12);
+                        var __xamlIlObj13 = __xamlIlObj12;
+                        var __xamlIlObj14 = __xamlIlObj13;
+                                ((global::Avalonia.StyledElement)__xamlIlObj14).Name = "PART_ScrollViewer";
+                        global::System.Object name0 = __xamlIlObj13;
+                        // The "PART_" prefix marks names the templated control looks up by name;
+                        // renaming this part would keep the control from finding its scroll
+                        // viewer.
+                        __ctx.AvaloniaNameScope.Register("PART_ScrollViewer", name0);
+                        // The scroll viewer's own properties are used as the source, so these
+                        // bindings only carry values when the templated control also has these
+                        // properties; otherwise the defaults apply.
+                        var bind5 = new global::Avalonia.Data.TemplateBinding(
+                            global::Avalonia.Controls.ScrollViewer.VerticalSnapPointsTypeProperty).ProvideValue();
+                        global::Avalonia.AvaloniaObjectExtensions.Bind(
+                            __xamlIlObj14,
+                            global::Avalonia.Controls.ScrollViewer.VerticalSnapPointsTypeProperty,
+                            bind5,
+                            null);
+                        var bind6 = new global::Avalonia.Data.TemplateBinding(
+                            global::Avalonia.Controls.ScrollViewer.HorizontalSnapPointsTypeProperty).ProvideValue();
+                        global::Avalonia.AvaloniaObjectExtensions.Bind(
+                            __xamlIlObj14,
+                            global::Avalonia.Controls.ScrollViewer.HorizontalSnapPointsTypeProperty,
+                            bind6,
+                            null);
+                        var bind7 = new global::Avalonia.Data.TemplateBinding(
+                            global::Avalonia.Controls.ScrollViewer.HorizontalScrollBarVisibilityProperty).ProvideValue();
+                        global::Avalonia.AvaloniaObjectExtensions.Bind(
+                            __xamlIlObj14,
+                            global::Avalonia.Controls.ScrollViewer.HorizontalScrollBarVisibilityProperty,
+                            bind7,
+                            null);
+                        var bind8 = new global::Avalonia.Data.TemplateBinding(
+                            global::Avalonia.Controls.ScrollViewer.VerticalScrollBarVisibilityProperty).ProvideValue();
+                        global::Avalonia.AvaloniaObjectExtensions.Bind(
+                            __xamlIlObj14,
+                            global::Avalonia.Controls.ScrollViewer.VerticalScrollBarVisibilityProperty,
+                            bind8,
+                            null);
+                        var bind9 = new global::Avalonia.Data.TemplateBinding(
+                            global::Avalonia.Controls.ScrollViewer.IsScrollChainingEnabledProperty).ProvideValue();
+                        global::Avalonia.AvaloniaObjectExtensions.Bind(
+                            __xamlIlObj14,
+                            global::Avalonia.Controls.ScrollViewer.IsScrollChainingEnabledProperty,
+                            bind9,
+                            null);
+                        var bind10 = new global::Avalonia.Data.TemplateBinding(
+                            global::Avalonia.Controls.ScrollViewer.IsScrollInertiaEnabledProperty).ProvideValue();
+                        global::Avalonia.AvaloniaObjectExtensions.Bind(
+                            __xamlIlObj14,
+                            global::Avalonia.Controls.ScrollViewer.IsScrollInertiaEnabledProperty,
+                            bind10,
+                            null);
+                        // Allows the scroll bars to auto-hide when the templated control sets
+                        // this, instead of always taking layout space.
+                        var bind11 = new global::Avalonia.Data.TemplateBinding(
+                            global::Avalonia.Controls.ScrollViewer.AllowAutoHideProperty).ProvideValue();
+                        global::Avalonia.AvaloniaObjectExtensions.Bind(
+                            __xamlIlObj14,
+                            global::Avalonia.Controls.ScrollViewer.AllowAutoHideProperty,
+                            bind11,
+                            null);
+                        var bind12 = new global::Avalonia.Data.TemplateBinding(
+                            global::Avalonia.Controls.ScrollViewer.BringIntoViewOnFocusChangeProperty).ProvideValue();
+                        // Keeps the focused item scrolled into view when focus moves, following
+                        // the control's setting.
+                        global::Avalonia.AvaloniaObjectExtensions.Bind(
+                            __xamlIlObj14,
+                            global::Avalonia.Controls.ScrollViewer.BringIntoViewOnFocusChangeProperty,
+                            bind12,
+                            null);
+                        var __xamlIlParent2 = __xamlIlObj14;
+                        var __xamlIlObj15 = new global::Avalonia.Controls.Presenters.ItemsPresenter();
+                        var _1 = ((global::System.ComponentModel.ISupportInitialize)(__xamlIlObj15));
+                        _1.BeginInit();
+                                ((global::Avalonia.Controls.ContentControl)__xamlIlParent2).Content = __xamlIlObj15;
+                            var __xamlIlObj16 = __xamlIlObj15;
+                            var __xamlIlObj17 = __xamlIlObj16;
+                                    ((global::Avalonia.StyledElement)__xamlIlObj17).Name = "PART_ItemsPresenter";
+                            global::System.Object name1 = __xamlIlObj16;
+                            // Registered as "PART_ItemsPresenter" so the items control can find
+                            // the presenter that hosts its generated item containers.
+                            __ctx.AvaloniaNameScope.Register("PART_ItemsPresenter", name1);
+                            // The source property is ItemsControl.ItemsPanel while the target is
+                            // ItemsPresenter.ItemsPanel, so the panel template chosen on the
+                            // control is forwarded to the presenter that creates it.
+                            var bind13 = new global::Avalonia.Data.TemplateBinding(
+                                global::Avalonia.Controls.ItemsControl.ItemsPanelProperty).ProvideValue();
+                            global::Avalonia.AvaloniaObjectExtensions.Bind(
+                                __xamlIlObj17,
+                                global::Avalonia.Controls.Presenters.ItemsPresenter.ItemsPanelProperty,
+                                bind13,
+                                null);
+                        _1.EndInit();
+                    _0.EndInit();
+                    _.EndInit();
+                    // The border is returned as the root of the applied template; the scroll
+                    // viewer and presenter are reached through it and through the name scope.
+                    return __xamlIlRoot;
+                }
+            }
+        }
+    }
+}
