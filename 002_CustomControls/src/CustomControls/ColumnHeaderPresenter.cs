@@ -77,7 +77,7 @@ public class ColumnHeaderPresenter : GridPanelBase
         }
         _updating = true;
 
-        var visibleRect = new Rect(ScrollViewer.Offset, ScrollViewer.Viewport);
+        var visibleRect = new Rect((Point)ScrollViewer.Offset, ScrollViewer.Viewport);
 
         GetVisibleColumns(visibleRect,
             out var startColumn, 

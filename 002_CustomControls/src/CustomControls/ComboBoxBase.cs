@@ -133,7 +133,7 @@ namespace CustomControls
         /// </summary>
         private void UpdateItemContainerTheme() => ItemContainerTheme = OwnerDraw ? OwnerDrawItemContainerTheme : RegularItemContainerTheme;
 
-        protected override void OnKeyDown(KeyEventArgs e)
+        protected override void OnKeyDown(Avalonia.Input.KeyEventArgs e)
         {
             if (!IsEditablePart(e.Source))
                 base.OnKeyDown(e);

@@ -36,4 +36,8 @@ namespace CustomControls
 			Row = row;
 		}
 	}
+
+	public delegate void GridViewRowEventHandler(object sender, GridViewRowEventArgs e);
+
+	public delegate void GridViewCellEventHandler(object sender, GridViewCellEventArgs e);
 }

@@ -1,11 +1,22 @@
 using Avalonia.Controls;
 using Avalonia.Input;
 using Avalonia;
+using Avalonia.Media;
 
 namespace CustomControls
 {
-	public class ImageEx : Image
+	public partial class ImageEx : Image
 	{
+		/// <summary>
+		/// Draws the source stretched to the full bounds, ignoring Stretch; with no source nothing
+		/// is drawn.
+		/// </summary>
+		static ImageEx()
+		{
+			StretchProperty.OverrideMetadata<ImageEx>(new StyledPropertyMetadata<Stretch>(Stretch.Fill, coerce: (_, _) => Stretch.Fill));
+			StretchDirectionProperty.OverrideMetadata<ImageEx>(new StyledPropertyMetadata<StretchDirection>(StretchDirection.Both, coerce: (_, _) => StretchDirection.Both));
+		}
+
 		protected override void OnPropertyChanged(AvaloniaPropertyChangedEventArgs change)
 		{
 			base.OnPropertyChanged(change);

@@ -62,7 +62,7 @@ namespace CustomControls
 		/// </summary>
 		public event MeasureItemEventHandler MeasureItem;
 
-		protected override Control CreateContainerForItemOverride(object item, int index, object recycleKey)
+		protected override Avalonia.Controls.Control CreateContainerForItemOverride(object item, int index, object recycleKey)
 		{
 			// The theme is fixed when a container is created, so changing OwnerDraw later affects
 			// only containers created afterwards.

@@ -98,7 +98,7 @@ namespace CustomControls
                         image.Width, image.Height), index, state));
                 }
 
-                var avaloniaImage = image.GetImage(0,0);
+                var avaloniaImage = System.Windows.Forms.Helper.GetImage(image, 0, 0);
 
                 // For right-to-left layouts the image is mirrored horizontally about the item's
                 // width, so content drawn left-to-right appears flipped.

@@ -1,6 +1,7 @@
 using Avalonia;
 using Avalonia.Automation.Peers;
 using Avalonia.Controls;
+using Avalonia.Controls.Primitives;
 using Avalonia.Input;
 using Avalonia.Interactivity;
 using Avalonia.Layout;
@@ -9,7 +10,7 @@ namespace CustomControls
 {
     public partial class TreeNodeBase : HeaderedItemsControl
     {
-        public TreeView TreeViewOwner { get; }
+        public TreeView TreeViewOwner { get; private set; }
 
         public static readonly DirectProperty<TreeNodeBase, bool> IsLastNodeProperty =
           AvaloniaProperty.RegisterDirect<TreeNodeBase, bool>(
