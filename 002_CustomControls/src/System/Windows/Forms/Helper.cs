@@ -400,7 +400,7 @@ namespace System.Windows.Forms
 
         public static Controls.WindowIcon GetIcon(Drawing.Icon icon)
         {
-            return icon == null ? null :  new Controls.WindowIcon(GetImage(icon));
+            return icon == null ? null :  new Controls.WindowIcon(GetImage(icon.ToBitmap()));
         }
 
         public static MouseButtons GetMouseButton(PointerPointProperties pt)

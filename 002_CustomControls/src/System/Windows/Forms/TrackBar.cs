@@ -44,14 +44,14 @@ namespace System.Windows.Forms
 
     public TickStyle TickStyle
     {
-      get => slider.TickPlacement;
-      set => slider.TickPlacement = value;
+      get => (TickStyle)slider.TickPlacement;
+      set => slider.TickPlacement = (TickPlacement)value;
     }
 
     public Windows.Forms.Orientation Orientation
     {
-      get => slider.Orientation;
-      set => slider.Orientation = value;
+      get => (Windows.Forms.Orientation)slider.Orientation;
+      set => slider.Orientation = (Avalonia.Layout.Orientation)value;
     }
 
     public event EventHandler ValueChanged;
