@@ -1,5 +1,7 @@
+using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.Windows.Forms.Design;
 using System.Linq;
 using System.Windows.Forms;
 using Avalonia.Controls;
@@ -13,13 +15,16 @@ using Xunit;
 using Drawing = System.Drawing;
 using AWindow = Avalonia.Controls.Window;
 using Keys = System.Windows.Forms.Keys;
+using KeyEventArgs = System.Windows.Forms.KeyEventArgs;
 using Control = System.Windows.Forms.Control;
+using ToolTip = System.Windows.Forms.ToolTip;
+using Application = System.Windows.Forms.Application;
 
 namespace Tests
 {
   public class FormsTests
   {
-    class Box : Control { }
+    class Box : Control { public Box() { SetStyle(ControlStyles.Selectable, true); } }
 
     static AWindow Show(Form form)
     {
@@ -71,6 +76,12 @@ namespace Tests
       Assert.Equal(new Drawing.Rectangle(0, 40, 400, 210), fill.Bounds);
       Assert.Equal(new Drawing.Rectangle(350, 60, 40, 30), right.Bounds);
       Assert.Equal(new Drawing.Rectangle(10, 110, 200, 30), stretch.Bounds);
+
+      // Scale sizes the form and each child once; the suspended layout does not move anchors again.
+      form.Scale(2f, 2f);
+      Dispatcher.UIThread.RunJobs();
+      Assert.Equal(new Drawing.Rectangle(700, 120, 80, 60), right.Bounds);
+      Assert.Equal(new Drawing.Rectangle(0, 80, 800, 420), fill.Bounds);
       form.Hide();
     }
 
@@ -110,6 +121,137 @@ namespace Tests
 
       Dispatcher.UIThread.Post(() => main.OwnedWindows[0].KeyPress(Key.Escape, RawInputModifiers.None));
       Assert.Equal(DialogResult.Cancel, MessageBox.Show("Done", "Editor", MessageBoxButtons.OK, MessageBoxIcon.Asterisk));
+    }
+
+    // L11: pointer and key input raise the forms events in pixels and Keys.
+    [AvaloniaFact]
+    public void Control_RaisesMouseAndKeyEvents()
+    {
+      var form = new Form();
+      var box = new Box { Bounds = new Drawing.Rectangle(50, 40, 100, 80) };
+      form.Controls.Add(box);
+      var w = Show(form);
+      MouseEventArgs down = null;
+      KeyEventArgs key = null;
+      int clicks = 0;
+      box.MouseDown += (s, e) => down = e;
+      box.Click += (s, e) => clicks++;
+      box.KeyDown += (s, e) => key = e;
+      w.MouseDown(new Avalonia.Point(60, 55), MouseButton.Left);
+      w.MouseUp(new Avalonia.Point(60, 55), MouseButton.Left);
+      Assert.Equal((MouseButtons.Left, 10, 15, 1), (down.Button, down.X, down.Y, clicks));
+      w.KeyPress(Key.A, RawInputModifiers.Control);
+      Assert.Equal(Keys.Control | Keys.A, key.KeyData);
+      form.Hide();
+    }
+
+    class Tip : ToolTip
+    {
+      public string Shown => tooltip.IsOpen ? ((TextBlock)((Border)tooltip.Child).Child).Text : null;
+    }
+
+    // L11: TrackBar, ToolTip and ChromeWindow.
+    [AvaloniaFact]
+    public void TrackBarToolTipAndChromeWindow()
+    {
+      var form = new Form();
+      var bar = new TrackBar { Bounds = new Drawing.Rectangle(0, 0, 100, 30), Maximum = 10 };
+      int changed = 0;
+      bar.ValueChanged += (s, e) => changed++;
+      form.Controls.Add(bar);
+      var w = Show(form);
+      bar.Value = 4;
+      bar.Orientation = Orientation.Vertical;
+      Assert.Equal((1, TickStyle.BottomRight, Orientation.Vertical), (changed, bar.TickStyle, bar.Orientation));
+
+      var tip = new Tip();
+      w.MouseMove(new Avalonia.Point(50, 15));
+      tip.SetToolTip(bar, "Zoom");
+      Dispatcher.UIThread.RunJobs();
+      Assert.Equal("Zoom", tip.Shown);
+      form.Hide();
+
+      var chrome = new ChromeWindow { MaximizeBox = true, FormBorderStyle = FormBorderStyle.FixedDialog };
+      Assert.Equal((false, false, false), (chrome.CanResize, chrome.MaximizeBox, chrome.ShowIcon));
+      chrome.FormBorderStyle = FormBorderStyle.Sizable;
+      Assert.Equal((true, true), (chrome.CanResize, chrome.ShowIcon));
+    }
+
+    // Rules: key data splits into code and modifiers; a code outside Keys reads as None.
+    [Fact]
+    public void KeyEventArgs_SplitsKeyData()
+    {
+      var e = new KeyEventArgs(Keys.Control | Keys.Shift | Keys.F5);
+      Assert.Equal((Keys.F5, Keys.Control | Keys.Shift, 116, true, true, false), (e.KeyCode, e.Modifiers, e.KeyValue, e.Control, e.Shift, e.Alt));
+      Assert.Equal(Keys.None, new KeyEventArgs((Keys)193 | Keys.Alt).KeyCode);
+    }
+
+    // L12: clipboard round trip, DoEvents, a synchronous dialog, colour and font conversions.
+    [AvaloniaFact]
+    public void Services_ClipboardDialogsAndConversions()
+    {
+      var main = MainWindow();
+      Clipboard.SetText("copied");
+      Assert.True(Clipboard.ContainsText());
+      Assert.Equal("copied", Clipboard.GetText());
+
+      bool ran = false;
+      Dispatcher.UIThread.Post(() => ran = true);
+      Application.DoEvents();
+      Assert.True(ran);
+
+      var dialog = new AWindow();
+      Dispatcher.UIThread.Post(() => dialog.Close(7));
+      Assert.Equal(7, dialog.ShowDialogSync<int>(main));
+
+      Assert.Equal(Avalonia.Media.Color.FromRgb(240, 240, 240), Helper.GetColor(Drawing.SystemColors.Control));
+      var font = Helper.GetFont(new Avalonia.Media.FontFamily("Arial"), 16, Avalonia.Media.FontStyle.Italic, Avalonia.Media.FontWeight.Bold);
+      Assert.Equal((12f, Drawing.FontStyle.Bold | Drawing.FontStyle.Italic), (font.Size, font.Style));
+      Helper.SetFont(new Drawing.Font("Arial", 9, Drawing.FontStyle.Underline), out _, out var size, out _, out var weight, out var deco);
+      Assert.Equal((12.0, Avalonia.Media.FontWeight.Regular, 1), (size, weight, deco.Count));
+    }
+
+    class Services : IServiceProvider, IWindowsFormsEditorService, IEventBindingService
+    {
+      public Avalonia.Media.Imaging.WriteableBitmap Before, After;
+      public object GetService(Type t) => t.IsInstanceOfType(this) ? this : null;
+
+      public void DropDownControl(Control control)
+      {
+        var form = new Form();
+        form.Controls.Add(control);
+        var w = Show(form);
+        Before = w.CaptureRenderedFrame();
+        w.MouseDown(new Avalonia.Point(15, 60), MouseButton.Left);
+        w.MouseUp(new Avalonia.Point(15, 60), MouseButton.Left);
+        After = w.CaptureRenderedFrame();
+        form.Hide();
+      }
+
+      public PropertyDescriptorCollection GetEventProperties(EventDescriptorCollection events) =>
+        new(events.Cast<EventDescriptor>().Select(e => TypeDescriptor.CreateProperty(typeof(Services), e.Name, typeof(string))).ToArray());
+      public string CreateUniqueMethodName(IComponent c, EventDescriptor e) => null;
+      public System.Collections.ICollection GetCompatibleMethods(EventDescriptor e) => null;
+      public EventDescriptor GetEvent(PropertyDescriptor p) => null;
+      public PropertyDescriptor GetEventProperty(EventDescriptor e) => null;
+      public bool ShowCode() => false;
+      public bool ShowCode(int line) => false;
+      public bool ShowCode(IComponent c, EventDescriptor e) => false;
+    }
+
+    // L13: the anchor editor's selector toggles the clicked side and draws it straight; EventsTab lists events.
+    [AvaloniaFact]
+    public void DesignTime_AnchorEditorAndEventsTab()
+    {
+      var services = new Services();
+      Assert.Equal(AnchorStyles.Top | AnchorStyles.Left, new AnchorEditor().EditValue(null, services, AnchorStyles.Top));
+      Assert.Equal(0xFFFFFF, Rgb(services.Before, 15, 60));   // unset side: an S-curve passes above
+      Assert.NotEqual(0xFFFFFF, Rgb(services.After, 15, 60)); // set side: a straight line
+      services.After.Save("/tmp/l13.png");
+
+      var names = new EventsTab(services).GetProperties(new TrackBar(), null).Cast<PropertyDescriptor>().Select(p => p.Name);
+      Assert.Contains("ValueChanged", names);
+      Assert.Contains("Paint", names);
     }
   }
 }

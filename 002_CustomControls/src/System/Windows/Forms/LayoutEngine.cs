@@ -3,15 +3,15 @@ using Avalonia.Threading;
 namespace System.Windows.Forms
 {
   /// <summary>
-  /// Dock and Anchor layout of a control's children, in pixels. Transactions are queued on the UI
-  /// dispatcher, so a layout runs once the owner's new size is stored. Size changes made while the
-  /// layout is suspended move no anchored child (as when a form is sized after its children are added).
+  /// Dock and Anchor layout of a control's children, in pixels. A size change of the owner moves its
+  /// anchored children at once; docking is queued on the UI dispatcher, so it runs once the owner's
+  /// new size is stored. Size changes made while the layout is suspended move no anchored child (as
+  /// when a form is sized after its children are added).
   /// </summary>
   internal class LayoutEngine
   {
     private readonly Control owner;
     private int suspendCount;
-    private int dx, dy;
     private bool queued;
 
     public LayoutEngine(Control owner)
@@ -28,8 +28,10 @@ namespace System.Windows.Forms
     {
       if (suspendCount > 0)
         return;
-      this.dx += dx;
-      this.dy += dy;
+      if (dx != 0 || dy != 0)
+        foreach (Control c in owner.Controls)
+          if (c.Dock == DockStyle.None)
+            Anchor(c, dx, dy);
       Queue();
     }
 
@@ -59,15 +61,6 @@ namespace System.Windows.Forms
       queued = false;
       if (suspendCount > 0 || owner.IsDisposed)
         return;
-      int ddx = dx, ddy = dy;
-      dx = dy = 0;
-
-      foreach (Control c in owner.Controls)
-      {
-        if (c.Dock == DockStyle.None && (ddx != 0 || ddy != 0))
-          Anchor(c, ddx, ddy);
-      }
-
       var p = owner.Padding;
       var r = owner.DisplayRectangle;
       r = new Drawing.Rectangle(r.X + p.Left, r.Y + p.Top, r.Width - p.Left - p.Right, r.Height - p.Top - p.Bottom);

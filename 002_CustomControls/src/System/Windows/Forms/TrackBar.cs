@@ -65,13 +65,13 @@ namespace System.Windows.Forms
       slider = new Slider() { HorizontalAlignment = Avalonia.Layout.HorizontalAlignment.Stretch, VerticalAlignment = Avalonia.Layout.VerticalAlignment.Stretch };
       // These resource overrides shrink the default slider template to a compact thumb: 8 by 16
       // when horizontal, 16 by 8 when vertical.
-      slider.Resources["SliderPreContentMargin"] = 0;
-      slider.Resources["SliderPostContentMargin"] = 0;
+      slider.Resources["SliderPreContentMargin"] = new GridLength(0);
+      slider.Resources["SliderPostContentMargin"] = new GridLength(0);
       slider.Resources["SliderThumbCornerRadius"] = new CornerRadius(2);
-      slider.Resources["SliderHorizontalThumbWidth"] = 8;
-      slider.Resources["SliderHorizontalThumbHeight"] = 16;
-      slider.Resources["SliderVerticalThumbWidth"] = 16;
-      slider.Resources["SliderVerticalThumbHeight"] = 8;
+      slider.Resources["SliderHorizontalThumbWidth"] = 8d;
+      slider.Resources["SliderHorizontalThumbHeight"] = 16d;
+      slider.Resources["SliderVerticalThumbWidth"] = 16d;
+      slider.Resources["SliderVerticalThumbHeight"] = 8d;
       control = new ContentControl();
       control.Content = slider;
       // Horizontal margin keeps the thumb inside the control at either end.
