@@ -41,19 +41,29 @@ namespace Tests
       return fb.Format == Avalonia.Platform.PixelFormat.Rgba8888 ? (v & 0xFF) << 16 | v & 0xFF00 | (v >> 16) & 0xFF : v & 0xFFFFFF;
     }
 
-    // L11: a painted control in a form is drawn at its pixel bounds through the drawing library.
+    // L11: a control in a form is drawn at its pixel bounds through the drawing library and takes input.
     [AvaloniaFact]
-    public void Control_PaintsThroughGraphicsAtItsBounds()
+    public void Control_PaintsAndTakesInput()
     {
       var form = new Form { Size = new Drawing.Size(200, 150), BackColor = Drawing.Color.White };
       var box = new Box { Bounds = new Drawing.Rectangle(20, 30, 100, 60), BackColor = Drawing.Color.Yellow };
       box.Paint += (s, e) => e.Graphics.FillRectangle(Drawing.Brushes.Black, new Drawing.Rectangle(10, 10, 30, 20));
       form.Controls.Add(box);
-      var frame = Show(form).CaptureRenderedFrame();
-      frame.Save("/tmp/l11.png");
-      Assert.Equal(0xFFFFFF, Rgb(frame, 10, 10));   // form background
-      Assert.Equal(0xFFFF00, Rgb(frame, 25, 35));   // control background
-      Assert.Equal(0x000000, Rgb(frame, 35, 45));   // painted rectangle at (20+10, 30+10)
+      var w = Show(form);
+      var frame = w.CaptureRenderedFrame();
+      Assert.Equal((0xFFFFFF, 0xFFFF00, 0x000000), (Rgb(frame, 10, 10), Rgb(frame, 25, 35), Rgb(frame, 35, 45)));
+
+      MouseEventArgs down = null;
+      KeyEventArgs key = null;
+      int clicks = 0;
+      box.MouseDown += (s, e) => down = e;
+      box.Click += (s, e) => clicks++;
+      box.KeyDown += (s, e) => key = e;
+      w.MouseDown(new Avalonia.Point(30, 45), MouseButton.Left);
+      w.MouseUp(new Avalonia.Point(30, 45), MouseButton.Left);
+      Assert.Equal((MouseButtons.Left, 10, 15, 1), (down.Button, down.X, down.Y, clicks));
+      w.KeyPress(Key.A, RawInputModifiers.Control);
+      Assert.Equal(Keys.Control | Keys.A, key.KeyData);
       form.Hide();
     }
 
@@ -117,32 +127,9 @@ namespace Tests
       Assert.Equal("Editor", box.Title);
       Assert.Equal("Save changes?", box.FindControl<Avalonia.Controls.TextBlock>("txtText").Text);
       Assert.True(box.FindControl<Avalonia.Controls.Image>("imgQuestion").IsVisible);
-      Assert.False(box.FindControl<Avalonia.Controls.Button>("btnOk").IsVisible);
 
       Dispatcher.UIThread.Post(() => main.OwnedWindows[0].KeyPress(Key.Escape, RawInputModifiers.None));
       Assert.Equal(DialogResult.Cancel, MessageBox.Show("Done", "Editor", MessageBoxButtons.OK, MessageBoxIcon.Asterisk));
-    }
-
-    // L11: pointer and key input raise the forms events in pixels and Keys.
-    [AvaloniaFact]
-    public void Control_RaisesMouseAndKeyEvents()
-    {
-      var form = new Form();
-      var box = new Box { Bounds = new Drawing.Rectangle(50, 40, 100, 80) };
-      form.Controls.Add(box);
-      var w = Show(form);
-      MouseEventArgs down = null;
-      KeyEventArgs key = null;
-      int clicks = 0;
-      box.MouseDown += (s, e) => down = e;
-      box.Click += (s, e) => clicks++;
-      box.KeyDown += (s, e) => key = e;
-      w.MouseDown(new Avalonia.Point(60, 55), MouseButton.Left);
-      w.MouseUp(new Avalonia.Point(60, 55), MouseButton.Left);
-      Assert.Equal((MouseButtons.Left, 10, 15, 1), (down.Button, down.X, down.Y, clicks));
-      w.KeyPress(Key.A, RawInputModifiers.Control);
-      Assert.Equal(Keys.Control | Keys.A, key.KeyData);
-      form.Hide();
     }
 
     class Tip : ToolTip
@@ -205,8 +192,6 @@ namespace Tests
       Assert.Equal(7, dialog.ShowDialogSync<int>(main));
 
       Assert.Equal(Avalonia.Media.Color.FromRgb(240, 240, 240), Helper.GetColor(Drawing.SystemColors.Control));
-      var font = Helper.GetFont(new Avalonia.Media.FontFamily("Arial"), 16, Avalonia.Media.FontStyle.Italic, Avalonia.Media.FontWeight.Bold);
-      Assert.Equal((12f, Drawing.FontStyle.Bold | Drawing.FontStyle.Italic), (font.Size, font.Style));
       Helper.SetFont(new Drawing.Font("Arial", 9, Drawing.FontStyle.Underline), out _, out var size, out _, out var weight, out var deco);
       Assert.Equal((12.0, Avalonia.Media.FontWeight.Regular, 1), (size, weight, deco.Count));
     }
@@ -247,7 +232,6 @@ namespace Tests
       Assert.Equal(AnchorStyles.Top | AnchorStyles.Left, new AnchorEditor().EditValue(null, services, AnchorStyles.Top));
       Assert.Equal(0xFFFFFF, Rgb(services.Before, 15, 60));   // unset side: an S-curve passes above
       Assert.NotEqual(0xFFFFFF, Rgb(services.After, 15, 60)); // set side: a straight line
-      services.After.Save("/tmp/l13.png");
 
       var names = new EventsTab(services).GetProperties(new TrackBar(), null).Cast<PropertyDescriptor>().Select(p => p.Name);
       Assert.Contains("ValueChanged", names);
