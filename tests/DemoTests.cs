@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.Documents;
@@ -19,11 +20,12 @@ namespace Tests
 {
     public class DemoTests
     {
+        // Runs the UI thread's loop, timers included, until done or five seconds pass.
         static void Pump(Func<bool> done)
         {
-            var sw = Stopwatch.StartNew();
-            while (!done() && sw.ElapsedMilliseconds < 5000)
-                Dispatcher.UIThread.RunJobs();
+            var stop = new CancellationTokenSource(5000);
+            DispatcherTimer.Run(() => { if (done()) stop.Cancel(); return !done(); }, TimeSpan.FromMilliseconds(10));
+            Dispatcher.UIThread.MainLoop(stop.Token);
             Assert.True(done());
         }
 

@@ -2,6 +2,8 @@ using Avalonia;
 using Avalonia.Headless;
 
 [assembly: AvaloniaTestApplication(typeof(Tests.TestApp))]
+// All tests share the one UI thread; one at a time, so a test that pumps the dispatcher runs none of another's work.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Tests
 {
