@@ -5,7 +5,6 @@ using Avalonia.Input;
 using Avalonia.Interactivity;
 using Avalonia.LogicalTree;
 using Avalonia.Media;
-using CustomControls = FastReport.Forms.Controls.Avalonia;
 using AvKeyEventArgs = Avalonia.Input.KeyEventArgs;
 
 namespace System.Windows.Forms

@@ -1,6 +1,5 @@
 using Avalonia.Controls;
 using Avalonia.Media;
-using CustomControls = FastReport.Forms.Controls.Avalonia;
 
 
 namespace System.Windows.Forms
