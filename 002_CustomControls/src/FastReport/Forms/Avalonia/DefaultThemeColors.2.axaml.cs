@@ -12,7 +12,7 @@ public partial class DefaultThemeColors : ResourceDictionary
     /// starts with ff, so every brush is fully opaque. A lower first byte would let whatever is
     /// underneath show through.
     /// </summary>
-    public DefaultThemeColors()
+    private void AddCodeBrushes()
     {
         // Assigning through the indexer replaces any earlier entry with the same key, so a
         // repeated key keeps only the last brush. Keys are matched exactly as written.

@@ -18,6 +18,8 @@ namespace FastReport.Forms.Avalonia
         {
             // Without this load, the dictionary stays empty.
             AvaloniaXamlLoader.Load(this);
+            AddCodeBrushes();
+            AddKeyedBrushes();
         }
     }
 }
