@@ -1,7 +1,7 @@
 #pragma warning disable 1591
 
 namespace CompiledAvaloniaXaml {
-    public partial class XamlLoader {
+    public partial class bp {
         private partial class XamlClosure_39 {
             private partial class XamlClosure_40 {
                 public static object Build(global::System.IServiceProvider serviceProvider)
@@ -129,7 +129,7 @@ namespace CompiledAvaloniaXaml {
                     ctx.AvaloniaNameScope.Register(@"PART_Popup", popup);
                     popup.SetValue(global::Avalonia.Controls.Primitives.Popup.WindowManagerAddShadowHintProperty, false, global::Avalonia.Data.BindingPriority.Template);
                     global::Avalonia.AvaloniaObjectExtensions.Bind(popup, global::Avalonia.Controls.Primitives.Popup.IsOpenProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.ComboBox.IsDropDownOpenProperty) {Mode = global::Avalonia.Data.BindingMode.TwoWay}.ProvideValue(), null);
-                    var popupWidthBinding = new global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindingExtension(new global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.CompiledBindingPathBuilder().Self().Property(global::Avalonia.StyledElement.TemplatedParentProperty, global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor).Property(global::Avalonia.Visual.BoundsProperty, global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor).Property(global::CompiledAvaloniaXaml.XamlIlHelpers.RectWidthProperty(), global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateInpcPropertyAccessor).Build());
+                    var popupWidthBinding = new global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindingExtension(new global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.CompiledBindingPathBuilder().Self().Property(global::Avalonia.StyledElement.TemplatedParentProperty, global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor).Property(global::Avalonia.Visual.BoundsProperty, global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor).Property(global::CompiledAvaloniaXaml.bp.XamlIlHelpers.RectWidthProperty(), global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateInpcPropertyAccessor).Build());
                     ctx.ProvideTargetProperty = global::Avalonia.Layout.Layoutable.WidthProperty;
                     var popupWidthValue = (global::Avalonia.Data.IBinding)popupWidthBinding.ProvideValue(ctx);
                     ctx.ProvideTargetProperty = null;
@@ -190,6 +190,31 @@ namespace CompiledAvaloniaXaml {
                     ctx.PopParent();
                     ((global::System.ComponentModel.ISupportInitialize)root).EndInit();
                     return root;
+                }
+
+                internal static class DynamicSetters_41
+                {
+                    public static void DynamicSetter_1(global::Avalonia.Controls.ContentControl target, global::Avalonia.Data.BindingPriority p, global::Avalonia.Data.IBinding v)
+                    {
+                        if ((object)v != null)
+                            global::Avalonia.AvaloniaObjectExtensions.Bind(target, global::Avalonia.Controls.ContentControl.ContentProperty, v, null);
+                        else target.SetValue(global::Avalonia.Controls.ContentControl.ContentProperty, null, p);
+                    }
+
+                    // The owner-draw item redraws on DataContext, so the selected item becomes its DataContext.
+                    public static void DynamicSetter_2(global::CustomControls.OwnerDrawComboBoxItem target, global::Avalonia.Data.BindingPriority p, global::Avalonia.Data.IBinding v)
+                    {
+                        if ((object)v != null)
+                            global::Avalonia.AvaloniaObjectExtensions.Bind(target, global::Avalonia.StyledElement.DataContextProperty, v, null);
+                        else target.SetValue(global::Avalonia.StyledElement.DataContextProperty, null, p);
+                    }
+
+                    public static void DynamicSetter_3(global::Avalonia.Controls.Primitives.Popup target, global::Avalonia.Data.BindingPriority p, object v)
+                    {
+                        if (v is global::Avalonia.Data.IBinding binding)
+                            global::Avalonia.AvaloniaObjectExtensions.Bind(target, global::Avalonia.Controls.Primitives.Popup.PlacementTargetProperty, binding, null);
+                        else target.SetValue(global::Avalonia.Controls.Primitives.Popup.PlacementTargetProperty, (global::Avalonia.Controls.Control)v, p);
+                    }
                 }
             }
         }

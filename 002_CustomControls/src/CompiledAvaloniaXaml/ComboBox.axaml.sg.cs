@@ -13,7 +13,6 @@ using Avalonia.Styling;
 
 namespace CompiledAvaloniaXaml
 {
-    [EditorBrowsable(EditorBrowsableState.Never)]
     public partial class bp
     {
         private partial class XamlClosure_39

@@ -25,7 +25,7 @@ namespace CompiledAvaloniaXaml
             {
                 var theme = new ControlTheme
                 {
-                    TargetType = typeof(global::FastReport.Forms.Avalonia.CustomControls.CheckBox)
+                    TargetType = typeof(global::CustomControls.CheckBox)
                 };
                 // The left padding of 4 is the gap between the box and its content.
                 theme.Setters.Add(new Setter(TemplatedControl.PaddingProperty, new Thickness(4d, 0d, 0d, 0d)));

@@ -9,11 +9,10 @@ using Avalonia.Markup.Xaml.MarkupExtensions;
 using Avalonia.Markup.Xaml.Templates;
 using Avalonia.Markup.Xaml.XamlIl.Runtime;
 using Avalonia.Styling;
-using XamlContext = XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>;
+using XamlContext = CompiledAvaloniaXaml.bp.XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>;
 
 namespace CompiledAvaloniaXaml
 {
-    [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
     public partial class bp
     {
         private partial class XamlClosure_341

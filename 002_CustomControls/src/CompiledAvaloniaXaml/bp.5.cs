@@ -289,6 +289,18 @@ namespace CompiledAvaloniaXaml
                     // EndInit, children before parents.
                     return root;
                 }
+
+                private static class DynamicSetters_401
+                {
+                    // The header presenter's Content: a binding is bound, any other value set.
+                    public static void DynamicSetter_1(ContentPresenter target, BindingPriority p, IBinding v)
+                    {
+                        if (v != null)
+                            AvaloniaObjectExtensions.Bind(target, ContentPresenter.ContentProperty, v, null);
+                        else
+                            target.SetValue(ContentPresenter.ContentProperty, null, p);
+                    }
+                }
             }
         }
     }

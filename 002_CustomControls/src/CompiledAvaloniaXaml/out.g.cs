@@ -16,8 +16,7 @@ using Avalonia.Markup.Xaml.XamlIl.Runtime;
 using Avalonia.Styling;
 
 namespace CompiledAvaloniaXaml {
-    [EditorBrowsable(EditorBrowsableState.Never)]
-    public partial class XamlResourceLoader {
+    public partial class bp {
         [EditorBrowsable(EditorBrowsableState.Never)]
         private class XamlClosure_409 {
             public static object Build(IServiceProvider prov) {

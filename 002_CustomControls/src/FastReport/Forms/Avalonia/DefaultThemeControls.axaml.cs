@@ -18,7 +18,7 @@ namespace FastReport.Forms.Avalonia {
             {
                 public static object Build(global::System.IServiceProvider serviceProvider)
                 {
-                    var __ctx = new XamlIlContext.Context<DefaultThemeControls>(
+                    var __ctx = new bp.XamlIlContext.Context<DefaultThemeControls>(
                         serviceProvider,
                         new[] { (global::System.Object)CompiledAvaloniaXaml.bp.cb.Singleton },
                         "avares://FastReport.Forms.Avalonia/Themes/DefaultThemeControls.axaml");
