@@ -55,98 +55,6 @@ namespace CompiledAvaloniaXaml {
             return rootFragment;
         }
         /// <summary>
-        /// The check box file has a single type-keyed entry. The pattern is the same as for the
-        /// button: push, add deferred, pop, then complete the name scope.
-        /// </summary>
-        public static void PopulateCheckBox(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { bv.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/CheckBox.axaml");
-            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
-            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary02;
-            var __dict = (__resourceDictionary02 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            // This entry is keyed by the control's Type, not a string. Avalonia finds a control's
-            // default theme by the type it uses as its style key, so this key must stay the exact
-            // CustomControls type. A string with the same name would not match.
-            __dict.AddDeferred(
-                # line 31 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/CheckBox.axaml"
-                typeof(
-                # line 31 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/CheckBox.axaml"
-                CustomControls.CheckBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_35.Build, __avaloniaXamlIlTargetContext));
-            __avaloniaXamlIlTargetContext.PopParent();
-            if ((object)__resourceDictionary02 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
-                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
-            }
-            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
-        }
-        public static Avalonia.Controls.ResourceDictionary BuildCheckBox(System.IServiceProvider isp) {
-            var rootFragment = new Avalonia.Controls.ResourceDictionary();
-            PopulateCheckBox(isp, rootFragment);
-            return rootFragment;
-        }
-        /// <summary>
-        /// The combo box file adds three entries: the type-keyed theme and two item themes under
-        /// string keys. Each entry is built only when something first looks it up.
-        /// </summary>
-        public static void PopulateComboBox(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { bw.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ComboBox.axaml");
-            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
-            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary03;
-            var __dict = (__resourceDictionary03 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            __dict.AddDeferred(
-                # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
-                typeof(
-                # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
-                CustomControls.ComboBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_39.Build, __avaloniaXamlIlTargetContext));
-            // String keys such as this one are matched exactly, case included. Renaming a key
-            // means renaming every reference to it. Regular and OwnerDraw are separate keys: a
-            // lookup for one never falls back to the other.
-            __dict.AddDeferred(
-                # line 115 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
-                "CustomControls.ComboBoxItem.Regular", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_42.Build, __avaloniaXamlIlTargetContext));
-            __dict.AddDeferred(
-                # line 150 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
-                "CustomControls.ComboBoxItem.OwnerDraw", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_45.Build, __avaloniaXamlIlTargetContext));
-            __avaloniaXamlIlTargetContext.PopParent();
-            if ((object)__resourceDictionary03 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
-                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
-            }
-            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
-        }
-        public static Avalonia.Controls.ResourceDictionary BuildComboBox(System.IServiceProvider isp) {
-            var rootFragment = new Avalonia.Controls.ResourceDictionary();
-            PopulateComboBox(isp, rootFragment);
-            return rootFragment;
-        }
-        /// <summary>
-        /// The context menu file has a single type-keyed entry, built on first lookup.
-        /// </summary>
-        public static void PopulateContextMenuStrip(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { bx.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ContextMenuStrip.axaml");
-            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
-            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary04;
-            var __dict = (__resourceDictionary04 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            __dict.AddDeferred(
-                # line 7 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ContextMenuStrip.axaml"
-                typeof(
-                # line 7 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ContextMenuStrip.axaml"
-                CustomControls.ContextMenuStrip), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_47.Build, __avaloniaXamlIlTargetContext));
-            __avaloniaXamlIlTargetContext.PopParent();
-            if ((object)__resourceDictionary04 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
-                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
-            }
-            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
-        }
-        public static Avalonia.Controls.ResourceDictionary BuildContextMenuStrip(System.IServiceProvider isp) {
-            var rootFragment = new Avalonia.Controls.ResourceDictionary();
-            PopulateContextMenuStrip(isp, rootFragment);
-            return rootFragment;
-        }
-        /// <summary>
         /// This is the only file here that mixes an eager value with deferred entries. The font
         /// size exists as soon as Populate returns; the button and DatePicker themes do not exist
         /// until first looked up.
@@ -187,51 +95,6 @@ namespace CompiledAvaloniaXaml {
         public static Avalonia.Controls.ResourceDictionary BuildDatePicker(System.IServiceProvider isp) {
             var rootFragment = new Avalonia.Controls.ResourceDictionary();
             PopulateDatePicker(isp, rootFragment);
-            return rootFragment;
-        }
-        /// <summary>
-        /// A dictionary filled here holds five keys. Filling it again, or filling one that already
-        /// holds any of them, throws on the first duplicate.
-        /// </summary>
-        public static void PopulateGridView(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { cc.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/GridView.axaml");
-            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
-            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary06;
-            var __dict = (__resourceDictionary06 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            // The grid adds one type-keyed theme and four string-keyed parts: the header container
-            // and three cell kinds. Each is built only on first lookup, so a grid that never asks
-            // for CellCheckBoxTheme never builds it.
-            __dict.AddDeferred(
-                # line 43 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
-                typeof(
-                # line 43 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
-                CustomControls.GridView), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_322.Build, __avaloniaXamlIlTargetContext));
-            // Keys like ColumnHeaderContainerTheme are plain strings shared with whatever refers
-            // to them. A rename or typo turns up only when the lookup runs, not when the
-            // dictionary is filled.
-            __dict.AddDeferred(
-                # line 80 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
-                "ColumnHeaderContainerTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_324.Build, __avaloniaXamlIlTargetContext));
-            __dict.AddDeferred(
-                # line 110 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
-                "CellTextBlockTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_327.Build, __avaloniaXamlIlTargetContext));
-            __dict.AddDeferred(
-                # line 119 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
-                "CellCheckBoxTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_328.Build, __avaloniaXamlIlTargetContext));
-            __dict.AddDeferred(
-                # line 127 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
-                "CellTextBoxTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_329.Build, __avaloniaXamlIlTargetContext));
-            __avaloniaXamlIlTargetContext.PopParent();
-            if ((object)__resourceDictionary06 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
-                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
-            }
-            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
-        }
-        public static Avalonia.Controls.ResourceDictionary BuildGridView(System.IServiceProvider isp) {
-            var rootFragment = new Avalonia.Controls.ResourceDictionary();
-            PopulateGridView(isp, rootFragment);
             return rootFragment;
         }
         /// <summary>
@@ -318,39 +181,6 @@ namespace CompiledAvaloniaXaml {
         public static Avalonia.Controls.ResourceDictionary BuildLabel(System.IServiceProvider isp) {
             var rootFragment = new Avalonia.Controls.ResourceDictionary();
             PopulateLabel(isp, rootFragment);
-            return rootFragment;
-        }
-        /// <summary>
-        /// The list box file mirrors the combo box one: a type-keyed theme plus Regular and
-        /// OwnerDraw item themes under their own string keys.
-        /// </summary>
-        public static void PopulateListBox(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { cg.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListBox.axaml");
-            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
-            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary10;
-            var __dict = (__resourceDictionary10 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            __dict.AddDeferred(
-                # line 30 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListBox.axaml"
-                typeof(
-                # line 30 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListBox.axaml"
-                CustomControls.ListBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_339.Build, __avaloniaXamlIlTargetContext));
-            __dict.AddDeferred(
-                # line 116 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListBox.axaml"
-                "CustomControls.ListBoxItem.Regular", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_341.Build, __avaloniaXamlIlTargetContext));
-            __dict.AddDeferred(
-                # line 144 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListBox.axaml"
-                "CustomControls.ListBoxItem.OwnerDraw", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_344.Build, __avaloniaXamlIlTargetContext));
-            __avaloniaXamlIlTargetContext.PopParent();
-            if ((object)__resourceDictionary10 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
-                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
-            }
-            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
-        }
-        public static Avalonia.Controls.ResourceDictionary BuildListBox(System.IServiceProvider isp) {
-            var rootFragment = new Avalonia.Controls.ResourceDictionary();
-            PopulateListBox(isp, rootFragment);
             return rootFragment;
         }
         /// <summary>
@@ -486,42 +316,6 @@ namespace CompiledAvaloniaXaml {
         public static Avalonia.Controls.ResourceDictionary BuildListViewRowItem(System.IServiceProvider isp) {
             var rootFragment = new Avalonia.Controls.ResourceDictionary();
             PopulateListViewRowItem(isp, rootFragment);
-            return rootFragment;
-        }
-        /// <summary>
-        /// The specialized list file adds the type-keyed theme and two string-keyed templates, one
-        /// for group items and one for plain items. Each template is built only when its key is
-        /// first looked up.
-        /// </summary>
-        public static void PopulateListViewSpecialized(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { cm.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml");
-            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
-            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary16;
-            var __dict = (__resourceDictionary16 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            __dict.AddDeferred(
-                # line 13 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml"
-                typeof(
-                # line 13 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml"
-                CustomControls.ListViewSpecialized), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_361.Build, __avaloniaXamlIlTargetContext));
-            // Group and item templates are separate keys. Renaming either one breaks only the
-            // lookups that use that name.
-            __dict.AddDeferred(
-                # line 72 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml"
-                "CustomControls.ListViewSpecializedGroupItemTemplate", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_362.Build, __avaloniaXamlIlTargetContext));
-            __dict.AddDeferred(
-                # line 114 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml"
-                "CustomControls.ListViewSpecializedItemTemplate", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_364.Build, __avaloniaXamlIlTargetContext));
-            __avaloniaXamlIlTargetContext.PopParent();
-            if ((object)__resourceDictionary16 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
-                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
-            }
-            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
-        }
-        public static Avalonia.Controls.ResourceDictionary BuildListViewSpecialized(System.IServiceProvider isp) {
-            var rootFragment = new Avalonia.Controls.ResourceDictionary();
-            PopulateListViewSpecialized(isp, rootFragment);
             return rootFragment;
         }
         /// <summary>

@@ -12,6 +12,19 @@ using CompiledAvaloniaXaml;
 namespace FastReport.Forms.Avalonia {
     public partial class DefaultThemeControls : global::Avalonia.Styling.Styles
     {
+        /// <summary>The control themes: one dictionary per theme file, each with its own root provider.</summary>
+        public DefaultThemeControls()
+        {
+            var builds = new Func<IServiceProvider, ResourceDictionary>[]
+            {
+                bp.BuildButton, bp.BuildDatePicker, bp.BuildGroupBox, bp.BuildInplaceEdit, bp.BuildLabel,
+                bp.BuildListView, bp.BuildListViewHeader, bp.BuildListViewHeaderItem, bp.BuildListViewRow,
+                bp.BuildListViewRowItem, bp.BuildMenuStrip, bp.BuildRadioButton, bp.BuildNumericUpDown,
+            };
+            foreach (var build in builds)
+                Resources.MergedDictionaries.Add(build(global::Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.CreateRootServiceProviderV3(null)));
+        }
+
         partial class XamlClosure_277
         {
             class XamlClosure_278
