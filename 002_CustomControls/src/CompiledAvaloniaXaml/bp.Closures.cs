@@ -427,8 +427,8 @@ namespace CompiledAvaloniaXaml
                 {
                     var scope = (INameScope)sp.GetService(typeof(INameScope));
                     var outer = Part(scope, "OuterEllipse", new Ellipse { Width = 14, Height = 14, StrokeThickness = 1 });
-                    Tb(outer, Shape.StrokeProperty, TemplatedControl.BorderBrushProperty);
-                    Tb(outer, Shape.FillProperty, TemplatedControl.BackgroundProperty);
+                    outer.Bind(Shape.StrokeProperty, outer.GetResourceObservable("Control.Border"), BindingPriority.Template);
+                    outer.Bind(Shape.FillProperty, outer.GetResourceObservable("Independet.White"), BindingPriority.Template);
                     var glyph = Part(scope, "CheckGlyph", new Ellipse { Width = 6, Height = 6, Fill = Brushes.White, Opacity = 0 });
                     var content = ContentPart(scope);
                     Grid.SetColumn(content, 1);
