@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.ComponentModel;
 namespace CompiledAvaloniaXaml {
-    [EditorBrowsable(EditorBrowsableState.Never)]
     public partial class bp {
         /// <summary>
         /// bp holds one Populate and Build pair per theme file. Populate fills a dictionary the
@@ -38,7 +37,7 @@ namespace CompiledAvaloniaXaml {
             __avaloniaXamlIlTargetContext.PopParent();
             // The name scope is attached only when the root is a StyledElement. For any other root
             // this is skipped, and the scope is reachable only through the context.
-            if (__resourceDictionary01 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)__resourceDictionary01 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             // This runs last, after every entry is in place. Once the scope is complete it accepts
@@ -53,98 +52,6 @@ namespace CompiledAvaloniaXaml {
         public static Avalonia.Controls.ResourceDictionary BuildButton(System.IServiceProvider isp) {
             var rootFragment = new Avalonia.Controls.ResourceDictionary();
             PopulateButton(isp, rootFragment);
-            return rootFragment;
-        }
-        /// <summary>
-        /// The check box file has a single type-keyed entry. The pattern is the same as for the
-        /// button: push, add deferred, pop, then complete the name scope.
-        /// </summary>
-        public static void PopulateCheckBox(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { bv.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/CheckBox.axaml");
-            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
-            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary02;
-            var __dict = (__resourceDictionary02 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            // This entry is keyed by the control's Type, not a string. Avalonia finds a control's
-            // default theme by the type it uses as its style key, so this key must stay the exact
-            // CustomControls type. A string with the same name would not match.
-            __dict.AddDeferred(
-                # line 31 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/CheckBox.axaml"
-                typeof(
-                # line 31 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/CheckBox.axaml"
-                CustomControls.CheckBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_35.Build, __avaloniaXamlIlTargetContext));
-            __avaloniaXamlIlTargetContext.PopParent();
-            if (__resourceDictionary02 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
-                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
-            }
-            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
-        }
-        public static Avalonia.Controls.ResourceDictionary BuildCheckBox(System.IServiceProvider isp) {
-            var rootFragment = new Avalonia.Controls.ResourceDictionary();
-            PopulateCheckBox(isp, rootFragment);
-            return rootFragment;
-        }
-        /// <summary>
-        /// The combo box file adds three entries: the type-keyed theme and two item themes under
-        /// string keys. Each entry is built only when something first looks it up.
-        /// </summary>
-        public static void PopulateComboBox(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { bw.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ComboBox.axaml");
-            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
-            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary03;
-            var __dict = (__resourceDictionary03 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            __dict.AddDeferred(
-                # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
-                typeof(
-                # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
-                CustomControls.ComboBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_39.Build, __avaloniaXamlIlTargetContext));
-            // String keys such as this one are matched exactly, case included. Renaming a key
-            // means renaming every reference to it. Regular and OwnerDraw are separate keys: a
-            // lookup for one never falls back to the other.
-            __dict.AddDeferred(
-                # line 115 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
-                "CustomControls.ComboBoxItem.Regular", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_42.Build, __avaloniaXamlIlTargetContext));
-            __dict.AddDeferred(
-                # line 150 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
-                "CustomControls.ComboBoxItem.OwnerDraw", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_45.Build, __avaloniaXamlIlTargetContext));
-            __avaloniaXamlIlTargetContext.PopParent();
-            if (__resourceDictionary03 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
-                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
-            }
-            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
-        }
-        public static Avalonia.Controls.ResourceDictionary BuildComboBox(System.IServiceProvider isp) {
-            var rootFragment = new Avalonia.Controls.ResourceDictionary();
-            PopulateComboBox(isp, rootFragment);
-            return rootFragment;
-        }
-        /// <summary>
-        /// The context menu file has a single type-keyed entry, built on first lookup.
-        /// </summary>
-        public static void PopulateContextMenuStrip(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { bx.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ContextMenuStrip.axaml");
-            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
-            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary04;
-            var __dict = (__resourceDictionary04 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            __dict.AddDeferred(
-                # line 7 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ContextMenuStrip.axaml"
-                typeof(
-                # line 7 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ContextMenuStrip.axaml"
-                CustomControls.ContextMenuStrip), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_47.Build, __avaloniaXamlIlTargetContext));
-            __avaloniaXamlIlTargetContext.PopParent();
-            if (__resourceDictionary04 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
-                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
-            }
-            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
-        }
-        public static Avalonia.Controls.ResourceDictionary BuildContextMenuStrip(System.IServiceProvider isp) {
-            var rootFragment = new Avalonia.Controls.ResourceDictionary();
-            PopulateContextMenuStrip(isp, rootFragment);
             return rootFragment;
         }
         /// <summary>
@@ -180,7 +87,7 @@ namespace CompiledAvaloniaXaml {
                 # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/DatePicker.axaml"
                 CustomControls.DatePicker), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_51.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if (__resourceDictionary05 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)__resourceDictionary05 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
@@ -188,51 +95,6 @@ namespace CompiledAvaloniaXaml {
         public static Avalonia.Controls.ResourceDictionary BuildDatePicker(System.IServiceProvider isp) {
             var rootFragment = new Avalonia.Controls.ResourceDictionary();
             PopulateDatePicker(isp, rootFragment);
-            return rootFragment;
-        }
-        /// <summary>
-        /// A dictionary filled here holds five keys. Filling it again, or filling one that already
-        /// holds any of them, throws on the first duplicate.
-        /// </summary>
-        public static void PopulateGridView(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { cc.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/GridView.axaml");
-            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
-            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary06;
-            var __dict = (__resourceDictionary06 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            // The grid adds one type-keyed theme and four string-keyed parts: the header container
-            // and three cell kinds. Each is built only on first lookup, so a grid that never asks
-            // for CellCheckBoxTheme never builds it.
-            __dict.AddDeferred(
-                # line 43 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
-                typeof(
-                # line 43 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
-                CustomControls.GridView), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_322.Build, __avaloniaXamlIlTargetContext));
-            // Keys like ColumnHeaderContainerTheme are plain strings shared with whatever refers
-            // to them. A rename or typo turns up only when the lookup runs, not when the
-            // dictionary is filled.
-            __dict.AddDeferred(
-                # line 80 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
-                "ColumnHeaderContainerTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_324.Build, __avaloniaXamlIlTargetContext));
-            __dict.AddDeferred(
-                # line 110 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
-                "CellTextBlockTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_327.Build, __avaloniaXamlIlTargetContext));
-            __dict.AddDeferred(
-                # line 119 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
-                "CellCheckBoxTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_328.Build, __avaloniaXamlIlTargetContext));
-            __dict.AddDeferred(
-                # line 127 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
-                "CellTextBoxTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_329.Build, __avaloniaXamlIlTargetContext));
-            __avaloniaXamlIlTargetContext.PopParent();
-            if (__resourceDictionary06 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
-                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
-            }
-            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
-        }
-        public static Avalonia.Controls.ResourceDictionary BuildGridView(System.IServiceProvider isp) {
-            var rootFragment = new Avalonia.Controls.ResourceDictionary();
-            PopulateGridView(isp, rootFragment);
             return rootFragment;
         }
         /// <summary>
@@ -258,7 +120,7 @@ namespace CompiledAvaloniaXaml {
                 # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GroupBox.axaml"
                 CustomControls.GroupBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_332.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if (__resourceDictionary07 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)__resourceDictionary07 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
@@ -285,7 +147,7 @@ namespace CompiledAvaloniaXaml {
                 # line 17 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/InplaceEdit.axaml"
                 CustomControls.InplaceEdit), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_335.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if (__resourceDictionary08 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)__resourceDictionary08 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
@@ -311,7 +173,7 @@ namespace CompiledAvaloniaXaml {
                 # line 17 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/Label.axaml"
                 CustomControls.Label), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_337.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if (__resourceDictionary09 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)__resourceDictionary09 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
@@ -319,39 +181,6 @@ namespace CompiledAvaloniaXaml {
         public static Avalonia.Controls.ResourceDictionary BuildLabel(System.IServiceProvider isp) {
             var rootFragment = new Avalonia.Controls.ResourceDictionary();
             PopulateLabel(isp, rootFragment);
-            return rootFragment;
-        }
-        /// <summary>
-        /// The list box file mirrors the combo box one: a type-keyed theme plus Regular and
-        /// OwnerDraw item themes under their own string keys.
-        /// </summary>
-        public static void PopulateListBox(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { cg.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListBox.axaml");
-            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
-            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary10;
-            var __dict = (__resourceDictionary10 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            __dict.AddDeferred(
-                # line 30 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListBox.axaml"
-                typeof(
-                # line 30 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListBox.axaml"
-                CustomControls.ListBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_339.Build, __avaloniaXamlIlTargetContext));
-            __dict.AddDeferred(
-                # line 116 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListBox.axaml"
-                "CustomControls.ListBoxItem.Regular", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_341.Build, __avaloniaXamlIlTargetContext));
-            __dict.AddDeferred(
-                # line 144 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListBox.axaml"
-                "CustomControls.ListBoxItem.OwnerDraw", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_344.Build, __avaloniaXamlIlTargetContext));
-            __avaloniaXamlIlTargetContext.PopParent();
-            if (__resourceDictionary10 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
-                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
-            }
-            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
-        }
-        public static Avalonia.Controls.ResourceDictionary BuildListBox(System.IServiceProvider isp) {
-            var rootFragment = new Avalonia.Controls.ResourceDictionary();
-            PopulateListBox(isp, rootFragment);
             return rootFragment;
         }
         /// <summary>
@@ -377,7 +206,7 @@ namespace CompiledAvaloniaXaml {
                 # line 107 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListView.axaml"
                 "CustomControls.ListViewItemContainerTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_348.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if (__resourceDictionary11 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)__resourceDictionary11 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
@@ -404,7 +233,7 @@ namespace CompiledAvaloniaXaml {
                 # line 8 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewHeader.axaml"
                 CustomControls.ListViewHeader), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_351.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if (__resourceDictionary12 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)__resourceDictionary12 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
@@ -430,7 +259,7 @@ namespace CompiledAvaloniaXaml {
                 # line 8 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewHeaderItem.axaml"
                 CustomControls.ListViewHeaderItem), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_353.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if (__resourceDictionary13 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)__resourceDictionary13 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
@@ -453,7 +282,7 @@ namespace CompiledAvaloniaXaml {
                 typeof(
                 # line 9 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewRow.axaml"
                 CustomControls.ListViewRow), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_356.Build, __avaloniaXamlIlTargetContext));
-            if (rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
@@ -479,7 +308,7 @@ namespace CompiledAvaloniaXaml {
                 # line 9 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewRowItem.axaml"
                 CustomControls.ListViewRowItem), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_358.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if (__resourceDictionary15 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)__resourceDictionary15 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
@@ -487,42 +316,6 @@ namespace CompiledAvaloniaXaml {
         public static Avalonia.Controls.ResourceDictionary BuildListViewRowItem(System.IServiceProvider isp) {
             var rootFragment = new Avalonia.Controls.ResourceDictionary();
             PopulateListViewRowItem(isp, rootFragment);
-            return rootFragment;
-        }
-        /// <summary>
-        /// The specialized list file adds the type-keyed theme and two string-keyed templates, one
-        /// for group items and one for plain items. Each template is built only when its key is
-        /// first looked up.
-        /// </summary>
-        public static void PopulateListViewSpecialized(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { cm.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml");
-            __avaloniaXamlIlTargetContext.RootObject = rootFragment;
-            __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary16;
-            var __dict = (__resourceDictionary16 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            __dict.AddDeferred(
-                # line 13 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml"
-                typeof(
-                # line 13 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml"
-                CustomControls.ListViewSpecialized), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_361.Build, __avaloniaXamlIlTargetContext));
-            // Group and item templates are separate keys. Renaming either one breaks only the
-            // lookups that use that name.
-            __dict.AddDeferred(
-                # line 72 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml"
-                "CustomControls.ListViewSpecializedGroupItemTemplate", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_362.Build, __avaloniaXamlIlTargetContext));
-            __dict.AddDeferred(
-                # line 114 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml"
-                "CustomControls.ListViewSpecializedItemTemplate", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_364.Build, __avaloniaXamlIlTargetContext));
-            __avaloniaXamlIlTargetContext.PopParent();
-            if (__resourceDictionary16 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
-                Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
-            }
-            __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
-        }
-        public static Avalonia.Controls.ResourceDictionary BuildListViewSpecialized(System.IServiceProvider isp) {
-            var rootFragment = new Avalonia.Controls.ResourceDictionary();
-            PopulateListViewSpecialized(isp, rootFragment);
             return rootFragment;
         }
         /// <summary>
@@ -547,7 +340,7 @@ namespace CompiledAvaloniaXaml {
                 # line 19 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/MenuStrip.axaml"
                 CustomControls.MenuStrip), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_369.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if (__resourceDictionary17 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)__resourceDictionary17 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
