@@ -92,7 +92,7 @@ namespace Tests
         public void ListViewItemEditEscapeRestoresTextAndEnterKeepsIt()
         {
             var item = new Forms.ListViewItem("old");
-            var edit = new ListViewItemEdit { DataContext = item, [!TextBox.TextProperty] = new Binding("Text") };
+            var edit = new ListViewItemEdit { DataContext = item, [!Avalonia.Controls.TextBox.TextProperty] = new Binding("Text") };
             var window = new Window { Content = edit };
             window.Show();
 

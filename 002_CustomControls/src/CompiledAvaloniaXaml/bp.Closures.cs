@@ -14,6 +14,7 @@ using Avalonia.Markup.Xaml.XamlIl.Runtime;
 using Avalonia.Media;
 using Avalonia.Styling;
 using CustomControls;
+using TextBox = Avalonia.Controls.TextBox;
 
 namespace CompiledAvaloniaXaml
 {
