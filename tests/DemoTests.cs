@@ -46,6 +46,9 @@ namespace Tests
             Assert.Contains("Version", runs);
             Assert.Contains(Config.Version, runs);
             Assert.NotNull(window.CaptureRenderedFrame());
+            // the App joins the library's theme at start
+            Assert.Contains(Application.Current.Resources.MergedDictionaries, d => d is FastReport.Forms.Avalonia.DefaultThemeColors);
+            Assert.Contains(Application.Current.Styles, s => s is FastReport.Forms.Avalonia.DefaultThemeControls);
         }
 
         [AvaloniaFact]

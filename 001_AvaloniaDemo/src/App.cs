@@ -9,6 +9,9 @@ namespace AvaloniaDemo
         public override void Initialize()
         {
             Styles.Add(new FluentTheme());
+            // the library's colours and control themes
+            System.Windows.Forms.Application.InitThemeColors();
+            System.Windows.Forms.Application.InitControls();
         }
 
         public override void OnFrameworkInitializationCompleted()
