@@ -8,4 +8,5 @@ namespace CustomControls;
 /// </summary>
 public class TreeNodeEdit : TextBox
 {
+    protected override System.Type StyleKeyOverride => typeof(TreeNodeEdit);
 }

@@ -10,7 +10,7 @@ namespace CustomControls
     /// Represents a control that displays a list of items in an expandable and selectable tree.
     /// </summary>
     [PseudoClasses(":empty")]
-    public partial class TreeView : ItemsControl
+    public partial class TreeView : Avalonia.Controls.TreeView
     {
     }
 }

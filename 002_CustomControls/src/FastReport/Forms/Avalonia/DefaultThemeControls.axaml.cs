@@ -20,6 +20,7 @@ namespace FastReport.Forms.Avalonia {
                 bp.BuildButton, bp.BuildDatePicker, bp.BuildGroupBox, bp.BuildInplaceEdit, bp.BuildLabel,
                 bp.BuildListView, bp.BuildListViewHeader, bp.BuildListViewHeaderItem, bp.BuildListViewRow,
                 bp.BuildListViewRowItem, bp.BuildMenuStrip, bp.BuildRadioButton, bp.BuildNumericUpDown,
+                bp.BuildGridView, bp.BuildListViewSpecialized, bp.BuildTreeView,
             };
             foreach (var build in builds)
                 Resources.MergedDictionaries.Add(build(global::Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.CreateRootServiceProviderV3(null)));
