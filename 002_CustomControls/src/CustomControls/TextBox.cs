@@ -34,8 +34,8 @@ namespace CustomControls
             set => SetValue(IsFocusIndicatorVisibleProperty, value);
         }
 
-        // Keeps the base text box theme until a theme of its own exists.
-        protected override Type StyleKeyOverride => typeof(Avalonia.Controls.TextBox);
+        // Subclasses without a theme of their own take this one.
+        protected override Type StyleKeyOverride => typeof(TextBox);
 
         protected override void OnPropertyChanged(AvaloniaPropertyChangedEventArgs change)
         {

@@ -27,9 +27,6 @@ namespace CustomControls
             set => SetValue(IsVerticalProperty, value);
         }
 
-        // Keeps the items control look until a toolbar theme exists.
-        protected override Type StyleKeyOverride => typeof(ItemsControl);
-
         protected override void OnPropertyChanged(AvaloniaPropertyChangedEventArgs change)
         {
             base.OnPropertyChanged(change);

@@ -34,9 +34,6 @@ namespace CustomControls
             set => SetValue(IsCheckableProperty, value);
         }
 
-        // Keeps the menu item look until the ToolStripMenuItem theme is registered.
-        protected override Type StyleKeyOverride => typeof(MenuItem);
-
         protected override void OnClick(RoutedEventArgs e)
         {
             // Toggled before Click is raised, so handlers see the new state.

@@ -20,6 +20,8 @@ namespace FastReport.Forms.Avalonia {
                 bp.BuildButton, bp.BuildDatePicker, bp.BuildGroupBox, bp.BuildInplaceEdit, bp.BuildLabel,
                 bp.BuildListView, bp.BuildListViewHeader, bp.BuildListViewHeaderItem, bp.BuildListViewRow,
                 bp.BuildListViewRowItem, bp.BuildMenuStrip, bp.BuildRadioButton, bp.BuildNumericUpDown,
+                bp.BuildSeparator, bp.BuildTextBox, bp.BuildToolBar, bp.BuildToolStripButton, bp.BuildToolStripLabel,
+                bp.BuildToolStripDropDownButton, bp.BuildToolStripMenuItem, bp.BuildToolStripSplitButton,
             };
             foreach (var build in builds)
                 Resources.MergedDictionaries.Add(build(global::Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.CreateRootServiceProviderV3(null)));
