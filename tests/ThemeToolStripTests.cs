@@ -48,7 +48,6 @@ namespace Tests
             };
             window.Show();
             var frame = window.CaptureRenderedFrame();
-            frame.Save("/tmp/toolstrip.png");
             foreach (var control in controls.Append(box))
             {
                 Assert.True(control.GetVisualChildren().Any(), control.GetType().Name + " has no template");
@@ -58,7 +57,6 @@ namespace Tests
 
             top.IsSubMenuOpen = true;
             frame = window.CaptureRenderedFrame();
-            frame.Save("/tmp/toolstrip-menu.png");
             Assert.True(item.GetVisualDescendants().OfType<Avalonia.Controls.Shapes.Path>().Single(p => p.Name == "PART_CheckMark").IsVisible);
             Assert.True(HasInk(frame, item, window));
         }
