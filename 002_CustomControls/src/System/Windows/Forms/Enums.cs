@@ -42,7 +42,7 @@ namespace System.Windows.Forms
   public enum ImeMode { NoControl = 0 }
 
   /// <summary>Key codes (Windows virtual-key values) and modifier flags.</summary>
-  [Flags]
+  [Flags, ComponentModel.TypeConverter(typeof(KeysConverter))]
   public enum Keys
   {
     KeyCode = 0x0000FFFF,

@@ -1,0 +1,107 @@
+using System.Linq;
+using Avalonia;
+using Avalonia.Controls;
+using Avalonia.Controls.Templates;
+using Avalonia.Headless;
+using Avalonia.Headless.XUnit;
+using Avalonia.Input;
+using Avalonia.Layout;
+using Avalonia.Media;
+using Avalonia.Styling;
+using Avalonia.Threading;
+using Avalonia.Controls.Primitives;
+using Avalonia.VisualTree;
+using Xunit;
+using CC = CustomControls;
+using SWF = System.Windows.Forms;
+
+namespace Tests
+{
+    public class ToolStripFormsTests
+    {
+        static void Click(Visual target, Point at = default)
+        {
+            Dispatcher.UIThread.RunJobs();
+            AvaloniaHeadlessPlatform.ForceRenderTimerTick();
+            var top = TopLevel.GetTopLevel(target);
+            var p = target.TranslatePoint(at == default ? new Point(5, 5) : at, top).Value;
+            top.MouseDown(p, MouseButton.Left);
+            top.MouseUp(p, MouseButton.Left);
+            Dispatcher.UIThread.RunJobs();
+        }
+
+        // A bare clickable face, so the tests need no item theme.
+        static T Face<T>(T item) where T : SWF.Control
+        {
+            item.control.Template = new FuncControlTemplate((_, _) => new Border { Width = 60, Height = 20, Background = Brushes.Transparent });
+            return item;
+        }
+
+        static void CtrlO(Window w) => w.KeyPress(Key.O, RawInputModifiers.Control, PhysicalKey.O, "o");
+
+        // L9: a forms menu item clicks, checks and fires its shortcut from the window, but not from a text box or while disabled.
+        [AvaloniaFact]
+        public void L9_menu_item_clicks_checks_and_fires_its_shortcut()
+        {
+            var open = Face(new SWF.ToolStripMenuItem("Open") { ShortcutKeys = SWF.Keys.Control | SWF.Keys.O });
+            var bold = Face(new SWF.ToolStripMenuItem("Bold") { CheckOnClick = true });
+            int opens = 0;
+            open.Click += (s, e) => opens++;
+            var menu = new CC.MenuStrip { Items = { open.control, bold.control } };
+            var box = new TextBox();
+            DockPanel.SetDock(menu, Dock.Top);
+            var window = new Window { Width = 300, Height = 200, Content = new DockPanel { Children = { menu, box } } };
+            window.Show();
+
+            Click(open.control);
+            Assert.Equal(1, opens);
+            Click(bold.control);
+            Assert.True(bold.Checked);
+            Click(bold.control);
+            Assert.False(bold.Checked);
+
+            CtrlO(window);
+            Assert.Equal(2, opens);
+            open.Enabled = false;
+            CtrlO(window);
+            open.Enabled = true;
+            box.Focus();
+            CtrlO(window);
+            Assert.Equal(2, opens);
+        }
+
+        // L9: a context menu is told which item was clicked, in the menu or on its quick-access toolbar.
+        [AvaloniaFact]
+        public void ContextMenuStrip_is_told_of_clicks_and_moves_qat_items_to_its_toolbar()
+        {
+            var form = new SWF.Form();
+            form.control.Styles.Add(new Style(x => x.OfType<CC.ToolStripButton>()) { Setters = {
+                new Setter(TemplatedControl.TemplateProperty, new FuncControlTemplate((_, _) => new Border { Background = Brushes.Transparent })) } });
+            form.Show();
+            var cms = new SWF.ContextMenuStrip();
+            var copy = Face(new SWF.ToolStripMenuItem("Copy"));
+            var paste = new SWF.ToolStripMenuItem("Paste") { QatItem = true };
+            cms.Items.AddRange(new SWF.ToolStripItem[] { copy, paste });
+            var strip = (CC.ContextMenuStrip)cms.control;
+            strip.EnableQuickAccessToolbar = true;
+            strip.Template = new FuncControlTemplate<CC.ContextMenuStrip>((m, ns) => new StackPanel { Children = {
+                new CC.ToolBar { Name = "PART_ToolBar" }.RegisterInNameScope(ns), new Avalonia.Controls.Presenters.ItemsPresenter { Name = "PART_ItemsPresenter" } } });
+            SWF.ToolStripItem clicked = null;
+            cms.ItemClicked += (s, e) => clicked = e.ClickedItem;
+
+            for (int i = 0; i < 2; i++)
+            {
+                cms.Show(form, new System.Drawing.Point(10, 10));
+                Assert.True(cms.Visible);
+                Assert.Equal(new object[] { copy.control }, strip.Items);
+                Click(strip.GetVisualDescendants().OfType<CC.ToolStripButton>().Single());
+                Assert.Same(paste, clicked);
+                Assert.False(cms.Visible);
+            }
+            cms.Show(form, new System.Drawing.Point(10, 10));
+            Click(copy.control);
+            Assert.Same(copy, clicked);
+            Assert.False(cms.Visible);
+        }
+    }
+}
