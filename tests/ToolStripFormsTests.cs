@@ -103,5 +103,83 @@ namespace Tests
             Assert.Same(copy, clicked);
             Assert.False(cms.Visible);
         }
+
+        // L9: the split button's main part raises ButtonClick, its arrow part opens the drop-down that holds its items.
+        [AvaloniaFact]
+        public void SplitButton_main_part_clicks_arrow_part_opens_the_drop_down()
+        {
+            var form = new SWF.Form();
+            var strip = new SWF.ToolStrip();
+            var split = new SWF.ToolStripSplitButton { Text = "Print" };
+            var preview = new SWF.ToolStripMenuItem("Preview");
+            split.DropDownItems.Add(preview);
+            split.control.Template = new FuncControlTemplate<CC.ToolStripSplitButton>((b, ns) =>
+            {
+                var arrow = new Border { Name = "PART_Split", Width = 12, Background = Brushes.Transparent }.RegisterInNameScope(ns);
+                DockPanel.SetDock(arrow, Dock.Right);
+                return new DockPanel { Width = 40, Height = 20, Background = Brushes.Transparent, Children = { arrow, new Border() } };
+            });
+            strip.Items.Add(split);
+            form.Controls.Add(strip);
+            int clicks = 0, opened = 0;
+            split.ButtonClick += (s, e) => clicks++;
+            split.DropDownOpened += (s, e) => opened++;
+            form.Show();
+
+            Click(split.control, new Point(10, 10));
+            Assert.Equal(1, clicks);
+            Assert.False(split.DropDown.Visible);
+            Click(split.control, new Point(35, 10));
+            Assert.Equal((1, 1), (clicks, opened));
+            Assert.True(split.DropDown.Visible && ((CC.ToolStripSplitButton)split.control).IsDropDownOpen);
+            Assert.IsType<ContextMenu>(preview.control.Parent);
+        }
+
+        class Table : SWF.ProfessionalColorTable
+        {
+            public override System.Drawing.Color Foreground => System.Drawing.Color.Red;
+            public override System.Drawing.Color StatusStripForeground => System.Drawing.Color.Blue;
+            public override System.Drawing.Color SeparatorDark => System.Drawing.Color.Lime;
+        }
+
+        static Color ColorOf(object brush) => ((ISolidColorBrush)brush).Color;
+
+        // L9: label, status label, separator and text box show what is set; a professional renderer colours the items, nested ones too.
+        [AvaloniaFact]
+        public void Items_show_their_settings_and_take_the_renderer_brushes()
+        {
+            var label = new SWF.ToolStripLabel { Text = "Find", Image = new System.Drawing.Bitmap(16, 16), TextAlign = System.Drawing.ContentAlignment.MiddleRight };
+            var status = new SWF.ToolStripStatusLabel { Spring = true };
+            var separator = new SWF.ToolStripSeparator();
+            var box = new SWF.ToolStripTextBox { Text = "abc", TextBoxTextAlign = HorizontalAlignment.Right, ReadOnly = true };
+            var file = new SWF.ToolStripMenuItem("File");
+            var recent = new SWF.ToolStripMenuItem("Recent");
+            var last = new SWF.ToolStripMenuItem("last.frx");
+            var strip = new SWF.ToolStrip();
+            strip.Items.AddRange(new SWF.ToolStripItem[] { label, status, separator, box, file });
+            file.DropDownItems.Add(recent);
+            var form = new SWF.Form();
+            form.Controls.Add(strip);
+            form.Show();
+
+            var ccLabel = (CC.ToolStripLabel)label.control;
+            Assert.Equal(("Find", 16), (ccLabel.Text, ((Avalonia.Media.Imaging.Bitmap)ccLabel.Image).PixelSize.Width));
+            Assert.Equal((HorizontalAlignment.Right, VerticalAlignment.Center),
+                (ccLabel.GetValue(ContentControl.HorizontalContentAlignmentProperty), ccLabel.GetValue(ContentControl.VerticalContentAlignmentProperty)));
+            Assert.False(status.AutoSize);
+            Assert.True(((CC.Separator)separator.control).IsVertical);
+            var ccBox = (CC.TextBox)box.control;
+            Assert.Equal(("abc", HorizontalAlignment.Right, true), (ccBox.Text, ccBox.HorizontalContentAlignment, ccBox.IsReadOnly));
+            Assert.Same(recent.control, ((MenuItem)file.control).Items[0]);
+
+            strip.Renderer = new SWF.ToolStripProfessionalRenderer(new Table());
+            recent.DropDownItems.Add(last);
+            Assert.Same(last.control, ((MenuItem)recent.control).Items[0]);
+            Assert.Equal(Colors.Red, ColorOf(ccLabel.Foreground));
+            Assert.Equal(Colors.Blue, ColorOf(((CC.ToolStripLabel)status.control).Foreground));
+            Assert.Equal(Colors.Lime, ColorOf(separator.control.BorderBrush));
+            Assert.Equal((Colors.Red, Colors.White), (ColorOf(ccBox.Foreground), ColorOf(ccBox.Background)));
+            Assert.Equal(Colors.Red, ColorOf(last.control.Resources["Menu.Foreground"]));
+        }
     }
 }
