@@ -88,7 +88,7 @@ namespace CompiledAvaloniaXaml {
                     panel.Children.Add(headerPresenter);
                     headerPresenter.Name = "PART_HeaderPresenter";
                     nameScope.Register("PART_HeaderPresenter", headerPresenter);
-                    AvaloniaObjectExtensions.Bind(headerPresenter, ContentPresenter.ContentProperty, new TemplateBinding(HeaderedSelectingItemsControl.HeaderProperty));
+                    AvaloniaObjectExtensions.Bind(headerPresenter, ContentPresenter.ContentProperty, new TemplateBinding(HeaderedSelectingItemsControl.HeaderProperty), null);
                     AvaloniaObjectExtensions.Bind(headerPresenter, ContentPresenter.ContentTemplateProperty, new TemplateBinding(HeaderedSelectingItemsControl.HeaderTemplateProperty));
                     headerPresenter.SetValue(Layoutable.VerticalAlignmentProperty, VerticalAlignment.Center, BindingPriority.Template);
                     headerPresenter.SetValue(Layoutable.HorizontalAlignmentProperty, HorizontalAlignment.Stretch, BindingPriority.Template);
