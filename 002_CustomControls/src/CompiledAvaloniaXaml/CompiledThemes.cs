@@ -15,7 +15,7 @@ namespace CompiledAvaloniaXaml
 {
     public partial class CompiledThemes
     {
-        private partial class CheckBoxTheme
+        internal partial class CheckBoxTheme
         {
             /// <summary>
             /// Builds the control theme for the custom CheckBox. It holds shared setters plus two

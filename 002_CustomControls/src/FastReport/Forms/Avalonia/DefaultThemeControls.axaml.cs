@@ -21,6 +21,7 @@ namespace FastReport.Forms.Avalonia {
                 bp.BuildListView, bp.BuildListViewHeader, bp.BuildListViewHeaderItem, bp.BuildListViewRow,
                 bp.BuildListViewRowItem, bp.BuildMenuStrip, bp.BuildRadioButton, bp.BuildNumericUpDown,
                 bp.BuildGridView, bp.BuildListViewSpecialized, bp.BuildTreeView,
+                bp.BuildCheckBox, bp.BuildComboBox, bp.BuildListBox,
             };
             foreach (var build in builds)
                 Resources.MergedDictionaries.Add(build(global::Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.CreateRootServiceProviderV3(null)));
