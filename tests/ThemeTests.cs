@@ -28,50 +28,38 @@ namespace Tests
             Assert.Equal(Color.FromUInt32(0xFFC0C0C0), ((ISolidColorBrush)deferred).Color);
         }
 
-        // L1: with the colours and control themes joined, each themed control is templated and draws.
+        // L1: with the colours and control themes joined at start (the app's InitThemeColors/InitControls), each themed control is templated and draws.
         [AvaloniaFact]
         public void ThemedControls_GetTemplates_AndDraw()
         {
-            var colors = new DefaultThemeColors();
-            var themes = new DefaultThemeControls();
-            Application.Current.Resources.MergedDictionaries.Add(colors);
-            Application.Current.Styles.Add(themes);
-            try
+            Control[] controls =
             {
-                Control[] controls =
-                {
-                    new CustomControls.Button { Text = "OK", IsDefault = true },
-                    new CustomControls.Label { Text = "Label text" },
-                    new CustomControls.RadioButton { Content = "Radio", IsChecked = true },
-                    new CustomControls.GroupBox { Header = "Group", Content = new TextBlock { Text = "inside" }, Height = 50 },
-                    new CustomControls.NumericUpDown { Value = 5 },
-                    new CustomControls.DatePicker(),
-                    new CustomControls.InplaceEdit { Text = "edit" },
-                };
-                var panel = new StackPanel { Spacing = 4 };
-                foreach (var control in controls)
-                    panel.Children.Add(control);
-                var window = new Window { Width = 300, Height = 400, Content = panel, Background = Brushes.White };
-                window.Show();
-                using var frame = window.CaptureRenderedFrame();
-                using var bitmap = new WriteableBitmap(frame.PixelSize, frame.Dpi, Avalonia.Platform.PixelFormat.Bgra8888, Avalonia.Platform.AlphaFormat.Premul);
-                using (var buffer = bitmap.Lock())
-                    frame.CopyPixels(buffer, Avalonia.Platform.AlphaFormat.Premul);
-                using var locked = bitmap.Lock();
-                foreach (var control in controls)
-                {
-                    Assert.True(control.GetVisualChildren().Any(), control.GetType().Name + " has no template");
-                    var bounds = control.Bounds;
-                    Assert.True(bounds.Height > 0, control.GetType().Name);
-                    Assert.True(HasInk(locked, bounds), control.GetType().Name + " draws nothing");
-                }
-                window.Close();
-            }
-            finally
+                new CustomControls.Button { Text = "OK", IsDefault = true },
+                new CustomControls.Label { Text = "Label text" },
+                new CustomControls.RadioButton { Content = "Radio", IsChecked = true },
+                new CustomControls.GroupBox { Header = "Group", Content = new TextBlock { Text = "inside" }, Height = 50 },
+                new CustomControls.NumericUpDown { Value = 5 },
+                new CustomControls.DatePicker(),
+                new CustomControls.InplaceEdit { Text = "edit" },
+            };
+            var panel = new StackPanel { Spacing = 4 };
+            foreach (var control in controls)
+                panel.Children.Add(control);
+            var window = new Window { Width = 300, Height = 400, Content = panel, Background = Brushes.White };
+            window.Show();
+            using var frame = window.CaptureRenderedFrame();
+            using var bitmap = new WriteableBitmap(frame.PixelSize, frame.Dpi, Avalonia.Platform.PixelFormat.Bgra8888, Avalonia.Platform.AlphaFormat.Premul);
+            using (var buffer = bitmap.Lock())
+                frame.CopyPixels(buffer, Avalonia.Platform.AlphaFormat.Premul);
+            using var locked = bitmap.Lock();
+            foreach (var control in controls)
             {
-                Application.Current.Styles.Remove(themes);
-                Application.Current.Resources.MergedDictionaries.Remove(colors);
+                Assert.True(control.GetVisualChildren().Any(), control.GetType().Name + " has no template");
+                var bounds = control.Bounds;
+                Assert.True(bounds.Height > 0, control.GetType().Name);
+                Assert.True(HasInk(locked, bounds), control.GetType().Name + " draws nothing");
             }
+            window.Close();
         }
 
         private static bool HasInk(Avalonia.Platform.ILockedFramebuffer fb, Rect bounds)

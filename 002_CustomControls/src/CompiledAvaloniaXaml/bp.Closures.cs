@@ -430,7 +430,9 @@ namespace CompiledAvaloniaXaml
                     var outer = Part(scope, "OuterEllipse", new Ellipse { Width = 14, Height = 14, StrokeThickness = 1 });
                     outer.Bind(Shape.StrokeProperty, outer.GetResourceObservable("Control.Border"), BindingPriority.Template);
                     outer.Bind(Shape.FillProperty, outer.GetResourceObservable("Independet.White"), BindingPriority.Template);
-                    var glyph = Part(scope, "CheckGlyph", new Ellipse { Width = 6, Height = 6, Fill = Brushes.White, Opacity = 0 });
+                    var glyph = Part(scope, "CheckGlyph", new Ellipse { Width = 6, Height = 6, Fill = Brushes.White });
+                    // hidden at Template priority, so the checked style can show it
+                    glyph.SetValue(Visual.OpacityProperty, 0d, BindingPriority.Template);
                     var content = ContentPart(scope);
                     Grid.SetColumn(content, 1);
                     return new Grid

@@ -23,6 +23,7 @@ namespace FastReport.Forms.Avalonia {
                 bp.BuildGridView, bp.BuildListViewSpecialized, bp.BuildTreeView,
                 bp.BuildSeparator, bp.BuildTextBox, bp.BuildToolBar, bp.BuildToolStripButton, bp.BuildToolStripLabel,
                 bp.BuildToolStripDropDownButton, bp.BuildToolStripMenuItem, bp.BuildToolStripSplitButton,
+                bp.BuildCheckBox, bp.BuildComboBox, bp.BuildListBox, bp.BuildContextMenuStrip,
             };
             foreach (var build in builds)
                 Resources.MergedDictionaries.Add(build(global::Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.CreateRootServiceProviderV3(null)));
