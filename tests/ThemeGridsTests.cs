@@ -33,7 +33,7 @@ namespace Tests
         {
             using var frame = window.CaptureRenderedFrame();
             using var fb = frame.Lock();
-            var b = control.Bounds.Translate((Vector)control.TranslatePoint(default, window).Value);
+            var b = new Rect(control.TranslatePoint(default, window).Value, control.Bounds.Size);
             for (int y = (int)b.Top; y < (int)b.Bottom; y++)
                 for (int x = (int)b.Left; x < (int)b.Right; x++)
                     if (System.Runtime.InteropServices.Marshal.ReadInt32(fb.Address, y * fb.RowBytes + x * 4) != -1)
