@@ -41,11 +41,12 @@ namespace Tests
                 new CustomControls.NumericUpDown { Value = 5 },
                 new CustomControls.DatePicker(),
                 new CustomControls.InplaceEdit { Text = "edit" },
+                new CustomControls.TabControl { Items = { new TabItem { Header = "Tab", Content = "page" } }, Height = 60 },
             };
             var panel = new StackPanel { Spacing = 4 };
             foreach (var control in controls)
                 panel.Children.Add(control);
-            var window = new Window { Width = 300, Height = 400, Content = panel, Background = Brushes.White };
+            var window = new Window { Width = 300, Height = 460, Content = panel, Background = Brushes.White };
             window.Show();
             using var frame = window.CaptureRenderedFrame();
             using var bitmap = new WriteableBitmap(frame.PixelSize, frame.Dpi, Avalonia.Platform.PixelFormat.Bgra8888, Avalonia.Platform.AlphaFormat.Premul);
