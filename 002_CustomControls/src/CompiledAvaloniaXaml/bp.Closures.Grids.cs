@@ -82,6 +82,8 @@ namespace CompiledAvaloniaXaml
                 theme.Add(Resource(TemplatedControl.BorderBrushProperty, "Control.Border"));
                 theme.Add(new Setter(Layoutable.HorizontalAlignmentProperty, HorizontalAlignment.Center));
                 theme.Add(new Setter(Layoutable.VerticalAlignmentProperty, VerticalAlignment.Center));
+                // The grid keeps the focus, so Space reaches its check-box editor.
+                theme.Add(new Setter(InputElement.FocusableProperty, false));
                 theme.Add(new Setter(TemplatedControl.TemplateProperty, new FuncControlTemplate<CustomControls.CheckBox>((control, scope) =>
                 {
                     var box = Part(scope, "NormalRectangle", new Border { Width = 13, Height = 13, BorderThickness = new Thickness(1) });

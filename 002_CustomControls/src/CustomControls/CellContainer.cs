@@ -158,6 +158,8 @@ namespace CustomControls
                 }
             },
             RoutingStrategies.Tunnel);
+            // A press the cell's content takes (its check box) still selects the cell.
+            AddHandler(InputElement.PointerPressedEvent, (s, e) => { if (e.Handled && !Grid.ReadOnly) OnPointerPressed(e); }, RoutingStrategies.Bubble, true);
         }
     }
 }

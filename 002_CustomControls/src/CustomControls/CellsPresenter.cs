@@ -182,7 +182,9 @@ public class CellsPresenter : GridPanelBase
 
     public void EndEdit(bool cancel)
     {
-        _editingCell?.EndEdit(cancel);
+        // Cleared first: the editor losing focus as it closes must not end the edit a second time.
+        var cell = _editingCell;
         _editingCell = null;
+        cell?.EndEdit(cancel);
     }
 }
