@@ -128,8 +128,8 @@ namespace CustomControls
                 }
 
                 _toolBar.IsVisible = _toolBar.Items.Count > 0;
-                if (_toolBar.IsVisible)
-                    VerticalOffset -= 30;
+                // Set, not stepped, so the menu does not creep upwards on each opening.
+                VerticalOffset = _toolBar.IsVisible ? -30 : 0;
             }
         }
 

@@ -13,6 +13,7 @@ namespace System.Windows.Forms
         private bool _isSelected;
         private bool _isExpanded;
         private bool _isEditing;
+        private string _textBeforeEdit;
         private IImage _image;
         private double _imageWidth = double.NaN;
         private double _imageHeight = double.NaN;
@@ -48,7 +49,24 @@ namespace System.Windows.Forms
         public bool IsEditing
         {
             get => _isEditing;
-            set => RaiseAndSetIfChanged(ref _isEditing, value);
+            set
+            {
+                if (value && !_isEditing)
+                    _textBeforeEdit = _text;
+                RaiseAndSetIfChanged(ref _isEditing, value);
+            }
+        }
+
+        /// <summary>
+        /// Ends the in-place edit; cancel puts back the text the node had when the edit began.
+        /// </summary>
+        public void EndEdit(bool cancel)
+        {
+            if (!_isEditing)
+                return;
+            if (cancel)
+                Text = _textBeforeEdit;
+            IsEditing = false;
         }
 
         public IImage Image
