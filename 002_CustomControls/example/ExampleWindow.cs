@@ -1,12 +1,9 @@
 using System;
 using System.Collections.ObjectModel;
-using System.Runtime.InteropServices;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.Templates;
 using Avalonia.Layout;
-using Avalonia.Media.Imaging;
-using Avalonia.Platform;
 using CC = CustomControls;
 using Forms = System.Windows.Forms;
 using SD = System.Drawing;
@@ -38,33 +35,38 @@ namespace CustomControlsExample
             Title = "CustomControls example";
             Width = 1200;
             Height = 720;
-            var green = Icon(0xFF3CB371);
-            var blue = Icon(0xFF4682B4);
+            SD.Image greenIcon = Icon(SD.Color.MediumSeaGreen), blueIcon = Icon(SD.Color.SteelBlue);
+            var green = Forms.Helper.GetImage(greenIcon);
+            var blue = Forms.Helper.GetImage(blueIcon);
 
-            var menu = new CC.MenuStrip
-            {
-                Items =
-                {
-                    Item("_File", Item("_Open", () => Say("Open")), new CC.Separator(), Item("E_xit", Close)),
-                    Item("_View", new CC.ToolStripMenuItem { Header = "_Status bar", IsCheckable = true, IsChecked = true, Image = green }),
-                }
-            };
-            var splitButton = new CC.ToolStripSplitButton { Text = "Split", Image = blue };
-            splitButton.Click += (s, e) => Say("Split: main part");
-            splitButton.SplitButtonClick += (s, e) => Say("Split: arrow part");
-            var toolBar = new CC.ToolBar
-            {
-                Items =
-                {
-                    Tool(new CC.ToolStripButton { Text = "New", Image = green }),
-                    Tool(new CC.ToolStripButton { Image = blue }),
-                    new CC.Separator(),
-                    splitButton,
-                    new CC.ToolStripDropDownButton { Text = "Drop-down" },
-                    new CC.Separator(),
-                    new CC.ToolStripLabel { Text = "Tool label", Image = green },
-                }
-            };
+            // menu bar, tool strip and context menu: the forms tool-strip classes
+            var open = Item("Open", () => Say("Open"), greenIcon);
+            open.ShortcutKeys = Forms.Keys.Control | Forms.Keys.O;
+            var statusBar = new Forms.ToolStripMenuItem("Status bar") { CheckOnClick = true, Checked = true };
+            statusBar.Click += (s, e) => status.IsVisible = statusBar.Checked;
+            var file = new Forms.ToolStripMenuItem("_File");
+            file.DropDownItems.AddRange(new Forms.ToolStripItem[] { open, new Forms.ToolStripSeparator(), Item("Exit", Close) });
+            var view = new Forms.ToolStripMenuItem("_View");
+            view.DropDownItems.Add(statusBar);
+            var menu = new CC.MenuStrip { Items = { file.control, view.control } };
+
+            var splitButton = new Forms.ToolStripSplitButton { Text = "Split", Image = blueIcon };
+            splitButton.ButtonClick += (s, e) => Say("Split: main part");
+            splitButton.DropDownItems.Add(Item("Preview", () => Say("Split: Preview")));
+            var find = new Forms.ToolStripTextBox { Size = new SD.Size(120, 22) };
+            find.TextChanged += (s, e) => Say("Find: " + find.Text);
+            var toolStrip = new Forms.ToolStrip();
+            toolStrip.Items.AddRange(new Forms.ToolStripItem[] { splitButton, new Forms.ToolStripSeparator(), new Forms.ToolStripLabel { Text = "Find:", Image = greenIcon }, find });
+            var toolBar = toolStrip.control;
+            toolBar.HorizontalAlignment = HorizontalAlignment.Stretch;
+
+            // right-click: a context menu whose Cut and Copy sit on its quick-access toolbar
+            var contextMenu = new Forms.ContextMenuStrip();
+            contextMenu.Items.AddRange(new Forms.ToolStripItem[] { new Forms.ToolStripMenuItem("Cut", greenIcon) { QatItem = true },
+                new Forms.ToolStripMenuItem("Copy", blueIcon) { QatItem = true }, new Forms.ToolStripSeparator(), new Forms.ToolStripMenuItem("Paste") });
+            contextMenu.ItemClicked += (s, e) => Say("Context menu: " + e.ClickedItem.Text);
+            ((CC.ContextMenuStrip)contextMenu.control).EnableQuickAccessToolbar = true;
+            var menuArea = new Forms.Control { BackColor = SD.Color.Lavender, Size = new SD.Size(200, 40), ContextMenuStrip = contextMenu };
 
             // buttons
             var checkLikeButton = new CC.CheckBox { Content = "Toggle (button look)" };
@@ -75,7 +77,7 @@ namespace CustomControlsExample
             var buttons = Group("Buttons",
                 Tool(new CC.Button { Text = "Default", IsDefault = true }),
                 Tool(new CC.Button { Text = "Flat with image", IsFlat = true, Image = green }),
-                new CC.DropDownButtonBase { Text = "Drop-down", Flyout = new MenuFlyout { Items = { new CC.ToolStripMenuItem { Header = "First" } } } },
+                new CC.DropDownButtonBase { Text = "Drop-down", Flyout = new MenuFlyout { Items = { Item("First", () => Say("First")).control } } },
                 new CC.CheckBox { Content = "Check box", IsChecked = true },
                 checkLikeButton,
                 new CC.RadioButton { Content = "Radio one", GroupName = "r", IsChecked = true },
@@ -87,6 +89,8 @@ namespace CustomControlsExample
                 new CC.Label { Text = "A label that wraps its long text onto more lines", TextWrapping = Avalonia.Media.TextWrapping.Wrap },
                 new CC.ImageEx { Source = blue, Width = 32, Height = 24, HorizontalAlignment = HorizontalAlignment.Left },
                 new CC.Separator(),
+                new CC.Label { Text = "Right-click the box for a menu:" },
+                menuArea.control,
                 new CC.TabControl
                 {
                     Height = 80,
@@ -142,6 +146,8 @@ namespace CustomControlsExample
             root.Nodes.Add(new Forms.TreeNode("Price list") { Image = green });
             var data = new Forms.TreeNode("Data") { Image = blue, Nodes = { new Forms.TreeNode("Customers") { Image = green } } };
             var tree = new CC.TreeView { CheckBoxes = true, Images = true, ItemsSource = new[] { root, data }, Height = 140 };
+            // F2 edits the selected node in place: Enter keeps the text, Escape puts it back
+            tree.KeyDown += (s, e) => { if (e.Key == Avalonia.Input.Key.F2 && tree.SelectedItem is Forms.TreeNode node) node.IsEditing = true; };
             var gridAndTree = new StackPanel { Children = { Group("GridView", grid), Group("TreeView", tree) } };
 
             var columns = new Grid { ColumnDefinitions = new ColumnDefinitions("*,*,*,*") };
@@ -149,10 +155,6 @@ namespace CustomControlsExample
             AddColumn(columns, 1, inputs, lists);
             AddColumn(columns, 2, listViews);
             AddColumn(columns, 3, gridAndTree);
-            ContextMenu = new ContextMenu
-            {
-                Items = { Item("Cu_t", () => Say("Cut")), Item("_Copy", () => Say("Copy")), new CC.Separator(), Item("_Paste", () => Say("Paste")) }
-            };
 
             var dock = new DockPanel();
             foreach (var (control, side) in new (Control, Dock)[] { (menu, Dock.Top), (toolBar, Dock.Top), (status, Dock.Bottom) })
@@ -183,18 +185,10 @@ namespace CustomControlsExample
             e.Graphics.FillRectangle(new SD.Brush(Colors[e.Index]), new SD.Rectangle(r.X + 4, r.Y + 3, r.Width - 8, r.Height - 6));
         }
 
-        private static CC.ToolStripMenuItem Item(string header, Action click)
+        private static Forms.ToolStripMenuItem Item(string text, Action click, SD.Image image = null)
         {
-            var item = new CC.ToolStripMenuItem { Header = header };
+            var item = new Forms.ToolStripMenuItem(text, image);
             item.Click += (s, e) => click();
-            return item;
-        }
-
-        private static CC.ToolStripMenuItem Item(string header, params Control[] items)
-        {
-            var item = new CC.ToolStripMenuItem { Header = header };
-            foreach (var child in items)
-                item.Items.Add(child);
             return item;
         }
 
@@ -220,15 +214,15 @@ namespace CustomControlsExample
             grid.Children.Add(panel);
         }
 
-        // A 16x16 framed square of one colour.
-        private static WriteableBitmap Icon(uint argb)
+        // A 16x16 framed square of one colour, drawn through the drawing library.
+        private static SD.Bitmap Icon(SD.Color color)
         {
-            var bitmap = new WriteableBitmap(new PixelSize(16, 16), new Vector(96, 96), PixelFormat.Bgra8888, AlphaFormat.Premul);
-            var pixels = new int[256];
-            for (int i = 0; i < pixels.Length; i++)
-                pixels[i] = (int)(i % 16 == 0 || i % 16 == 15 || i < 16 || i >= 240 ? 0xFF404040 : argb);
-            using (var frame = bitmap.Lock())
-                Marshal.Copy(pixels, 0, frame.Address, pixels.Length);
+            var bitmap = new SD.Bitmap(16, 16);
+            using (var g = SD.Graphics.FromImage(bitmap))
+            {
+                g.Clear(SD.Color.DimGray);
+                g.FillRectangle(new SD.Brush(color), new SD.Rectangle(1, 1, 14, 14));
+            }
             return bitmap;
         }
 
