@@ -97,7 +97,7 @@ namespace Tests
 
     // Message boxes and the clipboard reach the app's windows through the desktop lifetime, which
     // the headless session does not make (and no longer lets be set), so it is put in place here.
-    static AWindow MainWindow()
+    internal static AWindow MainWindow()
     {
       var app = Avalonia.Application.Current;
       var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;

@@ -199,10 +199,10 @@ namespace CompiledAvaloniaXaml
                     Tb(border, Border.BackgroundProperty, TemplatedControl.BackgroundProperty);
                     Tb(border, Border.BorderBrushProperty, TemplatedControl.BorderBrushProperty);
                     Tb(border, Border.BorderThicknessProperty, TemplatedControl.BorderThicknessProperty);
-                    var textBox = Part(scope, "PART_TextBox", new TextBox { BorderThickness = new Thickness(0), Background = Brushes.Transparent, MinHeight = 0 });
+                    var textBox = Part(scope, "PART_TextBox", new CustomControls.TextBox { IsBorderless = true, Background = Brushes.Transparent });
                     Tb(textBox, TextBox.WatermarkProperty, CalendarDatePicker.WatermarkProperty);
                     Tb(textBox, Layoutable.MarginProperty, TemplatedControl.PaddingProperty);
-                    var button = Part(scope, "PART_Button", new Avalonia.Controls.Button { Focusable = false, Content = new Path { Data = Geometry.Parse("M0,0 L8,0 L4,4 Z"), Fill = Brushes.Black } });
+                    var button = Part(scope, "PART_Button", new Avalonia.Controls.Button { Focusable = false, Content = new Path { Data = Geometry.Parse("M0,0 L8,0 L4,4 Z"), Fill = Brushes.Black, VerticalAlignment = VerticalAlignment.Center } });
                     AvaloniaObjectExtensions.Bind((Path)button.Content, Shape.FillProperty, new TemplateBinding(TemplatedControl.ForegroundProperty), null);
                     button.Bind(StyledElement.ThemeProperty, new DynamicResourceExtension("FluentCalendarDatePickerButton").ProvideValue(ctx));
                     Grid.SetColumn(button, 1);
