@@ -55,15 +55,10 @@ namespace Tests
             var green = new WriteableBitmap(new PixelSize(1, 2), new Vector(96, 96), PixelFormat.Bgra8888, AlphaFormat.Premul);
             using (var fb = green.Lock())
                 System.Runtime.InteropServices.Marshal.Copy(new[] { unchecked((int)0xFF00FF00), unchecked((int)0xFF00FF00) }, 0, fb.Address, 2);
-            var window = new Window { Width = 40, Height = 20, Background = Brushes.White,
-                Content = new ImageEx { Source = green, Stretch = Stretch.Uniform } };
-            window.Show();
+            var window = Show(new ImageEx { Source = green, Stretch = Stretch.Uniform }, 40, 20);
 
-            using var frame = window.CaptureRenderedFrame();
-            using var pixels = frame.Lock();
-            var row = new int[40];
-            System.Runtime.InteropServices.Marshal.Copy(pixels.Address + 10 * pixels.RowBytes, row, 0, 40);
-            Assert.All(new[] { row[1], row[20], row[38] }, p => Assert.Equal(unchecked((int)0xFF00FF00), p));
+            var pixel = new Shot(window);
+            Assert.All(new[] { pixel[1, 10], pixel[20, 10], pixel[38, 10] }, p => Assert.Equal(0xFF00FF00, p));
         }
 
         [AvaloniaFact]
@@ -93,8 +88,7 @@ namespace Tests
         {
             var item = new Forms.ListViewItem("old");
             var edit = new ListViewItemEdit { DataContext = item, [!Avalonia.Controls.TextBox.TextProperty] = new Binding("Text") };
-            var window = new Window { Content = edit };
-            window.Show();
+            var window = Open(new Window { Content = edit });
 
             item.IsEditing = true;
             edit.Focus();

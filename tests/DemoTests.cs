@@ -1,15 +1,12 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.Documents;
 using Avalonia.Controls.Primitives;
 using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
-using Avalonia.Threading;
 using Avalonia.VisualTree;
 using AvaloniaDemo;
 using FastReport;
@@ -20,28 +17,12 @@ namespace Tests
 {
     public class DemoTests
     {
-        // Runs the UI thread's loop, timers included, until done or five seconds pass.
-        static void Pump(Func<bool> done)
-        {
-            var stop = new CancellationTokenSource(5000);
-            DispatcherTimer.Run(() => { if (done()) stop.Cancel(); return !done(); }, TimeSpan.FromMilliseconds(10));
-            Dispatcher.UIThread.MainLoop(stop.Token);
-            Assert.True(done());
-        }
-
         static string[] Texts(Visual root) => root.GetVisualDescendants().OfType<TextBlock>().Where(t => t.IsEffectivelyVisible).Select(t => t.Text).ToArray();
-
-        static DemoWindow Open()
-        {
-            var window = new DemoWindow();
-            window.Show();
-            return window;
-        }
 
         [AvaloniaFact]
         public void D1_window_opens_with_title_and_version()
         {
-            var window = Open();
+            var window = Open(new DemoWindow());
             var runs = window.GetVisualDescendants().OfType<TextBlock>().SelectMany(t => t.Inlines ?? new InlineCollection()).OfType<Run>().Select(r => r.Text).ToList();
             Assert.Contains("Version", runs);
             Assert.Contains(Config.Version, runs);
@@ -54,7 +35,7 @@ namespace Tests
         [AvaloniaFact]
         public void D2_catalogue_fills_the_tree()
         {
-            var window = Open();
+            var window = Open(new DemoWindow());
             var reports = (DemoReports)window.DataContext;
             Assert.Equal(new[] { "Basic reports", "Tables" }, reports.Categories.Select(c => c.Category));
             var item = reports.Categories[1].Reports.Single();
@@ -65,7 +46,7 @@ namespace Tests
         [AvaloniaFact]
         public void D3_filter_box_narrows_the_tree_and_empty_text_shows_all()
         {
-            var window = Open();
+            var window = Open(new DemoWindow());
             var reports = (DemoReports)window.DataContext;
             var box = window.filter.GetVisualDescendants().OfType<TextBox>().Single();
             box.Text = "GROUPING";
@@ -80,7 +61,7 @@ namespace Tests
         [AvaloniaFact]
         public void D4_selecting_a_report_runs_it_into_the_preview()
         {
-            var window = Open();
+            var window = Open(new DemoWindow());
             var messages = new System.Collections.Generic.List<string>();
             EventHandler<ProgressEventArgs> h = (s, e) => messages.Add(e.Message);
             Config.ReportSettings.Progress += h;
@@ -96,7 +77,7 @@ namespace Tests
         [AvaloniaFact]
         public void D5_description_splits_link_and_hides_what_is_empty()
         {
-            var window = Open();
+            var window = Open(new DemoWindow());
             var d = window.description;
             d.SetDescription("First\r\nSecond\r\n\r\nDocs: https://example.com/x");
             Assert.Equal(("First\nSecond", "Docs: ", "https://example.com/x"), (d.Description, d.LinkText, d.Link));
@@ -114,7 +95,7 @@ namespace Tests
         [AvaloniaFact]
         public void D6_close_aborts_a_running_report_and_closes_otherwise()
         {
-            var window = Open();
+            var window = Open(new DemoWindow());
             var report = new Report();
             report.Load(Path.Combine(Folders.ReportsFolder, "Categories.frx"));
             var run = report.PrepareAsync(window.previewControl);

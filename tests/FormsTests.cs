@@ -5,7 +5,6 @@ using System.Windows.Forms.Design;
 using System.Linq;
 using System.Windows.Forms;
 using Avalonia.Controls;
-using Avalonia.Controls.ApplicationLifetimes;
 using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
 using Avalonia.Input;
@@ -33,14 +32,6 @@ namespace Tests
       return (AWindow)form.control;
     }
 
-    // the frame's pixel as 0xRRGGBB
-    static int Rgb(Avalonia.Media.Imaging.WriteableBitmap bmp, int x, int y)
-    {
-      using var fb = bmp.Lock();
-      int v = System.Runtime.InteropServices.Marshal.ReadInt32(fb.Address, y * fb.RowBytes + x * 4);
-      return fb.Format == Avalonia.Platform.PixelFormat.Rgba8888 ? (v & 0xFF) << 16 | v & 0xFF00 | (v >> 16) & 0xFF : v & 0xFFFFFF;
-    }
-
     // L11: a control in a form is drawn at its pixel bounds through the drawing library and takes input.
     [AvaloniaFact]
     public void Control_PaintsAndTakesInput()
@@ -50,8 +41,8 @@ namespace Tests
       box.Paint += (s, e) => e.Graphics.FillRectangle(Drawing.Brushes.Black, new Drawing.Rectangle(10, 10, 30, 20));
       form.Controls.Add(box);
       var w = Show(form);
-      var frame = w.CaptureRenderedFrame();
-      Assert.Equal((0xFFFFFF, 0xFFFF00, 0x000000), (Rgb(frame, 10, 10), Rgb(frame, 25, 35), Rgb(frame, 35, 45)));
+      var frame = new Shot(w);
+      Assert.Equal((0xFFFFFFu, 0xFFFF00u, 0x000000u), (frame[10, 10] & 0xFFFFFF, frame[25, 35] & 0xFFFFFF, frame[35, 45] & 0xFFFFFF));
 
       MouseEventArgs down = null;
       KeyEventArgs key = null;
@@ -59,8 +50,7 @@ namespace Tests
       box.MouseDown += (s, e) => down = e;
       box.Click += (s, e) => clicks++;
       box.KeyDown += (s, e) => key = e;
-      w.MouseDown(new Avalonia.Point(30, 45), MouseButton.Left);
-      w.MouseUp(new Avalonia.Point(30, 45), MouseButton.Left);
+      Click(w, new Avalonia.Point(30, 45));
       Assert.Equal((MouseButtons.Left, 10, 15, 1), (down.Button, down.X, down.Y, clicks));
       w.KeyPress(Key.A, RawInputModifiers.Control);
       Assert.Equal(Keys.Control | Keys.A, key.KeyData);
@@ -93,23 +83,6 @@ namespace Tests
       Assert.Equal(new Drawing.Rectangle(700, 120, 80, 60), right.Bounds);
       Assert.Equal(new Drawing.Rectangle(0, 80, 800, 420), fill.Bounds);
       form.Hide();
-    }
-
-    // Message boxes and the clipboard reach the app's windows through the desktop lifetime, which
-    // the headless session does not make (and no longer lets be set), so it is put in place here.
-    internal static AWindow MainWindow()
-    {
-      var app = Avalonia.Application.Current;
-      var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-      if (app.ApplicationLifetime is not ClassicDesktopStyleApplicationLifetime desktop)
-      {
-        desktop = new ClassicDesktopStyleApplicationLifetime { ShutdownMode = ShutdownMode.OnExplicitShutdown };
-        typeof(Avalonia.Application).GetField("_applicationLifetime", flags).SetValue(app, desktop);
-        desktop.GetType().GetMethod("SubscribeGlobalEvents", flags).Invoke(desktop, null);
-      }
-      desktop.MainWindow ??= new AWindow();
-      desktop.MainWindow.Show();
-      return desktop.MainWindow;
     }
 
     // L10: the message box shows what it is asked and returns the button pressed; Escape gives Cancel.
@@ -198,7 +171,7 @@ namespace Tests
 
     class Services : IServiceProvider, IWindowsFormsEditorService, IEventBindingService
     {
-      public Avalonia.Media.Imaging.WriteableBitmap Before, After;
+      public Shot Before, After;
       public object GetService(Type t) => t.IsInstanceOfType(this) ? this : null;
 
       public void DropDownControl(Control control)
@@ -206,10 +179,9 @@ namespace Tests
         var form = new Form();
         form.Controls.Add(control);
         var w = Show(form);
-        Before = w.CaptureRenderedFrame();
-        w.MouseDown(new Avalonia.Point(15, 60), MouseButton.Left);
-        w.MouseUp(new Avalonia.Point(15, 60), MouseButton.Left);
-        After = w.CaptureRenderedFrame();
+        Before = new Shot(w);
+        Click(w, new Avalonia.Point(15, 60));
+        After = new Shot(w);
         form.Hide();
       }
 
@@ -230,8 +202,8 @@ namespace Tests
     {
       var services = new Services();
       Assert.Equal(AnchorStyles.Top | AnchorStyles.Left, new AnchorEditor().EditValue(null, services, AnchorStyles.Top));
-      Assert.Equal(0xFFFFFF, Rgb(services.Before, 15, 60));   // unset side: an S-curve passes above
-      Assert.NotEqual(0xFFFFFF, Rgb(services.After, 15, 60)); // set side: a straight line
+      Assert.Equal(0xFFFFFFu, services.Before[15, 60] & 0xFFFFFF);   // unset side: an S-curve passes above
+      Assert.NotEqual(0xFFFFFFu, services.After[15, 60] & 0xFFFFFF); // set side: a straight line
 
       var names = new EventsTab(services).GetProperties(new TrackBar(), null).Cast<PropertyDescriptor>().Select(p => p.Name);
       Assert.Contains("ValueChanged", names);

@@ -10,12 +10,6 @@ namespace Tests
 {
     public class GridViewTests
     {
-        public class Row
-        {
-            public string Name { get; set; }
-            public bool Done { get; set; }
-        }
-
         // GridView reads its parts from the template; this is the smallest one it accepts.
         private static GridView ShowGrid(ObservableCollection<Row> rows)
         {
@@ -33,7 +27,7 @@ namespace Tests
                     return new DockPanel { Children = { header, scroll } };
                 })
             };
-            new Window { Width = 300, Height = 200, Content = grid }.Show();
+            Show(grid, white: false);
             grid.DataSource = rows;
             return grid;
         }

@@ -6,8 +6,6 @@ using Avalonia.Controls.Primitives;
 using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
 using Avalonia.Input;
-using Avalonia.Media;
-using Avalonia.Media.Imaging;
 using Avalonia.Threading;
 using Avalonia.VisualTree;
 using Xunit;
@@ -19,21 +17,10 @@ namespace Tests
 {
     public class InputsTests
     {
-        static Window Show(params Control[] controls)
-        {
-            var panel = new StackPanel { Spacing = 4 };
-            panel.Children.AddRange(controls);
-            var w = new Window { Width = 300, Height = 400, Background = Brushes.White, Content = panel };
-            w.Show();
-            return w;
-        }
-
         static void Click(Window w, Visual v, double x, double y)
         {
             w.UpdateLayout();
-            var p = v.TranslatePoint(new Point(x, y), w).Value;
-            w.MouseDown(p, MouseButton.Left);
-            w.MouseUp(p, MouseButton.Left);
+            TestHelpers.Click(w, v.TranslatePoint(new Point(x, y), w).Value);
         }
 
         static void Press(Window w, Key key, string text = null)
@@ -41,25 +28,6 @@ namespace Tests
             w.KeyPress(key, RawInputModifiers.None, PhysicalKey.None, text);
             if (text != null)
                 w.KeyTextInput(text);
-        }
-
-        // The colour (0xAARRGGBB) at (x, y) of a visual, as rendered now.
-        static Func<Visual, double, double, uint> Pixels(TopLevel w)
-        {
-            using var shot = w.CaptureRenderedFrame();
-            using var bgra = new WriteableBitmap(shot.PixelSize, shot.Dpi, Avalonia.Platform.PixelFormat.Bgra8888, Avalonia.Platform.AlphaFormat.Premul);
-            int width = shot.PixelSize.Width;
-            var data = new int[width * shot.PixelSize.Height];
-            using (var b = bgra.Lock())
-            {
-                shot.CopyPixels(b, Avalonia.Platform.AlphaFormat.Premul);
-                System.Runtime.InteropServices.Marshal.Copy(b.Address, data, 0, data.Length);
-            }
-            return (v, x, y) =>
-            {
-                var p = v.TranslatePoint(new Point(x, y), w).Value;
-                return (uint)data[(int)p.Y * width + (int)p.X];
-            };
         }
 
         static Forms.DrawItemEventHandler Fill(Func<Forms.DrawItemEventArgs, Color> color) =>
@@ -80,7 +48,7 @@ namespace Tests
             var date = new CC.DatePicker { SelectedDate = new DateTime(2024, 5, 17), Width = 140 };
             var edit = new Edit { Text = "old", Width = 80, IsVisible = false };
             var other = new CC.TextBox { Width = 80 };
-            var w = Show(number, date, edit, other);
+            var w = Show(Stack(number, date, edit, other), 300, 400);
 
             var spin = number.GetVisualDescendants().OfType<RepeatButton>().ToArray();
             Click(w, spin.Single(b => b.Name == "PART_IncreaseButton"), 5, 5);
@@ -116,7 +84,7 @@ namespace Tests
         public void EditableCombo_TextBoxKeepsKeysAndClicks()
         {
             var combo = new CC.ComboBox { ItemsSource = new[] { "one", "two" }, IsEditable = true, Width = 120 };
-            var w = Show(combo);
+            var w = Show(Stack(combo), 300, 400);
             var box = combo.GetVisualDescendants().OfType<CC.TextBox>().Single(t => t.Name == "Editable");
             Click(w, box, 5, 5);
             Assert.True(box.IsFocused);
@@ -150,7 +118,7 @@ namespace Tests
             var combo = new CC.ComboBox { ItemsSource = new[] { "a", "b", "c" }, SelectedIndex = 1, OwnerDraw = true, Width = 120 };
             combo.DrawItem += Fill(e => e.Index == 1 ? Color.Red : Color.Blue);
             combo.MeasureItem += (s, e) => e.ItemHeight = 30;
-            var w = Show(combo);
+            var w = Show(Stack(combo), 300, 400);
             var field = combo.GetVisualDescendants().OfType<CC.OwnerDrawComboBoxItem>().Single();
             Assert.Equal(combo.ItemHeight, field.Bounds.Height);
             Click(w, combo, 10, 8);
@@ -158,10 +126,10 @@ namespace Tests
             w.UpdateLayout();
             var rows = combo.GetRealizedContainers().ToArray();
             Assert.All(rows, r => Assert.Equal(32, r.Bounds.Height));
-            var pixel = Pixels(w);
-            Assert.Equal(0xFFFF0000, pixel(field, 5, 5));
-            Assert.Equal(0xFF0000FF, pixel(rows[0], 10, 15));
-            Assert.Equal(0xFFFF0000, pixel(rows[1], 10, 15));
+            var pixel = new Shot(w);
+            Assert.Equal(0xFFFF0000, pixel[field, 5, 5]);
+            Assert.Equal(0xFF0000FF, pixel[rows[0], 10, 15]);
+            Assert.Equal(0xFFFF0000, pixel[rows[1], 10, 15]);
         }
 
         // L5: regular items show their text; owner-draw items are painted by DrawItem at MeasureItem's height, and repainted selected on a click.
@@ -172,7 +140,7 @@ namespace Tests
             var owner = new CC.ListBox { ItemsSource = new[] { "x", "y", "z" }, OwnerDraw = true, Width = 100 };
             owner.DrawItem += Fill(e => (e.State & Forms.DrawItemState.Selected) != 0 ? Color.Red : Color.Blue);
             owner.MeasureItem += (s, e) => e.ItemHeight = 10 + 10 * e.Index;
-            var w = Show(regular, owner);
+            var w = Show(Stack(regular, owner), 300, 400);
             var rows = owner.GetRealizedContainers().ToArray();
             Assert.Equal(new double[] { 12, 22, 32 }, rows.Select(r => r.Bounds.Height));
             Click(w, rows[2], 10, 10);
@@ -180,18 +148,18 @@ namespace Tests
 
             var texts = regular.GetVisualDescendants().OfType<TextBlock>().ToArray();
             Assert.Equal(new[] { "first", "second" }, texts.Select(t => t.Text));
-            var pixel = Pixels(w);
+            var pixel = new Shot(w);
             foreach (var text in texts)
-                Assert.Contains(Enumerable.Range(0, (int)text.Bounds.Width), x => pixel(text, x, text.Bounds.Height / 2) != 0xFFFFFFFF);
-            Assert.Equal(0xFF0000FF, pixel(rows[0], 10, 5));
-            Assert.Equal(0xFFFF0000, pixel(rows[2], 10, 15));
+                Assert.Contains(Enumerable.Range(0, (int)text.Bounds.Width), x => pixel[text, x, text.Bounds.Height / 2] != 0xFFFFFFFF);
+            Assert.Equal(0xFF0000FF, pixel[rows[0], 10, 5]);
+            Assert.Equal(0xFFFF0000, pixel[rows[2], 10, 15]);
         }
 
         // L10: the box shows only the icon and buttons asked for, drawn, and a click on a drawn button returns its result.
         [AvaloniaFact]
         public void MessageWindow_ShowsIconAndOnlyAskedButtons()
         {
-            var main = FormsTests.MainWindow();
+            var main = MainWindow();
             string[] shown = null;
             uint[] colours = null;
             Dispatcher.UIThread.Post(() =>
@@ -200,9 +168,9 @@ namespace Tests
                 shown = box.GetVisualDescendants().OfType<Control>().Where(c => c.IsVisible && c.Name?.Length > 3 && c.Name[..3] is "img" or "btn").Select(c => c.Name).ToArray();
                 var ok = box.FindControl<CC.Button>("btnOk");
                 var cancel = box.FindControl<CC.Button>("btnCancel");
-                var pixel = Pixels(box);
-                colours = new[] { pixel(box.FindControl<Avalonia.Controls.Image>("imgWarning"), 10, 25), pixel(ok.GetVisualParent(), 0, 0),
-                    pixel(ok, ok.Bounds.Width / 2, ok.Bounds.Height / 2), pixel(cancel, cancel.Bounds.Width / 2, cancel.Bounds.Height / 2) };
+                var pixel = new Shot(box);
+                colours = new[] { pixel[box.FindControl<Avalonia.Controls.Image>("imgWarning"), 10, 25], pixel[ok.GetVisualParent(), 0, 0],
+                    pixel[ok, ok.Bounds.Width / 2, ok.Bounds.Height / 2], pixel[cancel, cancel.Bounds.Width / 2, cancel.Bounds.Height / 2] };
                 Click((Window)box, ok, 10, 10);
             });
             Assert.Equal(Forms.DialogResult.OK, Forms.MessageBox.Show("Overwrite the file?", "Save", Forms.MessageBoxButtons.OKCancel, Forms.MessageBoxIcon.Exclamation));

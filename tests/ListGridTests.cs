@@ -1,4 +1,3 @@
-using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
@@ -9,7 +8,6 @@ using Avalonia.Data;
 using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
 using Avalonia.Input;
-using Avalonia.Media;
 using Avalonia.Threading;
 using Avalonia.VisualTree;
 using CustomControls;
@@ -29,21 +27,7 @@ namespace Tests
             public bool Done { get => _done; set { _done = value; PropertyChanged?.Invoke(this, new(nameof(Done))); } }
         }
 
-        static Window Show(Control content)
-        {
-            var window = new Window { Width = 300, Height = 200, Content = content, Background = Brushes.White };
-            window.Show();
-            window.CaptureRenderedFrame()?.Dispose();
-            return window;
-        }
-
         static Point At(Window w, Visual v, double x, double y) => v.TranslatePoint(new Point(x, y), w).Value;
-
-        static void Click(Window w, Point p)
-        {
-            w.MouseDown(p, MouseButton.Left);
-            w.MouseUp(p, MouseButton.Left);
-        }
 
         static void Press(Window w, Key key, RawInputModifiers m = RawInputModifiers.None) => w.KeyPress(key, m, PhysicalKey.None, null);
 
@@ -52,13 +36,6 @@ namespace Tests
         {
             w.KeyTextInput(text);
             Dispatcher.UIThread.RunJobs();
-        }
-
-        static uint Pixel(Window w, Point p)
-        {
-            using var frame = w.CaptureRenderedFrame();
-            using var fb = frame.Lock();
-            return (uint)System.Runtime.InteropServices.Marshal.ReadInt32(fb.Address, (int)p.Y * fb.RowBytes + (int)p.X * 4);
         }
 
         static FuncDataTemplate<Item> Cell(string path) => new((_, _) => new TextBlock { [!TextBlock.TextProperty] = new Binding(path) });
@@ -74,7 +51,7 @@ namespace Tests
             int clicks = 0;
             list.ColumnClick += (_, _) => clicks++;
             list.FetchMoreItems += (_, _) => rows.Add(new Item { Name = "more" });
-            var window = Show(list);
+            var window = Render(Show(list));
 
             TextBlock Text(string t) => list.GetVisualDescendants().OfType<TextBlock>().First(x => x.Text == t && x.IsEffectivelyVisible);
             void Aligned() => Assert.InRange(At(window, Text("False"), 0, 0).X - At(window, Text("Done"), 0, 0).X, -2, 2);
@@ -89,7 +66,7 @@ namespace Tests
             window.MouseUp(edge + new Point(40, 0), MouseButton.Left);
             Assert.Equal(118, list.Columns[0].Width);
             Assert.Equal(1, clicks);
-            window.CaptureRenderedFrame()?.Dispose();
+            Render(window);
             Aligned();
 
             Click(window, At(window, header, 20, 8));
@@ -111,7 +88,7 @@ namespace Tests
             Forms.ListViewItem apple = new("Apple", group), pear = new("Pear", group);
             list.Items.Add(apple);
             list.Items.Add(pear);
-            var window = Show(list);
+            var window = Render(Show(list));
 
             var row = list.GetVisualDescendants().OfType<CustomControls.ListViewItem>().First(r => r.DataContext == apple);
             Click(window, At(window, row, 20, 5));
@@ -124,7 +101,7 @@ namespace Tests
             Assert.False(pear.IsSelected);
 
             apple.IsEditing = true;
-            window.CaptureRenderedFrame()?.Dispose();
+            Render(window);
             Assert.IsType<ListViewItemEdit>(window.FocusManager.GetFocusedElement());
             window.KeyTextInput("Quince");
             Press(window, Key.Enter);
@@ -140,7 +117,7 @@ namespace Tests
             var grid = new GridView { AutoGenerateColumns = true, ReadOnly = readOnly };
             grid.Rows.AddingNew += (_, e) => e.NewObject = new Item();
             grid.DataSource = rows;
-            window = Show(grid);
+            window = Render(Show(grid));
             Click(window, At(window, CellAt(grid, 0, 0), 5, 5));
             return grid;
         }
@@ -158,7 +135,7 @@ namespace Tests
             var cell = CellAt(grid, 0, 1);
             Click(window, At(window, cell, 5, 5));
             Assert.Equal((0, 1), (grid.SelectedColumnIndex, grid.SelectedRowIndex));
-            Assert.NotEqual(Pixel(window, At(window, CellAt(grid, 0, 3), 30, 10)), Pixel(window, At(window, cell, 30, 10)));
+            Assert.NotEqual(new Shot(window)[CellAt(grid, 0, 3), 30, 10], new Shot(window)[cell, 30, 10]);
 
             (Key key, RawInputModifiers m, int col, int row)[] moves =
             {

@@ -2,10 +2,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Avalonia;
 using Avalonia.Controls;
-using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
-using Avalonia.Input;
-using Avalonia.Media;
 using Avalonia.VisualTree;
 using CustomControls;
 using Xunit;
@@ -16,31 +13,6 @@ namespace Tests
     // The grid, the specialized list and the tree as the app's joined theme draws them.
     public class ThemeGridsTests
     {
-        public class Row
-        {
-            public string Name { get; set; }
-            public bool Done { get; set; }
-        }
-
-        private static Window Show(Control content)
-        {
-            var window = new Window { Width = 300, Height = 240, Content = content, Background = Brushes.White };
-            window.Show();
-            return window;
-        }
-
-        private static bool HasInk(Window window, Control control)
-        {
-            using var frame = window.CaptureRenderedFrame();
-            using var fb = frame.Lock();
-            var b = new Rect(control.TranslatePoint(default, window).Value, control.Bounds.Size);
-            for (int y = (int)b.Top; y < (int)b.Bottom; y++)
-                for (int x = (int)b.Left; x < (int)b.Right; x++)
-                    if (System.Runtime.InteropServices.Marshal.ReadInt32(fb.Address, y * fb.RowBytes + x * 4) != -1)
-                        return true;
-            return false;
-        }
-
         private static ListViewSpecialized GroupedList(out Forms.ListViewItem first)
         {
             var list = new ListViewSpecialized { Height = 120 };
@@ -65,7 +37,7 @@ namespace Tests
             grid.DataSource = new ObservableCollection<Row> { new() { Name = "a", Done = true }, new() { Name = "b" } };
             var list = GroupedList(out _);
             var tree = Tree(out _);
-            var window = Show(new StackPanel { Children = { grid, list, tree } });
+            var window = Show(new StackPanel { Children = { grid, list, tree } }, 300, 240);
 
             Assert.NotNull(grid.CellCheckBoxTheme);
             var header = grid.GetVisualDescendants().OfType<ColumnHeaderContainer>().First();
@@ -75,7 +47,7 @@ namespace Tests
             Assert.Equal(new[] { "Fruit", "Apple", "Pear" }, texts);
             Assert.Contains(tree.GetVisualDescendants().OfType<TextBlock>(), t => t.Text == "Root");
             foreach (var control in new Control[] { grid, list, tree })
-                Assert.True(HasInk(window, control), control.GetType().Name + " draws nothing");
+                Assert.True(new Shot(window).HasInk(control), control.GetType().Name + " draws nothing");
             window.Close();
         }
 
@@ -83,15 +55,13 @@ namespace Tests
         public void GroupRows_CannotBeSelected()
         {
             var list = GroupedList(out var apple);
-            var window = Show(list);
-            window.CaptureRenderedFrame()?.Dispose();
+            var window = Render(Show(list, 300, 240));
             var rows = list.GetVisualDescendants().OfType<CustomControls.ListViewItem>().ToArray();
 
             foreach (var row in rows)
             {
                 var center = row.TranslatePoint(new Point(20, row.Bounds.Height / 2), window).Value;
-                window.MouseDown(center, MouseButton.Left);
-                window.MouseUp(center, MouseButton.Left);
+                Click(window, center);
                 if (row == rows[0])
                     Assert.Null(list.SelectedItem);
                 else if (row == rows[1])
@@ -105,13 +75,12 @@ namespace Tests
         public void ExpandedNode_ShowsItsChildren()
         {
             var tree = Tree(out var root);
-            var window = Show(tree);
-            window.CaptureRenderedFrame()?.Dispose();
+            var window = Render(Show(tree, 300, 240));
             bool ChildShown() => tree.GetVisualDescendants().OfType<TextBlock>().Any(t => t.Text == "Child" && t.IsEffectivelyVisible);
             Assert.False(ChildShown());
 
             root.IsExpanded = true;
-            window.CaptureRenderedFrame()?.Dispose();
+            Render(window);
             Assert.True(ChildShown());
             window.Close();
         }

@@ -1,11 +1,6 @@
 using System.Linq;
-using Avalonia;
 using Avalonia.Controls;
-using Avalonia.Controls.Primitives;
-using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
-using Avalonia.Media;
-using Avalonia.Media.Imaging;
 using Avalonia.VisualTree;
 using Xunit;
 
@@ -40,28 +35,16 @@ namespace Tests
                 ownerList,
                 menu,
             };
-            var panel = new StackPanel { Spacing = 4 };
-            panel.Children.AddRange(controls);
-            var window = new Window { Width = 200, Height = 300, Content = panel, Background = Brushes.White };
-            window.Show();
-            using var frame = window.CaptureRenderedFrame();
-            using var bitmap = new WriteableBitmap(frame.PixelSize, frame.Dpi, Avalonia.Platform.PixelFormat.Bgra8888, Avalonia.Platform.AlphaFormat.Premul);
-            using (var buffer = bitmap.Lock())
-                frame.CopyPixels(buffer, Avalonia.Platform.AlphaFormat.Premul);
-            using var pixels = bitmap.Lock();
-            uint Pixel(int x, int y) => (uint)System.Runtime.InteropServices.Marshal.ReadInt32(pixels.Address, y * pixels.RowBytes + x * 4);
+            var window = Show(Stack(controls), 200, 300);
+            var pixel = new Shot(window);
             foreach (var control in controls)
             {
                 Assert.True(control.GetVisualChildren().Any(), control.GetType().Name + " has no template");
-                var at = control.TranslatePoint(default, window).Value;
-                var ink = Enumerable.Range((int)at.Y, (int)control.Bounds.Height).Any(y =>
-                    Enumerable.Range((int)at.X, (int)control.Bounds.Width).Any(x => Pixel(x, y) != 0xFFFFFFFF));
-                Assert.True(ink, control.GetType().Name + " draws nothing");
+                Assert.True(pixel.HasInk(control), control.GetType().Name + " draws nothing");
             }
             Assert.True(drawn >= 3);
             var item = ownerList.GetVisualDescendants().OfType<CustomControls.OwnerDrawListBoxItem>().First();
-            var centre = item.TranslatePoint(new Point(item.Bounds.Width / 2, item.Bounds.Height / 2), window).Value;
-            Assert.Equal(0xFFFF0000, Pixel((int)centre.X, (int)centre.Y));
+            Assert.Equal(0xFFFF0000, pixel[item, item.Bounds.Width / 2, item.Bounds.Height / 2]);
             window.Close();
         }
 
@@ -70,8 +53,7 @@ namespace Tests
         public void CheckBox_IsButtonClass_SwitchesTemplate()
         {
             var checkBox = new CustomControls.CheckBox { Content = "Check", IsChecked = true };
-            var window = new Window { Content = checkBox };
-            window.Show();
+            var window = Open(new Window { Content = checkBox });
             string[] Parts() => checkBox.GetVisualDescendants().OfType<Control>().Select(c => c.Name).Where(n => n != null).ToArray();
             Assert.Contains("NormalRectangle", Parts());
             ButtonLook(checkBox);

@@ -1,10 +1,7 @@
 using System.Linq;
-using Avalonia;
 using Avalonia.Controls;
-using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
 using Avalonia.Media;
-using Avalonia.Media.Imaging;
 using Avalonia.Styling;
 using Avalonia.VisualTree;
 using FastReport.Forms.Avalonia;
@@ -43,33 +40,16 @@ namespace Tests
                 new CustomControls.InplaceEdit { Text = "edit" },
                 new CustomControls.TabControl { Items = { new TabItem { Header = "Tab", Content = "page" } }, Height = 60 },
             };
-            var panel = new StackPanel { Spacing = 4 };
-            foreach (var control in controls)
-                panel.Children.Add(control);
-            var window = new Window { Width = 300, Height = 460, Content = panel, Background = Brushes.White };
-            window.Show();
-            using var frame = window.CaptureRenderedFrame();
-            using var bitmap = new WriteableBitmap(frame.PixelSize, frame.Dpi, Avalonia.Platform.PixelFormat.Bgra8888, Avalonia.Platform.AlphaFormat.Premul);
-            using (var buffer = bitmap.Lock())
-                frame.CopyPixels(buffer, Avalonia.Platform.AlphaFormat.Premul);
-            using var locked = bitmap.Lock();
+            var window = Show(Stack(controls), 300, 460);
+            var shot = new Shot(window);
             foreach (var control in controls)
             {
                 Assert.True(control.GetVisualChildren().Any(), control.GetType().Name + " has no template");
                 var bounds = control.Bounds;
                 Assert.True(bounds.Height > 0, control.GetType().Name);
-                Assert.True(HasInk(locked, bounds), control.GetType().Name + " draws nothing");
+                Assert.True(shot.HasInk(control), control.GetType().Name + " draws nothing");
             }
             window.Close();
-        }
-
-        private static bool HasInk(Avalonia.Platform.ILockedFramebuffer fb, Rect bounds)
-        {
-            for (int y = (int)bounds.Top; y < (int)bounds.Bottom; y++)
-                for (int x = (int)bounds.Left; x < (int)bounds.Right; x++)
-                    if (System.Runtime.InteropServices.Marshal.ReadInt32(fb.Address, y * fb.RowBytes + x * 4) != -1)
-                        return true;
-            return false;
         }
     }
 }

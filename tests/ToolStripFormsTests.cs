@@ -50,8 +50,7 @@ namespace Tests
             var menu = new CC.MenuStrip { Items = { open.control, bold.control } };
             var box = new TextBox();
             DockPanel.SetDock(menu, Dock.Top);
-            var window = new Window { Width = 300, Height = 200, Content = new DockPanel { Children = { menu, box } } };
-            window.Show();
+            var window = Show(new DockPanel { Children = { menu, box } }, white: false);
 
             Click(open.control);
             Assert.Equal(1, opens);

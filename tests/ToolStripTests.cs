@@ -1,4 +1,3 @@
-using System.Linq;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.Templates;
@@ -7,7 +6,6 @@ using Avalonia.Headless.XUnit;
 using Avalonia.Input;
 using Avalonia.Layout;
 using Avalonia.Media;
-using Avalonia.VisualTree;
 using Xunit;
 using CC = CustomControls;
 
@@ -19,15 +17,7 @@ namespace Tests
         {
             content.HorizontalAlignment = HorizontalAlignment.Left;
             content.VerticalAlignment = VerticalAlignment.Top;
-            var window = new Window { Width = 200, Height = 100, Content = content };
-            window.Show();
-            return window;
-        }
-
-        static void Click(Window window, double x, double y)
-        {
-            window.MouseDown(new Point(x, y), MouseButton.Left);
-            window.MouseUp(new Point(x, y), MouseButton.Left);
+            return TestHelpers.Show(content, 200, 100, false);
         }
 
         [AvaloniaFact]
@@ -49,11 +39,11 @@ namespace Tests
             button.SplitButtonClick += (s, e) => splits++;
             var window = Show(button);
 
-            Click(window, 10, 10);
+            Click(window, new Point(10, 10));
             Assert.Equal((1, 0), (clicks, splits));
-            Click(window, 35, 10);
+            Click(window, new Point(35, 10));
             Assert.Equal((1, 1), (clicks, splits));
-            Click(window, 10, 10);
+            Click(window, new Point(10, 10));
             Assert.Equal((2, 1), (clicks, splits));
         }
 
@@ -97,13 +87,13 @@ namespace Tests
             var window = Show(new Menu { Items = { checkable, plain } });
 
             var p = checkable.TranslatePoint(new Point(5, 5), window).Value;
-            Click(window, p.X, p.Y);
+            Click(window, p);
             Assert.True(checkable.IsChecked && checkedInClick);
-            Click(window, p.X, p.Y);
+            Click(window, p);
             Assert.False(checkable.IsChecked);
 
             p = plain.TranslatePoint(new Point(5, 5), window).Value;
-            Click(window, p.X, p.Y);
+            Click(window, p);
             Assert.False(plain.IsChecked);
         }
 

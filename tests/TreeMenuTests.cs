@@ -16,21 +16,9 @@ namespace Tests
     // L8 tree nodes and L9 the context menu's quick-access toolbar, themed by the app and driven by real input.
     public class TreeMenuTests
     {
-        static Color PixelAt(TopLevel top, Visual v, Point at)
-        {
-            var p = v.TranslatePoint(at, top).Value;
-            using var frame = top.CaptureRenderedFrame();
-            using var fb = frame.Lock();
-            var at4 = fb.Address + (int)p.Y * fb.RowBytes + (int)p.X * 4;
-            byte B(int i) => System.Runtime.InteropServices.Marshal.ReadByte(at4, i);
-            return fb.Format == Avalonia.Platform.PixelFormat.Rgba8888 ? Color.FromRgb(B(0), B(1), B(2)) : Color.FromRgb(B(2), B(1), B(0));
-        }
-
         static void Click(TopLevel top, Visual v, Point at)
         {
-            var p = v.TranslatePoint(at, top).Value;
-            top.MouseDown(p, MouseButton.Left);
-            top.MouseUp(p, MouseButton.Left);
+            TestHelpers.Click(top, v.TranslatePoint(at, top).Value);
             Dispatcher.UIThread.RunJobs();
         }
 
@@ -39,10 +27,7 @@ namespace Tests
         static (CC.TreeView, Window) ShowTree(SWF.TreeNode root, bool flags)
         {
             var tree = new CC.TreeView { CheckBoxes = flags, Images = flags, ItemsSource = new[] { root } };
-            var window = new Window { Width = 200, Height = 100, Content = tree };
-            window.Show();
-            window.CaptureRenderedFrame()?.Dispose();
-            return (tree, window);
+            return (tree, Render(Show(tree, 200, 100, false)));
         }
 
         static T Part<T>(CC.TreeView tree, SWF.TreeNode node, string name = null) where T : Control =>
@@ -58,7 +43,7 @@ namespace Tests
             root.Nodes.Add(child);
             var (tree, window) = ShowTree(root, true);
 
-            Assert.Equal(Colors.Red, PixelAt(window, Part<CC.ImageEx>(tree, root), new Point(8, 8)));
+            Assert.Equal(0xFF0000u, new Shot(window)[Part<CC.ImageEx>(tree, root), 8, 8] & 0xFFFFFF);
             Click(window, Part<CC.CheckBox>(tree, root), new Point(7, 7));
             Assert.True(root.IsChecked);
             var text = Part<TextBlock>(tree, root);
@@ -128,7 +113,7 @@ namespace Tests
                 Assert.Equal(-30, strip.VerticalOffset);
                 Assert.True(((CC.Separator)toolBar.Items[1]).IsVertical);
                 var buttons = toolBar.GetVisualDescendants().OfType<CC.ToolStripButton>().ToArray();
-                Assert.Equal(Colors.Red, PixelAt(TopLevel.GetTopLevel(strip), buttons[0], new Point(11, 11)));
+                Assert.Equal(0xFF0000u, new Shot(TopLevel.GetTopLevel(strip))[buttons[0], 11, 11] & 0xFFFFFF);
                 Click(TopLevel.GetTopLevel(strip), buttons[1], new Point(11, 11));
                 Assert.Equal(i + 1, pastes);
                 Assert.False(strip.IsOpen);
