@@ -72,7 +72,7 @@ namespace FastReport
             }
         }
 
-        /// <summary>Prepares the pages into the preview, one page at a time off the UI thread, telling its
+        /// <summary>Prepares the pages into the preview, one page at a time, telling its
         /// progress through Config.ReportSettings; returns false when aborted.</summary>
         public async Task<bool> PrepareAsync(AvaloniaPreviewControl preview)
         {
@@ -86,11 +86,10 @@ namespace FastReport
                 for (int i = 0; i < pages.Count && !aborted; i++)
                 {
                     Config.ReportSettings.OnProgress(this, $"Preparing page {i + 1} of {pages.Count}");
-                    var page = pages[i];
-                    var lines = await Task.Run(() => page.Objects.Select(o => o.Text)
-                        .Concat(data.Select(t => $"{t.TableName}: {t.Rows.Count} rows")).ToList());
+                    // hands control back before each page, so the caller runs (and may abort) while this prepares
+                    await Task.Yield();
                     if (!aborted)
-                        preview.AddPage(lines);
+                        preview.AddPage(pages[i].Objects.Select(o => o.Text).Concat(data.Select(t => $"{t.TableName}: {t.Rows.Count} rows")));
                 }
             }
             finally
