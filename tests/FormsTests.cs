@@ -154,6 +154,8 @@ namespace Tests
       Clipboard.SetText("copied");
       Assert.True(Clipboard.ContainsText());
       Assert.Equal("copied", Clipboard.GetText());
+      // the English table initialises and is reachable
+      Assert.Equal("Design", FastReport.Forms.Avalonia.Localization.en["Design"]);
 
       bool ran = false;
       Dispatcher.UIThread.Post(() => ran = true);
