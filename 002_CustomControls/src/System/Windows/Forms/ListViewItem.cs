@@ -1,22 +1,12 @@
 namespace System.Windows.Forms
 {
     /// <summary>
-    /// A row of CustomControls.ListViewSpecialized. Setting IsEditing to true keeps the text, so
-    /// EndEdit(cancel: true) can put it back.
+    /// A row of CustomControls.ListViewSpecialized.
     /// </summary>
-    public class ListViewItem : INotifyPropertyChangedImpl
+    public class ListViewItem : EditableTextItem
     {
-        private string _text;
-        private string _textBeforeEdit;
         private ListViewGroup _group;
         private bool _isSelected;
-        private bool _isEditing;
-
-        public string Text
-        {
-            get => _text;
-            set => RaiseAndSetIfChanged(ref _text, value);
-        }
 
         public ListViewGroup Group
         {
@@ -30,26 +20,6 @@ namespace System.Windows.Forms
             set => RaiseAndSetIfChanged(ref _isSelected, value);
         }
 
-        public bool IsEditing
-        {
-            get => _isEditing;
-            set
-            {
-                if (value && !_isEditing)
-                    _textBeforeEdit = _text;
-                RaiseAndSetIfChanged(ref _isEditing, value);
-            }
-        }
-
-        public void EndEdit(bool cancel)
-        {
-            if (!_isEditing)
-                return;
-            if (cancel)
-                Text = _textBeforeEdit;
-            IsEditing = false;
-        }
-
         public override string ToString() => Text;
 
         public ListViewItem()
@@ -58,7 +28,7 @@ namespace System.Windows.Forms
 
         public ListViewItem(string text, ListViewGroup group = null)
         {
-            _text = text;
+            Text = text;
             _group = group;
         }
     }

@@ -6,14 +6,11 @@ namespace System.Windows.Forms
     /// The data item of CustomControls.TreeView; the node template shows its check box, image,
     /// text (or the edit box while IsEditing) and lists its Nodes as children.
     /// </summary>
-    public class TreeNode : INotifyPropertyChangedImpl
+    public class TreeNode : EditableTextItem
     {
-        private string _text;
         private bool _isChecked;
         private bool _isSelected;
         private bool _isExpanded;
-        private bool _isEditing;
-        private string _textBeforeEdit;
         private IImage _image;
         private double _imageWidth = double.NaN;
         private double _imageHeight = double.NaN;
@@ -21,12 +18,6 @@ namespace System.Windows.Forms
         private IBrush _foreground;
 
         public ObservableCollectionEx<TreeNode> Nodes { get; } = new ObservableCollectionEx<TreeNode>();
-
-        public string Text
-        {
-            get => _text;
-            set => RaiseAndSetIfChanged(ref _text, value);
-        }
 
         public bool IsChecked
         {
@@ -44,29 +35,6 @@ namespace System.Windows.Forms
         {
             get => _isExpanded;
             set => RaiseAndSetIfChanged(ref _isExpanded, value);
-        }
-
-        public bool IsEditing
-        {
-            get => _isEditing;
-            set
-            {
-                if (value && !_isEditing)
-                    _textBeforeEdit = _text;
-                RaiseAndSetIfChanged(ref _isEditing, value);
-            }
-        }
-
-        /// <summary>
-        /// Ends the in-place edit; cancel puts back the text the node had when the edit began.
-        /// </summary>
-        public void EndEdit(bool cancel)
-        {
-            if (!_isEditing)
-                return;
-            if (cancel)
-                Text = _textBeforeEdit;
-            IsEditing = false;
         }
 
         public IImage Image
@@ -119,7 +87,7 @@ namespace System.Windows.Forms
 
         public TreeNode(string text)
         {
-            _text = text;
+            Text = text;
         }
     }
 }
