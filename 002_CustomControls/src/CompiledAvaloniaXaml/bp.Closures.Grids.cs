@@ -18,11 +18,6 @@ namespace CompiledAvaloniaXaml
     // GridView and ListViewSpecialized themes (closure ids as referenced by their Populate files).
     public partial class bp
     {
-        private static Setter StaticSetter(AvaloniaProperty property, string key, IServiceProvider sp)
-        {
-            return new Setter(property, new StaticResourceExtension(key).ProvideValue(sp));
-        }
-
         // GridView: the template of closure 323, the header and cell themes of this file, the selection brushes.
         partial class XamlClosure_322
         {

@@ -47,14 +47,6 @@ namespace CompiledAvaloniaXaml
             return target;
         }
 
-        private static Style ClassStyle(Selector state, params Setter[] setters)
-        {
-            var style = new Style { Selector = state };
-            foreach (var setter in setters)
-                style.Add(setter);
-            return style;
-        }
-
         // The image (hidden while it has no source) and the text of a tool button.
         private static ImageEx ToolImage()
         {

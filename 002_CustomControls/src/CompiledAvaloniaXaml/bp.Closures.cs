@@ -88,13 +88,21 @@ namespace CompiledAvaloniaXaml
             return new Setter(property, new DynamicResourceExtension(key));
         }
 
-        private static Style PartStyle(Selector state, Type partType, string partName, params Setter[] setters)
+        private static Setter StaticSetter(AvaloniaProperty property, string key, IServiceProvider sp)
         {
-            var style = new Style { Selector = Selectors.Name(Selectors.OfType(Selectors.Template(state), partType), partName) };
+            return new Setter(property, new StaticResourceExtension(key).ProvideValue(sp));
+        }
+
+        private static Style ClassStyle(Selector state, params Setter[] setters)
+        {
+            var style = new Style { Selector = state };
             foreach (var setter in setters)
                 style.Add(setter);
             return style;
         }
+
+        private static Style PartStyle(Selector state, Type partType, string partName, params Setter[] setters) =>
+            ClassStyle(Selectors.Name(Selectors.OfType(Selectors.Template(state), partType), partName), setters);
 
         private static Selector State(string pseudoClass) => Selectors.Class(Selectors.Nesting(null), pseudoClass);
 
@@ -292,7 +300,7 @@ namespace CompiledAvaloniaXaml
                 theme.Add(Resource(TemplatedControl.BackgroundProperty, "Independet.White"));
                 theme.Add(Resource(TemplatedControl.BorderBrushProperty, "Control.Border"));
                 theme.Add(new Setter(TemplatedControl.BorderThicknessProperty, new Thickness(1)));
-                theme.Add(new Setter(ItemsControl.ItemContainerThemeProperty, new StaticResourceExtension("CustomControls.ListViewItemContainerTheme").ProvideValue(sp)));
+                theme.Add(StaticSetter(ItemsControl.ItemContainerThemeProperty, "CustomControls.ListViewItemContainerTheme", sp));
                 theme.Add(new Setter(TemplatedControl.TemplateProperty, Template(XamlClosure_347.Build, sp)));
                 return theme;
             }
