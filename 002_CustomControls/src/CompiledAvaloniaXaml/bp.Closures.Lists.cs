@@ -41,15 +41,7 @@ namespace CompiledAvaloniaXaml
                 Bindings = { new Binding("IsChecked") { RelativeSource = new RelativeSource(RelativeSourceMode.TemplatedParent) }, box.GetResourceObservable("CheckBox.Indeterminate.Border").ToBinding() },
                 Converter = new FuncMultiValueConverter<object, object>(values => values.First() is true ? Brushes.White : values.Last())
             });
-            glyph.SetValue(Visual.OpacityProperty, 0d, BindingPriority.Template);
-            var content = ContentPart(scope);
-            Grid.SetColumn(content, 1);
-            return new Grid
-            {
-                ColumnDefinitions = new ColumnDefinitions("Auto,*"),
-                Background = Brushes.Transparent,
-                Children = { new Panel { VerticalAlignment = VerticalAlignment.Center, Children = { box, glyph } }, content }
-            };
+            return GlyphBesideContent(scope, box, glyph);
         }
 
         // The button look: Border#border around the content.

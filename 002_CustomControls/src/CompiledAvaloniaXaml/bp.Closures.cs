@@ -55,6 +55,20 @@ namespace CompiledAvaloniaXaml
             return presenter;
         }
 
+        // The check or radio mark (its glyph hidden at Template priority, so the checked style can show it) beside the content.
+        private static Control GlyphBesideContent(INameScope scope, Control box, Control glyph)
+        {
+            glyph.SetValue(Visual.OpacityProperty, 0d, BindingPriority.Template);
+            var content = ContentPart(scope);
+            Grid.SetColumn(content, 1);
+            return new Grid
+            {
+                ColumnDefinitions = new ColumnDefinitions("Auto,*"),
+                Background = Brushes.Transparent,
+                Children = { new Panel { VerticalAlignment = VerticalAlignment.Center, Children = { box, glyph } }, content }
+            };
+        }
+
         private static ItemsPresenter ItemsPart(INameScope scope)
         {
             return Tb(Part(scope, "PART_ItemsPresenter", new ItemsPresenter()), ItemsPresenter.ItemsPanelProperty, ItemsControl.ItemsPanelProperty);
@@ -439,16 +453,7 @@ namespace CompiledAvaloniaXaml
                     outer.Bind(Shape.StrokeProperty, outer.GetResourceObservable("Control.Border"), BindingPriority.Template);
                     outer.Bind(Shape.FillProperty, outer.GetResourceObservable("Independet.White"), BindingPriority.Template);
                     var glyph = Part(scope, "CheckGlyph", new Ellipse { Width = 6, Height = 6, Fill = Brushes.White });
-                    // hidden at Template priority, so the checked style can show it
-                    glyph.SetValue(Visual.OpacityProperty, 0d, BindingPriority.Template);
-                    var content = ContentPart(scope);
-                    Grid.SetColumn(content, 1);
-                    return new Grid
-                    {
-                        ColumnDefinitions = new ColumnDefinitions("Auto,*"),
-                        Background = Brushes.Transparent,
-                        Children = { new Panel { VerticalAlignment = VerticalAlignment.Center, Children = { outer, glyph } }, content }
-                    };
+                    return GlyphBesideContent(scope, outer, glyph);
                 }
             }
         }
