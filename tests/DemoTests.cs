@@ -7,6 +7,7 @@ using Avalonia.Controls.Documents;
 using Avalonia.Controls.Primitives;
 using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
+using Avalonia.Threading;
 using Avalonia.VisualTree;
 using AvaloniaDemo;
 using FastReport;
@@ -100,12 +101,15 @@ namespace Tests
             report.Load(Path.Combine(Folders.ReportsFolder, "Categories.frx"));
             var run = report.PrepareAsync(window.previewControl);
             Assert.True(window.previewControl.IsAsyncReportRunning);
-            window.Close();
-            Assert.True(window.IsVisible);
+            // the close comes as a user's does: from the window system, queued as input while the prepare runs
+            var impl = window.PlatformImpl;
+            var close = (Func<WindowCloseReason, bool>)impl.GetType().GetProperty("Closing").GetValue(impl);
+            Dispatcher.UIThread.Post(() => close(WindowCloseReason.WindowClosing), DispatcherPriority.Input);
             Pump(() => run.IsCompleted);
             Assert.False(run.Result);
+            Assert.True(window.IsVisible);
             Assert.Contains("Aborted", Texts(window.previewControl));
-            window.Close();
+            close(WindowCloseReason.WindowClosing);
             Assert.False(window.IsVisible);
         }
 

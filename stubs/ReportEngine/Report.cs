@@ -6,6 +6,7 @@ using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Linq;
+using Avalonia.Threading;
 using FastReport.Preview;
 using FastReport.Table;
 using FastReport.Utils;
@@ -86,8 +87,9 @@ namespace FastReport
                 for (int i = 0; i < pages.Count && !aborted; i++)
                 {
                     Config.ReportSettings.OnProgress(this, $"Preparing page {i + 1} of {pages.Count}");
-                    // hands control back before each page, so the caller runs (and may abort) while this prepares
-                    await Task.Yield();
+                    // hands control back before each page, below input, so the window's input (a close
+                    // that aborts, clicks, keys) is handled while this prepares
+                    await Dispatcher.UIThread.InvokeAsync(() => { }, DispatcherPriority.Background);
                     if (!aborted)
                         preview.AddPage(pages[i].Objects.Select(o => o.Text).Concat(data.Select(t => $"{t.TableName}: {t.Rows.Count} rows")));
                 }
