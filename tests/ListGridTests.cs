@@ -177,6 +177,21 @@ namespace Tests
             window.Close();
         }
 
+        // The rows here have no change notification, as a plain list of objects has none.
+        [AvaloniaFact]
+        public void GridEscape_RestoresValue_OfACellReachedWithDown()
+        {
+            var rows = new ObservableCollection<Row> { new Row { Name = "Anna" }, new Row { Name = "Boris" } };
+            var grid = new GridView { AutoGenerateColumns = true, DataSource = rows };
+            var window = Render(Show(grid));
+            Click(window, At(window, CellAt(grid, 0, 0), 5, 5));
+            Press(window, Key.Down);
+            Type(window, "q");
+            Press(window, Key.Escape);
+            Assert.Equal("Boris", rows[1].Name);
+            window.Close();
+        }
+
         [AvaloniaFact]
         public void GridCheckBoxCell_SpaceToggles_AndAClickOnTheBoxSelectsItsCell()
         {

@@ -52,10 +52,15 @@ namespace CustomControls
 
         public virtual void EndEdit(bool cancel)
         {
-            // Cancelling writes the saved value back through the binding. The original child is
-            // restored in either case.
+            // Cancelling writes the saved value back through the binding, made again first: the
+            // editor's control writes the row itself, and a row without change notification would
+            // leave Value equal to the saved value, so nothing would be written. The original
+            // child is restored in either case.
             if (cancel)
+            {
+                CellContainer = _cellContainer;
                 Value = _saveValue;
+            }
 
             _cellContainer.Child = _saveChild;
         }
