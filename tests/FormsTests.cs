@@ -135,6 +135,10 @@ namespace Tests
       Assert.Equal((false, false, false), (chrome.CanResize, chrome.MaximizeBox, chrome.ShowIcon));
       chrome.FormBorderStyle = FormBorderStyle.Sizable;
       Assert.Equal((true, true), (chrome.CanResize, chrome.ShowIcon));
+      chrome.MinimizeBox = false;
+      chrome.MaximizeBox = true;
+      chrome.UpdateWindowItems();
+      Assert.Equal((false, true), (chrome.CanMinimize, chrome.CanMaximize));
     }
 
     // Rules: key data splits into code and modifiers; a code outside Keys reads as None.
@@ -210,6 +214,7 @@ namespace Tests
       var names = new EventsTab(services).GetProperties(new TrackBar(), null).Cast<PropertyDescriptor>().Select(p => p.Name);
       Assert.Contains("ValueChanged", names);
       Assert.Contains("Paint", names);
+      Assert.NotNull(new EventsTab(services).Bitmap);
     }
   }
 }

@@ -73,6 +73,7 @@ namespace System.Windows.Forms
 
         public void UpdateWindowItems()
         {
+            NativeMethods.RemoveWindowItems(this, MinimizeBox, MaximizeBox, ShowIcon);
         }
 
         #region Methods
