@@ -66,13 +66,25 @@ namespace Tests
             var messages = new System.Collections.Generic.List<string>();
             EventHandler<ProgressEventArgs> h = (s, e) => messages.Add(e.Message);
             Config.ReportSettings.Progress += h;
-            window.reportsTree.SelectedItem = ((DemoReports)window.DataContext).Categories[0].Reports[0];
+            var category = ((DemoReports)window.DataContext).Categories[0];
+            category.IsExpanded = true;
+            Render(window);
+            var first = (Control)window.reportsTree.TreeContainerFromItem(category.Reports[0]);
+            Click(window, first.TranslatePoint(new Point(10, 10), window).Value);
             Pump(() => Texts(window.previewControl).Contains("Prepared 1 page(s)"));
-            Config.ReportSettings.Progress -= h;
             Assert.Contains("Preparing page 1 of 1", messages);
             Assert.Contains("Products", Texts(window.previewControl));
             Assert.Contains("NorthWind.Products: 3 rows", Texts(window.previewControl));
             Assert.Equal("A plain list of the products from the sample data.", window.description.Description);
+
+            // two selections less than 50 ms apart, as quick keyboard navigation makes: only the last one runs
+            messages.Clear();
+            window.KeyPress(Avalonia.Input.Key.Down, Avalonia.Input.RawInputModifiers.None);
+            window.KeyPress(Avalonia.Input.Key.Up, Avalonia.Input.RawInputModifiers.None);
+            Assert.Same(category.Reports[0], window.reportsTree.SelectedItem);
+            Pump(() => messages.Contains("Prepared 1 page(s)") && !window.previewControl.IsAsyncReportRunning);
+            Config.ReportSettings.Progress -= h;
+            Assert.Equal(new[] { "Preparing page 1 of 1", "Prepared 1 page(s)" }, messages);
         }
 
         [AvaloniaFact]

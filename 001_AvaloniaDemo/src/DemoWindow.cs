@@ -16,6 +16,7 @@ namespace AvaloniaDemo
     public partial class DemoWindow : Window
     {
         private Report report;
+        private IDisposable pendingLoad;
 
         public string Version => Config.Version;
 
@@ -68,8 +69,10 @@ namespace AvaloniaDemo
             var item = reportsTree.SelectedItem;
             if (item is ReportItem r)
             {
-                // Loads once, 50 ms later on the dispatcher, after this handler returns.
-                DispatcherTimer.RunOnce(async () =>
+                // Loads once, 50 ms later on the dispatcher, after this handler returns; a newer
+                // selection within those 50 ms replaces the pending load.
+                pendingLoad?.Dispose();
+                pendingLoad = DispatcherTimer.RunOnce(async () =>
                 {
                    await RunReport(Path.Combine(Folders.ReportsFolder, r.FileName));
                 }, TimeSpan.FromMilliseconds(50), default);
