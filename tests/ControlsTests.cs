@@ -81,6 +81,12 @@ namespace Tests
             var b1 = new Forms.ListViewItem("b1", b);
             list.Items.Add(b1);
             Assert.Equal(new object[] { a, a1, b, b1, c, c1 }, list.ItemsView.ToArray());
+
+            // once the groups are cleared, item changes show again
+            list.Groups.Clear();
+            var d1 = new Forms.ListViewItem("d1");
+            list.Items.Add(d1);
+            Assert.Contains(d1, list.ItemsView);
         }
 
         [AvaloniaFact]

@@ -24,6 +24,7 @@ namespace Tests
   public class FormsTests
   {
     class Box : Control { public Box() { SetStyle(ControlStyles.Selectable, true); } }
+    class SeeThroughBox : Box { public SeeThroughBox() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); } }
 
     static AWindow Show(Form form)
     {
@@ -43,6 +44,10 @@ namespace Tests
       var w = Show(form);
       var frame = new Shot(w);
       Assert.Equal((0xFFFFFFu, 0xFFFF00u, 0x000000u), (frame[10, 10] & 0xFFFFFF, frame[25, 35] & 0xFFFFFF, frame[35, 45] & 0xFFFFFF));
+      // a control that supports a transparent back colour still shows its own opaque one
+      form.Controls.Add(new SeeThroughBox { Bounds = new Drawing.Rectangle(130, 30, 40, 40), BackColor = Drawing.Color.Red });
+      Dispatcher.UIThread.RunJobs();
+      Assert.Equal(0xFF0000u, new Shot(w)[150, 50] & 0xFFFFFF);
 
       MouseEventArgs down = null;
       KeyEventArgs key = null;
@@ -129,6 +134,16 @@ namespace Tests
       tip.SetToolTip(bar, "Zoom");
       Dispatcher.UIThread.RunJobs();
       Assert.Equal("Zoom", tip.Shown);
+
+      // right to left, a click's X is mirrored across the slider's laid-out width
+      bar.Orientation = Orientation.Horizontal;
+      bar.RightToLeft = RightToLeft.Yes;
+      MouseEventArgs up = null;
+      bar.MouseUp += (s, e) => up = e;
+      Dispatcher.UIThread.RunJobs();
+      var slider = (Avalonia.Controls.Slider)((ContentControl)bar.control).Content;
+      Click(w, new Avalonia.Point(30, 15));
+      Assert.Equal((int)(slider.Bounds.Width - Avalonia.VisualExtensions.TranslatePoint(w, new Avalonia.Point(30, 15), slider).Value.X), up.X);
       form.Hide();
 
       var chrome = new ChromeWindow { MaximizeBox = true, FormBorderStyle = FormBorderStyle.FixedDialog };

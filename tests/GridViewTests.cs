@@ -46,6 +46,14 @@ namespace Tests
             rows.Add(new Row { Name = "c" });
             rows.RemoveAt(0);
             Assert.Equal(new object[] { rows[0], rows[1] }, grid.Rows);
+
+            // a cleared column no longer reports its changes
+            int changes = 0;
+            grid.Columns.ItemPropertyChanged += (_, _) => changes++;
+            var cleared = grid.Columns[0];
+            grid.Columns.Clear();
+            cleared.Width = 99;
+            Assert.Equal(0, changes);
         }
 
         [AvaloniaFact]
@@ -57,6 +65,8 @@ namespace Tests
             Assert.Equal((2, 1), (grid.SelectedRowIndex, grid.SelectedColumnIndex));
             grid.SelectedRowIndex = -4;
             Assert.Equal(-1, grid.SelectedRowIndex);
+            // set before any template, as markup or a style does
+            Assert.Equal(30, new GridView { RowHeight = 30 }.RowHeight);
         }
 
         [AvaloniaFact]

@@ -73,6 +73,16 @@ namespace Tests
             Assert.Equal(118, list.Columns[0].Width);
             Assert.Equal(2, clicks);
 
+            // taken out of the window and shown again, as a tab left and come back to: cells still follow a resize
+            window.Content = null;
+            Render(window);
+            window.Content = list;
+            Render(window);
+            list.Columns[1].Width = 90;
+            list.Columns[0].Width = 60;
+            Render(window);
+            Aligned();
+
             for (int i = 0; i < 20; i++)
                 window.MouseWheel(new Point(150, 100), new Vector(0, -1));
             Assert.Contains(rows, r => r.Name == "more");

@@ -59,6 +59,13 @@ namespace Tests
             Assert.Equal(("Leaf", false), (child.Text, child.IsEditing));
             Assert.True(Part<TextBlock>(tree, child).IsEffectivelyVisible);
             Assert.True(Part<TreeViewItem>(tree, child).IsFocused);
+
+            // the last-node flag goes down the last branch
+            CC.TreeNodeBase last = new(), parent = new() { Items = { new CC.TreeNodeBase(), last } };
+            parent.Template = new Avalonia.Controls.Templates.FuncControlTemplate<CC.TreeNodeBase>((_, _) => new Avalonia.Controls.Presenters.ItemsPresenter { Name = "PART_ItemsPresenter" });
+            Render(Show(parent));
+            parent.IsLastNode = true;
+            Assert.True(last.IsLastNode);
         }
 
         [AvaloniaFact]

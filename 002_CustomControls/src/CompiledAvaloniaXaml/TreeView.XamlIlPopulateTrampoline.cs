@@ -141,7 +141,7 @@ namespace CompiledAvaloniaXaml
                 // The default arrow is 4 wide and 8 tall, pointing right. The checked style swaps
                 // in the mirrored shape, 8 wide and 4 tall, pointing down.
                 path.SetValue(Path.DataProperty, Geometry.Parse("M0,0 L4,4 L0,8"), BindingPriority.Template);
-                AvaloniaObjectExtensions.Bind(path, Shape.StrokeProperty, new DynamicResourceExtension("TreeView.Foreground"), null);
+                path.Bind(Shape.StrokeProperty, path.GetResourceObservable("TreeView.Foreground"), BindingPriority.Template);
                 path.SetValue(Shape.StrokeThicknessProperty, 1d, BindingPriority.Template);
                 path.SetValue(Layoutable.HorizontalAlignmentProperty, HorizontalAlignment.Center, BindingPriority.Template);
                 path.SetValue(Layoutable.VerticalAlignmentProperty, VerticalAlignment.Center, BindingPriority.Template);

@@ -92,11 +92,12 @@ namespace CustomControls
                     for (int i = 0; i < e.OldItems.Count; i++)
                     {
                         // When moving toward the front, indices advance with i. When moving toward
-                        // the back, each move shifts the next source item into OldStartingIndex.
+                        // the back, each move shifts the next source item into OldStartingIndex,
+                        // and goes behind the ones moved before it, at the block's last index.
                         if (e.NewStartingIndex < e.OldStartingIndex)
                             Move(e.OldStartingIndex + i, e.NewStartingIndex + i);
                         else
-                            Move(e.OldStartingIndex, e.NewStartingIndex);
+                            Move(e.OldStartingIndex, e.NewStartingIndex + e.OldItems.Count - 1);
                     }
                     break;
 

@@ -13,6 +13,7 @@ public class ColumnHeaderPresenter : GridPanelBase
 {
     private bool _updating;
     private bool _doublePassNeeded;
+    private GridColumn _passColumnDirty;
 
     private ColumnHeaderContainer GetOrCreateHeaderContainer(GridColumn column, Rect bounds, bool updateAutoSize)
     {
@@ -69,10 +70,11 @@ public class ColumnHeaderPresenter : GridPanelBase
             return;
 
         // Calls arriving during a pass set a flag, and one extra pass runs when the current one
-        // ends.
+        // ends, with the dirty column such a call named.
         if (_updating)
         {
             _doublePassNeeded = true;
+            _passColumnDirty = columnDirty ?? _passColumnDirty;
             return;
         }
         _updating = true;
@@ -107,7 +109,9 @@ public class ColumnHeaderPresenter : GridPanelBase
         if (_doublePassNeeded)
         {
             _doublePassNeeded = false;
-            Invalidate();
+            var passColumnDirty = _passColumnDirty;
+            _passColumnDirty = null;
+            Invalidate(passColumnDirty);
         }
     }
 }

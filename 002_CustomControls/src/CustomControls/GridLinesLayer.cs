@@ -28,7 +28,7 @@ public class GridLinesLayer : Control
         base.Render(context);
         // Aliased edges keep the 1 px lines crisp. The half-pixel offset on vertical lines centres
         // them on pixel columns.
-        context.PushRenderOptions(new RenderOptions
+        using var renderOptions = context.PushRenderOptions(new RenderOptions
         {
             EdgeMode = EdgeMode.Aliased
         });

@@ -380,7 +380,7 @@ public class GridView : TemplatedControl
         CellsPresenter?.BringIntoView(new Rect(
                     x: cellX,
                     y: cellY,
-                    width: Columns[columnIndex].Width,
+                    width: Columns[columnIndex].EffectiveWidth,
                     height: RowHeight)
         );
     }
@@ -565,10 +565,9 @@ public class GridView : TemplatedControl
     }
 
     /// <summary>
-    /// This reads the cells presenter directly, so it is valid only after the template has been
-    /// applied.
+    /// This reads the cells presenter, so it is false until the template has been applied.
     /// </summary>
-    public bool IsEditing => CellsPresenter.IsEditing;
+    public bool IsEditing => CellsPresenter?.IsEditing == true;
 
     public void BeginEdit()
     {

@@ -33,9 +33,15 @@ namespace CustomControls
 			lvrItem.DataContext = DataContext;
 			// CellTemplate builds from the row item; without one, the row item itself is shown.
 			lvrItem.Content = ((ITemplate<object, Control>)column.CellTemplate)?.Build(base.DataContext) ?? (object)base.DataContext;
-			// The width binding is disposed on unload, so a cell holds no column binding once it
-			// leaves the tree.
-			var w = lvrItem.Bind(Layoutable.WidthProperty, column[!ListViewColumn.WidthProperty]);
+			// The width binding is disposed on unload, so a cell holds no column binding while it is
+			// out of the tree, and made again on load, so it follows its column once back.
+			var width = column[!ListViewColumn.WidthProperty];
+			var w = lvrItem.Bind(Layoutable.WidthProperty, width);
+			lvrItem.Loaded += delegate
+			{
+				w.Dispose();
+				w = lvrItem.Bind(Layoutable.WidthProperty, width);
+			};
 			lvrItem.Unloaded += delegate
 			{
 				w.Dispose();

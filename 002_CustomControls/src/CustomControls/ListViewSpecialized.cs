@@ -85,8 +85,9 @@ namespace CustomControls
         private void UpdateItems()
         {
             // A fresh lazy sequence is assigned so the list re-reads items and groups at their
-            // current state.
-            base.ItemsSource = GetMixedList();
+            // current state; with no group left the items collection itself is shown again, so
+            // its changes keep showing.
+            base.ItemsSource = Groups.Count > 0 ? GetMixedList() : Items;
         }
 
         protected override void PrepareContainerForItemOverride(Control container, object item, int index)

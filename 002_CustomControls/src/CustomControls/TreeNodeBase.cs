@@ -25,7 +25,7 @@ namespace CustomControls
                 SetAndRaise(IsLastNodeProperty, ref _isLastNode, value);
                 // Propagates the flag to the last child items control so the last-node state
                 // reaches down the last branch.
-                LastChildItemsControl?.SetValue(IsLastNodeProperty, value);
+                LastChildItemsControl?.IsLastNode = value;
             }
         }
         /// <summary>

@@ -193,6 +193,6 @@ public class Localization
         ["Preview_OptionsPagePreview"] = "Preview_OptionsPagePreview",
         ["Reset"] = "Reset",
         ["MessageInformationDataWasChanged"] = "Message information - data was changed",
-        ["DataWasChanged"] = "The report was changed, данные were changed, but not saved. Do you want to save the changes?",
+        ["DataWasChanged"] = "The report was changed, data were changed, but not saved. Do you want to save the changes?",
     };
 }

@@ -105,9 +105,9 @@ namespace System.Windows.Forms
             if (clipboard == null)
                 return;
 
-            // Task.Wait blocks without pumping the dispatcher, unlike the reads, which wait in a
-            // dispatcher frame.
-            clipboard.SetTextAsync(text).Wait();
+            // Waits in a dispatcher frame, as the reads do, so a write that needs the dispatcher
+            // completes.
+            clipboard.SetTextAsync(text).WaitOnDispatcherFrame();
         }
 
         /// <summary>
@@ -135,7 +135,7 @@ namespace System.Windows.Forms
             // content.
             var obj = new DataObject();
             obj.Set(format, data);
-            clipboard.SetDataObjectAsync(obj).Wait();
+            clipboard.SetDataObjectAsync(obj).WaitOnDispatcherFrame();
         }
         #endregion Methods
     }

@@ -1796,10 +1796,10 @@ namespace System.Windows.Forms
     /// <param name="e">A <see cref="PaintEventArgs"/> that contains event data.</param>
     protected virtual void OnPaintBackground(PaintEventArgs e) {
       Drawing.Color backColor = BackColor;
-      // A transparent color, or the SupportsTransparentBackColor style, takes the nearest
-      // non-transparent ancestor color. If every ancestor is transparent, the original color is
-      // used.
-      if (backColor == Drawing.Color.Transparent || (controlStyle & ControlStyles.SupportsTransparentBackColor) != 0) {
+      // A transparent color, or with the SupportsTransparentBackColor style a color that is not
+      // opaque, takes the nearest non-transparent ancestor color. If every ancestor is
+      // transparent, the original color is used.
+      if (backColor == Drawing.Color.Transparent || ((controlStyle & ControlStyles.SupportsTransparentBackColor) != 0 && backColor.A < 255)) {
         for (Control p = Parent; p != null; p = p.Parent)
           if (p.BackColor != Drawing.Color.Transparent) {
             backColor = p.BackColor;

@@ -307,15 +307,21 @@ namespace System.Windows.Forms
                 dpiY = source.VerticalResolution;
             }
             // The constructor reads the pixels from Scan0 while the bits are still locked.
-            // Unlocking must come after this call.
-            var result = new Bitmap(GetPixelFormat(source.PixelFormat),
-                Platform.AlphaFormat.Premul,
-                sourceData.Scan0,
-                new PixelSize(sourceData.Width, sourceData.Height),
-                new Vector(dpiX, dpiY),
-                sourceData.Stride);
-            source.UnlockBits(sourceData);
-            return result;
+            // Unlocking must come after this call, and comes even when the format has no mapping.
+            // Only the PArgb format holds premultiplied pixels; the other alpha formats are straight.
+            try
+            {
+                return new Bitmap(GetPixelFormat(source.PixelFormat),
+                    source.PixelFormat == Drawing.Imaging.PixelFormat.Format32bppPArgb ? Platform.AlphaFormat.Premul : Platform.AlphaFormat.Unpremul,
+                    sourceData.Scan0,
+                    new PixelSize(sourceData.Width, sourceData.Height),
+                    new Vector(dpiX, dpiY),
+                    sourceData.Stride);
+            }
+            finally
+            {
+                source.UnlockBits(sourceData);
+            }
         }
 
         public static Drawing.Image GetImage(Bitmap image)
@@ -347,6 +353,7 @@ namespace System.Windows.Forms
             using (var renderTarget = new RenderTargetBitmap(new PixelSize(width, height), new Vector(dpi, dpi)))
             {
                 var mode = Media.RenderOptions.GetTextRenderingMode(control);
+                var transform = control.RenderTransform;
                 try
                 {
                     // The translation cancels the control's offset inside its parent, so the
@@ -359,7 +366,7 @@ namespace System.Windows.Forms
                 {
                     // The transform and text mode are restored even if rendering throws, leaving
                     // the live control unchanged.
-                    control.RenderTransform = null;
+                    control.RenderTransform = transform;
                     Media.RenderOptions.SetTextRenderingMode(control, mode);
                 }
                 using (var ms = new IO.MemoryStream())
@@ -447,7 +454,7 @@ namespace System.Windows.Forms
             // In right-to-left layout the X coordinate is mirrored so that forms code sees
             // distances from the leading edge.
             if (control.FlowDirection == Media.FlowDirection.RightToLeft)
-                x = control.Width - pt.Position.X;
+                x = control.Bounds.Width - pt.Position.X;
 
             MouseButtons buttons = MouseButtons.None;
             // On release, the pointer no longer reports the button as pressed, so the button that

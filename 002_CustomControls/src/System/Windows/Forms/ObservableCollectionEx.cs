@@ -62,6 +62,13 @@ namespace System.Windows.Forms
             base.RemoveItem(index);
         }
 
+        protected override void ClearItems()
+        {
+            foreach (var item in this)
+                RemoveEventHandlers(item);
+            base.ClearItems();
+        }
+
         /// <summary>
         /// While blocked, every change notice is dropped, not queued. Listeners get one Reset at
         /// EndUpdate.

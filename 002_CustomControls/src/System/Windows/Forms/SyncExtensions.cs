@@ -62,5 +62,13 @@ namespace System.Windows.Forms
 
       return task.GetAwaiter().GetResult();
     }
+
+    /// <summary>
+    /// The same wait for a task with no result.
+    /// </summary>
+    public static void WaitOnDispatcherFrame(this Task task)
+    {
+      task.ContinueWith(t => t).WaitOnDispatcherFrame().GetAwaiter().GetResult();
+    }
   }
 }

@@ -30,7 +30,7 @@ namespace System.Windows.Forms
     /// <summary>
     /// Gets or sets whether tooltip should be active.
     /// </summary>
-    public bool Active { get; set; }
+    public bool Active { get; set; } = true;
     /// <summary>
     /// Specifies the interval in milliseconds before the tooltip is hidden when no mouse movements occur.
     /// </summary>
@@ -130,6 +130,9 @@ namespace System.Windows.Forms
     #region Private Methods
     private void ShowTooltip(Control control)
     {
+      // Nothing shows while inactive, or for a control whose text was cleared.
+      if (!Active || string.IsNullOrEmpty(GetToolTip(control)))
+        return;
       // In right-to-left layout X is measured from the right edge. The 20 units of vertical offset
       // are scaled by DPI, e.g. 40 pixels at a scale of 2, and so sit below the pointer.
       Show(GetToolTip(control), control,
@@ -197,6 +200,13 @@ namespace System.Windows.Forms
 
     public void Dispose()
     {
+      foreach (Control control in strings.Keys)
+      {
+        control.MouseEnter -= control_MouseEnter;
+        control.MouseLeave -= control_MouseLeave;
+        control.MouseMove -= control_MouseMove;
+        control.MouseDown -= control_MouseDown;
+      }
       timer.Dispose();
     }
 

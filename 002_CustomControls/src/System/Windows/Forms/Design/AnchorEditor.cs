@@ -23,7 +23,7 @@ namespace System.Windows.Forms.Design
 
       if (edsvc != null)
       {
-        AnchorSelector selector = new AnchorSelector(edsvc, (AnchorStyles)value);
+        using AnchorSelector selector = new AnchorSelector(edsvc, (AnchorStyles)value);
         edsvc.DropDownControl(selector);
         value = selector.AnchorStyles;
       }
