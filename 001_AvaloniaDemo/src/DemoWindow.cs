@@ -66,8 +66,7 @@ namespace AvaloniaDemo
             // the selected item.
             if (previewControl.IsAsyncReportRunning)
                 return;
-            var item = reportsTree.SelectedItem;
-            if (item is ReportItem r)
+            if (reportsTree.SelectedItem is ReportItem r)
             {
                 // Loads once, 50 ms later on the dispatcher, after this handler returns; a newer
                 // selection within those 50 ms replaces the pending load.

@@ -88,7 +88,7 @@ namespace AvaloniaDemo
                 {
                     lines.RemoveAt(lines.Count - 1);
                     // Trims trailing newlines so blank lines before the link line are not shown.
-                    Description = string.Join("\n", lines.ToArray()).TrimEnd('\n');
+                    Description = string.Join("\n", lines).TrimEnd('\n');
                     LinkText = lastLine.Substring(0, linkStart);
                     Link = lastLine.Substring(linkStart);
                     return;

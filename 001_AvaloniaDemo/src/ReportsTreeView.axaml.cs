@@ -26,7 +26,7 @@ namespace AvaloniaDemo
             {
                 global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
             }
-            var nameScope = global::Avalonia.Controls.NameScopeExtensions.FindNameScope((global::Avalonia.LogicalTree.ILogical)this);
+            var nameScope = global::Avalonia.Controls.NameScopeExtensions.FindNameScope(this);
             this.arrow = nameScope == null ? null : global::Avalonia.Controls.NameScopeExtensions.Find<global::Avalonia.Controls.Shapes.Path>(nameScope, "arrow");
         }
     }
