@@ -21,7 +21,7 @@ namespace Tests
         static string[] Texts(Visual root) => root.GetVisualDescendants().OfType<TextBlock>().Where(t => t.IsEffectivelyVisible).Select(t => t.Text).ToArray();
 
         [AvaloniaFact]
-        public void D1_window_opens_with_title_and_version()
+        public void Window_opens_with_title_and_version()
         {
             var window = Open(new DemoWindow());
             var runs = window.GetVisualDescendants().OfType<TextBlock>().SelectMany(t => t.Inlines ?? new InlineCollection()).OfType<Run>().Select(r => r.Text).ToList();
@@ -34,7 +34,7 @@ namespace Tests
         }
 
         [AvaloniaFact]
-        public void D2_catalogue_fills_the_tree()
+        public void Catalogue_fills_the_tree()
         {
             var window = Open(new DemoWindow());
             var reports = (DemoReports)window.DataContext;
@@ -45,7 +45,7 @@ namespace Tests
         }
 
         [AvaloniaFact]
-        public void D3_filter_box_narrows_the_tree_and_empty_text_shows_all()
+        public void Filter_box_narrows_the_tree_and_empty_text_shows_all()
         {
             var window = Open(new DemoWindow());
             var reports = (DemoReports)window.DataContext;
@@ -60,7 +60,7 @@ namespace Tests
         }
 
         [AvaloniaFact]
-        public void D4_selecting_a_report_runs_it_into_the_preview()
+        public void Selecting_a_report_runs_it_into_the_preview()
         {
             var window = Open(new DemoWindow());
             var messages = new System.Collections.Generic.List<string>();
@@ -88,7 +88,7 @@ namespace Tests
         }
 
         [AvaloniaFact]
-        public void D5_description_splits_link_and_hides_what_is_empty()
+        public void Description_splits_link_and_hides_what_is_empty()
         {
             var window = Open(new DemoWindow());
             var d = window.description;
@@ -106,7 +106,7 @@ namespace Tests
         }
 
         [AvaloniaFact]
-        public void D6_close_aborts_a_running_report_and_closes_otherwise()
+        public void Close_aborts_a_running_report_and_closes_otherwise()
         {
             var window = Open(new DemoWindow());
             var report = new Report();
@@ -126,7 +126,7 @@ namespace Tests
         }
 
         [AvaloniaFact]
-        public void D7_folders_find_the_reports_and_the_data()
+        public void Folders_find_the_reports_and_the_data()
         {
             Assert.Equal("Reports.New", Path.GetFileName(Folders.ReportsFolder));
             Assert.True(File.Exists(Path.Combine(Folders.ReportsFolder, "reports.xml")));
