@@ -19,13 +19,13 @@ using SkiaSharp;
 #nullable disable
 namespace CompiledAvaloniaXaml
 {
-    public partial class bp
+    public partial class XamlLoader
     {
         partial class XamlClosure_33
         {
             public static object Build(global::System.IServiceProvider _)
             {
-                var __context = new XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary>(_, new object[]{bu.Singleton}, "avares://FastReport.Forms.Avalonia/Themes/Button.axaml");
+                var __context = new XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary>(_, new object[]{NamespaceInfoButton.Singleton}, "avares://FastReport.Forms.Avalonia/Themes/Button.axaml");
                 {
                     if (_ != null)
                     {

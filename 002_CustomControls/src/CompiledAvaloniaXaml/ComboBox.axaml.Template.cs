@@ -1,7 +1,7 @@
 #pragma warning disable 1591
 
 namespace CompiledAvaloniaXaml {
-    public partial class bp {
+    public partial class XamlLoader {
         private partial class XamlClosure_39 {
             private partial class XamlClosure_40 {
                 public static object Build(global::System.IServiceProvider serviceProvider)
@@ -129,7 +129,7 @@ namespace CompiledAvaloniaXaml {
                     ctx.AvaloniaNameScope.Register(@"PART_Popup", popup);
                     popup.SetValue(global::Avalonia.Controls.Primitives.Popup.WindowManagerAddShadowHintProperty, false, global::Avalonia.Data.BindingPriority.Template);
                     global::Avalonia.AvaloniaObjectExtensions.Bind(popup, global::Avalonia.Controls.Primitives.Popup.IsOpenProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.ComboBox.IsDropDownOpenProperty) {Mode = global::Avalonia.Data.BindingMode.TwoWay}.ProvideValue(), null);
-                    var popupWidthBinding = new global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindingExtension(new global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.CompiledBindingPathBuilder().Self().Property(global::Avalonia.StyledElement.TemplatedParentProperty, global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor).Property(global::Avalonia.Visual.BoundsProperty, global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor).Property(global::CompiledAvaloniaXaml.bp.XamlIlHelpers.RectWidthProperty(), global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateInpcPropertyAccessor).Build());
+                    var popupWidthBinding = new global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindingExtension(new global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.CompiledBindingPathBuilder().Self().Property(global::Avalonia.StyledElement.TemplatedParentProperty, global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor).Property(global::Avalonia.Visual.BoundsProperty, global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor).Property(global::CompiledAvaloniaXaml.XamlLoader.XamlIlHelpers.RectWidthProperty(), global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateInpcPropertyAccessor).Build());
                     ctx.ProvideTargetProperty = global::Avalonia.Layout.Layoutable.WidthProperty;
                     var popupWidthValue = (global::Avalonia.Data.IBinding)popupWidthBinding.ProvideValue(ctx);
                     ctx.ProvideTargetProperty = null;

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 namespace CompiledAvaloniaXaml {
-    public partial class bp {
+    public partial class XamlLoader {
         private partial class XamlClosure_51 {
             /// <summary>
             /// Builds the control theme for CustomControls.DatePicker from the DatePicker.axaml
@@ -10,7 +10,7 @@ namespace CompiledAvaloniaXaml {
             /// returned.
             /// </summary>
             public static object Build(global::System.IServiceProvider param) {
-                XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary> context = new XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary>(param, new object[] { (object)bp.bz.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/DatePicker.axaml");
+                XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary> context = new XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary>(param, new object[] { (object)XamlLoader.NamespaceInfoDatePicker.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/DatePicker.axaml");
                 object rootProvider;
                 if (param != null) {
                     rootProvider = param.GetService(typeof(global::Avalonia.Markup.Xaml.IRootObjectProvider));

@@ -15,14 +15,14 @@ using CustomControls;
 
 namespace CompiledAvaloniaXaml {
     
-    public partial class bp {
+    public partial class XamlLoader {
         
         private partial class XamlClosure_322 {
             
             private class XamlClosure_323 {
                 
                 public static object Build(IServiceProvider provider) {
-                    var context = new XamlIlContext.Context<ResourceDictionary>(provider, new object[] { bp.cc.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/GridView.axaml");
+                    var context = new XamlIlContext.Context<ResourceDictionary>(provider, new object[] { XamlLoader.NamespaceInfoGridView.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/GridView.axaml");
                     if (provider != null) {
                         var rootProvider = provider.GetService(typeof(IRootObjectProvider));
                         if (rootProvider != null) {
@@ -124,7 +124,7 @@ namespace CompiledAvaloniaXaml {
         private partial class XamlClosure_324 {
             
             public static object Build(IServiceProvider provider) {
-                var context = new XamlIlContext.Context<ResourceDictionary>(provider, new object[] { bp.cc.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/GridView.axaml");
+                var context = new XamlIlContext.Context<ResourceDictionary>(provider, new object[] { XamlLoader.NamespaceInfoGridView.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/GridView.axaml");
                 if (provider != null) {
                     var rootProvider = provider.GetService(typeof(IRootObjectProvider));
                     if (rootProvider != null) {

@@ -9,11 +9,11 @@ using Avalonia.Markup.Xaml.MarkupExtensions;
 using Avalonia.Markup.Xaml.Templates;
 using Avalonia.Markup.Xaml.XamlIl.Runtime;
 using Avalonia.Styling;
-using XamlContext = CompiledAvaloniaXaml.bp.XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>;
+using XamlContext = CompiledAvaloniaXaml.XamlLoader.XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>;
 
 namespace CompiledAvaloniaXaml
 {
-    public partial class bp
+    public partial class XamlLoader
     {
         private partial class XamlClosure_341
         {
@@ -21,7 +21,7 @@ namespace CompiledAvaloniaXaml
             {
                 // The root object is filled in only when the service provider supplies an
                 // IRootObjectProvider.
-                var context = new XamlContext(serviceProvider, new object[] { bp.cg.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListBox.axaml");
+                var context = new XamlContext(serviceProvider, new object[] { XamlLoader.NamespaceInfoListBox.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListBox.axaml");
                 if (serviceProvider != null)
                 {
                     var rootProvider = serviceProvider.GetService(typeof(IRootObjectProvider));

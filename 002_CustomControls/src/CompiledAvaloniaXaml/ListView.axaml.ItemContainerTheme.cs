@@ -11,7 +11,7 @@ namespace CompiledAvaloniaXaml {
     using Avalonia.Styling;
     
     
-    public partial class bp {
+    public partial class XamlLoader {
         
         private partial class XamlClosure_348 {
             

@@ -4,7 +4,7 @@ namespace CompiledAvaloniaXaml
     using System.Runtime.CompilerServices;
     using System.Runtime.Versioning;
 
-    public partial class bp
+    public partial class XamlLoader
     {
         private partial class XamlClosure_346
         {
@@ -15,7 +15,7 @@ namespace CompiledAvaloniaXaml
                     // Template-building closure: each call creates a fresh Border tree with its
                     // own name scope, so every templated ListView gets its own instances and
                     // nothing is shared between controls.
-                    var obj = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(provider, new object[]{bp.ch.Singleton}, @"avares://FastReport.Forms.Avalonia/Themes/ListView.axaml");
+                    var obj = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(provider, new object[]{XamlLoader.NamespaceInfoListView.Singleton}, @"avares://FastReport.Forms.Avalonia/Themes/ListView.axaml");
                     if (provider != null)
                     {
                         var service = provider.GetService(typeof(Avalonia.Markup.Xaml.IRootObjectProvider));

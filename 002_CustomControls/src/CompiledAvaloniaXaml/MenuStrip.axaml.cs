@@ -13,7 +13,7 @@ using Avalonia.Media.Immutable;
 using Avalonia.Styling;
 
 namespace CompiledAvaloniaXaml {
-    public partial class bp {
+    public partial class XamlLoader {
         private class XamlClosure_366 {
             /// <summary>
             /// Builds the ControlTheme for a top-level MenuItem; its template comes from

@@ -1,6 +1,6 @@
 namespace CompiledAvaloniaXaml
 {
-    public partial class bp
+    public partial class XamlLoader
     {
         private partial class XamlClosure_374
         {
@@ -11,7 +11,7 @@ namespace CompiledAvaloniaXaml
                     XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary> local;
                     {
                         local = new XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary>(prov, new object[]{
-                        (object)(object)bp.co.Singleton}, "avares://FastReport.Forms.Avalonia/Themes/NumericUpDown.axaml");
+                        (object)(object)XamlLoader.NamespaceInfoNumericUpDown.Singleton}, "avares://FastReport.Forms.Avalonia/Themes/NumericUpDown.axaml");
                         object parentRoot;
                         {
                             if (prov != null)
@@ -78,7 +78,7 @@ namespace CompiledAvaloniaXaml
                             local.ProvideTargetProperty = global::Avalonia.StyledElement.ThemeProperty;
                             object increaseTheme = increaseThemeResource.ProvideValue((global::System.IServiceProvider)increaseThemeContext);
                             local.ProvideTargetProperty = null;
-                            bp.XamlClosure_374.XamlClosure_375.DynamicSetters_376.DynamicSetter_1(repeatButton_i_o_o, increasePriority, increaseTheme);
+                            XamlLoader.XamlClosure_374.XamlClosure_375.DynamicSetters_376.DynamicSetter_1(repeatButton_i_o_o, increasePriority, increaseTheme);
                             ((global::Avalonia.AvaloniaObject)(repeatButton_i_i)).SetValue<int>((global::Avalonia.StyledProperty<int>)global::Avalonia.Controls.Grid.ColumnProperty, 1, global::Avalonia.Data.BindingPriority.Template);
                             global::Avalonia.Controls.RepeatButton increaseButtonContent = repeatButton_i_i;
                             global::Avalonia.Controls.Shapes.Path path = new global::Avalonia.Controls.Shapes.Path ();
@@ -131,7 +131,7 @@ namespace CompiledAvaloniaXaml
                             local.ProvideTargetProperty = global::Avalonia.StyledElement.ThemeProperty;
                             object decreaseTheme = decreaseThemeResource.ProvideValue((global::System.IServiceProvider)decreaseThemeContext);
                             local.ProvideTargetProperty = null;
-                            bp.XamlClosure_374.XamlClosure_375.DynamicSetters_376.DynamicSetter_1(decreaseButton_i_o_o, decreasePriority, decreaseTheme);
+                            XamlLoader.XamlClosure_374.XamlClosure_375.DynamicSetters_376.DynamicSetter_1(decreaseButton_i_o_o, decreasePriority, decreaseTheme);
                             ((global::Avalonia.AvaloniaObject)(decreaseButton_i_i)).SetValue<int>((global::Avalonia.StyledProperty<int>)global::Avalonia.Controls.Grid.ColumnProperty, 1, global::Avalonia.Data.BindingPriority.Template);
                             ((global::Avalonia.AvaloniaObject)(decreaseButton_i_i)).SetValue<int>((global::Avalonia.StyledProperty<int>)global::Avalonia.Controls.Grid.RowProperty, 1, global::Avalonia.Data.BindingPriority.Template);
                             global::Avalonia.Controls.RepeatButton decreaseButtonContent = decreaseButton_i_i;
@@ -178,7 +178,7 @@ namespace CompiledAvaloniaXaml
                             }
                             ((global::Avalonia.AvaloniaObject)(contentPresenter_v)).SetValue<int>((global::Avalonia.StyledProperty<int>)global::Avalonia.Controls.Grid.RowSpanProperty, 2, global::Avalonia.Data.BindingPriority.Template);
                             global::Avalonia.AvaloniaObjectExtensions.Bind((Avalonia.AvaloniaObject)contentPresenter_i, (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Presenters.ContentPresenter.ContentTemplateProperty, new global::Avalonia.Data.TemplateBinding (global::Avalonia.Controls.ContentControl.ContentTemplateProperty).ProvideValue(), (object)(null));
-                            bp.XamlClosure_374.XamlClosure_375.DynamicSetters_376.DynamicSetter_2(contentTarget, global::Avalonia.Data.BindingPriority.Template, new global::Avalonia.Data.TemplateBinding ((global::Avalonia.StyledProperty<object>)(global::Avalonia.Controls.ContentControl.ContentProperty)).ProvideValue());
+                            XamlLoader.XamlClosure_374.XamlClosure_375.DynamicSetters_376.DynamicSetter_2(contentTarget, global::Avalonia.Data.BindingPriority.Template, new global::Avalonia.Data.TemplateBinding ((global::Avalonia.StyledProperty<object>)(global::Avalonia.Controls.ContentControl.ContentProperty)).ProvideValue());
                             global::Avalonia.AvaloniaObjectExtensions.Bind((Avalonia.AvaloniaObject)contentPresenter_i, (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Presenters.ContentPresenter.HorizontalContentAlignmentProperty, new global::Avalonia.Data.TemplateBinding (global::Avalonia.Controls.ContentControl.HorizontalContentAlignmentProperty).ProvideValue(), (object)(null));
                             global::Avalonia.AvaloniaObjectExtensions.Bind((Avalonia.AvaloniaObject)contentPresenter_i, (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Presenters.ContentPresenter.VerticalContentAlignmentProperty, new global::Avalonia.Data.TemplateBinding (global::Avalonia.Controls.ContentControl.VerticalContentAlignmentProperty).ProvideValue(), (object)(null));
                             global::Avalonia.AvaloniaObjectExtensions.Bind((Avalonia.AvaloniaObject)contentPresenter_i, (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Presenters.ContentPresenter.PaddingProperty, new global::Avalonia.Data.TemplateBinding (global::Avalonia.Controls.Primitives.TemplatedControl.PaddingProperty).ProvideValue(), (object)(null));

@@ -13,7 +13,7 @@ using Avalonia.Styling;
 
 namespace CompiledAvaloniaXaml
 {
-    public partial class bp
+    public partial class XamlLoader
     {
         private partial class XamlClosure_383
         {
@@ -24,7 +24,7 @@ namespace CompiledAvaloniaXaml
             public static object Build(IServiceProvider serviceProvider)
             {
                 var context = new XamlIlContext.Context<ResourceDictionary>(serviceProvider,
-                    new object[] { bp.cq.Singleton },
+                    new object[] { XamlLoader.NamespaceInfoRadioButton.Singleton },
                     "avares://FastReport.Forms.Avalonia/Themes/RadioButton.axaml");
                 // The root object is optional; without a provider the context simply has no
                 // RootObject set.

@@ -19,7 +19,7 @@ using CompiledAvaloniaXaml;
 namespace CompiledAvaloniaXaml
 {
     [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
-    public partial class bp
+    public partial class XamlLoader
     {
         private partial class XamlClosure_394
         {
@@ -32,7 +32,7 @@ namespace CompiledAvaloniaXaml
                 // The context keeps a stack of parent objects that markup extensions read while
                 // resolving values, so every PushParent below must be matched by a PopParent in
                 // the same order.
-                var __context = new XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary>(param, new object[] { cw.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ToolStripDropDownButton.axaml");
+                var __context = new XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary>(param, new object[] { NamespaceInfoToolStripDropDownButton.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ToolStripDropDownButton.axaml");
                 // A null provider is allowed; the root object is then left unset and only the
                 // remaining context is used.
                 if (param != null)

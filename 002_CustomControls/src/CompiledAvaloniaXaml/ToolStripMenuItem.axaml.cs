@@ -14,7 +14,7 @@ using Avalonia.Media;
 
 namespace CompiledAvaloniaXaml
 {
-    public partial class bp
+    public partial class XamlLoader
     {
         private partial class XamlClosure_399
         {
@@ -27,7 +27,7 @@ namespace CompiledAvaloniaXaml
                 /// </summary>
                 public static object Build(IServiceProvider serviceProvider)
                 {
-                    XamlIlContext.Context<ResourceDictionary> context = new XamlIlContext.Context<ResourceDictionary>(serviceProvider, new object[] { cy.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ToolStripMenuItem.axaml");
+                    XamlIlContext.Context<ResourceDictionary> context = new XamlIlContext.Context<ResourceDictionary>(serviceProvider, new object[] { NamespaceInfoToolStripMenuItem.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ToolStripMenuItem.axaml");
                     if (serviceProvider != null)
                     {
                         object rootProvider = serviceProvider.GetService(typeof(IRootObjectProvider));

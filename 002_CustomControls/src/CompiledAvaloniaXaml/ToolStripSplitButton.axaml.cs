@@ -13,7 +13,7 @@ using Avalonia.Styling;
 
 namespace CompiledAvaloniaXaml
 {
-    public partial class bp
+    public partial class XamlLoader
     {
         private partial class XamlClosure_402
         {
@@ -21,7 +21,7 @@ namespace CompiledAvaloniaXaml
             {
                 // Resources resolve against the root dictionary when a root object provider is
                 // available; without one the context has no root object.
-                var context = new XamlIlContext.Context<ResourceDictionary>(serviceProvider, new object[] { bp.cz.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ToolStripSplitButton.axaml");
+                var context = new XamlIlContext.Context<ResourceDictionary>(serviceProvider, new object[] { XamlLoader.NamespaceInfoToolStripSplitButton.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ToolStripSplitButton.axaml");
                 if (serviceProvider?.GetService(typeof(IRootObjectProvider)) is IRootObjectProvider rootProvider)
                     context.RootObject = (ResourceDictionary)rootProvider.RootObject;
 

@@ -16,7 +16,7 @@ using Avalonia.Markup.Xaml.XamlIl.Runtime;
 using Avalonia.Styling;
 
 namespace CompiledAvaloniaXaml {
-    public partial class bp {
+    public partial class XamlLoader {
         [EditorBrowsable(EditorBrowsableState.Never)]
         private class XamlClosure_409 {
             public static object Build(IServiceProvider prov) {

@@ -16,7 +16,7 @@ using Avalonia.Styling;
 
 namespace CompiledAvaloniaXaml
 {
-    public partial class bp
+    public partial class XamlLoader
     {
         // Themes/TreeView.axaml: control theme of the tree view
         private static class TreeViewTheme

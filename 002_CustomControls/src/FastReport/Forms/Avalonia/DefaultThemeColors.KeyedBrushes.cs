@@ -7,7 +7,7 @@ namespace FastReport.Forms.Avalonia
 {
     public partial class DefaultThemeColors : global::Avalonia.Controls.ResourceDictionary
     {
-        // The theme keys of the closure brushes (.4) and of the DeferredBrushes colours (.5, by index).
+        // The theme keys of the closure brushes (DefaultThemeColors.Closures.cs) and of the DeferredBrushes colours (by index).
         private static readonly string[] DeferredBrushKeys =
         {
             "ColumnHeader.Border", "Control.Disabled.Background", "Control.Disabled.Border",

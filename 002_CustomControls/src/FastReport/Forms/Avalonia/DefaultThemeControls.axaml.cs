@@ -17,13 +17,13 @@ namespace FastReport.Forms.Avalonia {
         {
             var builds = new Func<IServiceProvider, ResourceDictionary>[]
             {
-                bp.BuildButton, bp.BuildDatePicker, bp.BuildGroupBox, bp.BuildInplaceEdit, bp.BuildLabel,
-                bp.BuildListView, bp.BuildListViewHeader, bp.BuildListViewHeaderItem, bp.BuildListViewRow,
-                bp.BuildListViewRowItem, bp.BuildMenuStrip, bp.BuildRadioButton, bp.BuildNumericUpDown,
-                bp.BuildGridView, bp.BuildListViewSpecialized, bp.BuildTreeView,
-                bp.BuildSeparator, bp.BuildTextBox, bp.BuildToolBar, bp.BuildToolStripButton, bp.BuildToolStripLabel,
-                bp.BuildToolStripDropDownButton, bp.BuildToolStripMenuItem, bp.BuildToolStripSplitButton,
-                bp.BuildCheckBox, bp.BuildComboBox, bp.BuildListBox, bp.BuildContextMenuStrip,
+                XamlLoader.BuildButton, XamlLoader.BuildDatePicker, XamlLoader.BuildGroupBox, XamlLoader.BuildInplaceEdit, XamlLoader.BuildLabel,
+                XamlLoader.BuildListView, XamlLoader.BuildListViewHeader, XamlLoader.BuildListViewHeaderItem, XamlLoader.BuildListViewRow,
+                XamlLoader.BuildListViewRowItem, XamlLoader.BuildMenuStrip, XamlLoader.BuildRadioButton, XamlLoader.BuildNumericUpDown,
+                XamlLoader.BuildGridView, XamlLoader.BuildListViewSpecialized, XamlLoader.BuildTreeView,
+                XamlLoader.BuildSeparator, XamlLoader.BuildTextBox, XamlLoader.BuildToolBar, XamlLoader.BuildToolStripButton, XamlLoader.BuildToolStripLabel,
+                XamlLoader.BuildToolStripDropDownButton, XamlLoader.BuildToolStripMenuItem, XamlLoader.BuildToolStripSplitButton,
+                XamlLoader.BuildCheckBox, XamlLoader.BuildComboBox, XamlLoader.BuildListBox, XamlLoader.BuildContextMenuStrip,
             };
             foreach (var build in builds)
                 Resources.MergedDictionaries.Add(build(global::Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.CreateRootServiceProviderV3(null)));
@@ -35,9 +35,9 @@ namespace FastReport.Forms.Avalonia {
             {
                 public static object Build(global::System.IServiceProvider serviceProvider)
                 {
-                    var __ctx = new bp.XamlIlContext.Context<DefaultThemeControls>(
+                    var __ctx = new XamlLoader.XamlIlContext.Context<DefaultThemeControls>(
                         serviceProvider,
-                        new[] { (global::System.Object)CompiledAvaloniaXaml.bp.cb.Singleton },
+                        new[] { (global::System.Object)CompiledAvaloniaXaml.XamlLoader.NamespaceInfoDefaultThemeControls.Singleton },
                         "avares://FastReport.Forms.Avalonia/Themes/DefaultThemeControls.axaml");
                     // When built without a provider, RootObject stays unset and only the template
                     // tree is produced.

@@ -8,7 +8,7 @@ using Avalonia.Media;
 using Avalonia.Layout;
 using Avalonia.Styling;
 namespace CompiledAvaloniaXaml {
-    public partial class bp {
+    public partial class XamlLoader {
         // ContextMenuStrip: the menu's frame with the quick-access ToolBar#PART_ToolBar above the items.
         private class XamlClosure_47 {
             public static object Build(IServiceProvider sp) {
@@ -41,7 +41,7 @@ namespace CompiledAvaloniaXaml {
         /// The context menu file has a single type-keyed entry, built on first lookup.
         /// </summary>
         public static void PopulateContextMenuStrip(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { bx.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ContextMenuStrip.axaml");
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoContextMenuStrip.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ContextMenuStrip.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
             Avalonia.Controls.ResourceDictionary __resourceDictionary04;
@@ -51,7 +51,7 @@ namespace CompiledAvaloniaXaml {
                 # line 7 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ContextMenuStrip.axaml"
                 typeof(
                 # line 7 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ContextMenuStrip.axaml"
-                CustomControls.ContextMenuStrip), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_47.Build, __avaloniaXamlIlTargetContext));
+                CustomControls.ContextMenuStrip), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_47.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
             if ((object)__resourceDictionary04 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);

@@ -1,7 +1,7 @@
 using Avalonia.Data.Core;
 using System.Windows.Forms;
 namespace CompiledAvaloniaXaml {
-    public partial class bp {
+    public partial class XamlLoader {
         // The tree item's data object (TreeNode) as bound by closures 409 and 412.
         public static partial class XamlIlHelpers {
             public static IPropertyInfo IsSelectedPropertyInfo() =>

@@ -15,7 +15,7 @@ using CustomControls;
 namespace CompiledAvaloniaXaml
 {
     // GridView and ListViewSpecialized themes (closure ids as referenced by their Populate files).
-    public partial class bp
+    public partial class XamlLoader
     {
         // GridView: the template of closure 323, the header and cell themes of this file, the selection brushes.
         partial class XamlClosure_322

@@ -19,7 +19,7 @@ using TextBox = Avalonia.Controls.TextBox;
 namespace CompiledAvaloniaXaml
 {
     // The themes and templates the theme files reference but did not carry (closure ids as referenced).
-    public partial class bp
+    public partial class XamlLoader
     {
         private static T Part<T>(INameScope scope, string name, T control) where T : Control
         {
@@ -215,7 +215,7 @@ namespace CompiledAvaloniaXaml
                 public static object Build(IServiceProvider sp)
                 {
                     var scope = (INameScope)sp.GetService(typeof(INameScope));
-                    var ctx = new XamlIlContext.Context<ResourceDictionary>(sp, new object[] { bz.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/DatePicker.axaml");
+                    var ctx = new XamlIlContext.Context<ResourceDictionary>(sp, new object[] { NamespaceInfoDatePicker.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/DatePicker.axaml");
                     var grid = new Grid { ColumnDefinitions = new ColumnDefinitions("*,Auto") };
                     var border = Part(scope, "Background", new Border { Child = grid });
                     Tb(border, Border.BackgroundProperty, TemplatedControl.BackgroundProperty);

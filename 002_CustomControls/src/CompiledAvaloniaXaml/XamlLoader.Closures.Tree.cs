@@ -10,12 +10,12 @@ using CustomControls;
 namespace CompiledAvaloniaXaml
 {
     // The tree view set: one dictionary for the theme file that no Populate registers.
-    public partial class bp
+    public partial class XamlLoader
     {
-        public class da : NamespaceInfo<da> { }  // TreeView.axaml
+        public class NamespaceInfoTreeView : NamespaceInfo<NamespaceInfoTreeView> { }  // TreeView.axaml
 
         public static ResourceDictionary BuildTreeView(IServiceProvider isp) =>
-            BuildDeferred(isp, da.Singleton, "TreeView.axaml",
+            BuildDeferred(isp, NamespaceInfoTreeView.Singleton, "TreeView.axaml",
                 (typeof(CustomControls.TreeView), TreeViewTheme.Build),
                 ("CustomControls.TreeViewItem", XamlClosure_409.Build),
                 ("CustomControls.TreeViewItemTemplate", XamlClosure_412.Build),

@@ -2,9 +2,9 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.ComponentModel;
 namespace CompiledAvaloniaXaml {
-    public partial class bp {
+    public partial class XamlLoader {
         /// <summary>
-        /// bp holds one Populate and Build pair per theme file. Populate fills a dictionary the
+        /// XamlLoader holds one Populate and Build pair per theme file. Populate fills a dictionary the
         /// caller already owns. rootFragment must be a non-null ResourceDictionary: a null passes
         /// the cast and then fails no later than the first AddDeferred. Entries are added, not set,
         /// so a dictionary that already has one of these keys throws instead of being overwritten.
@@ -14,7 +14,7 @@ namespace CompiledAvaloniaXaml {
             // Each Populate call builds its own context, tied to one theme file. Every deferred
             // factory added below holds on to this context, so it stays in use after the method
             // returns. Do not share or reuse it between theme files.
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { bu.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/Button.axaml");
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoButton.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/Button.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
             Avalonia.Controls.ResourceDictionary __resourceDictionary01;
@@ -30,7 +30,7 @@ namespace CompiledAvaloniaXaml {
                 # line 18 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/Button.axaml"
                 typeof(
                 # line 18 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/Button.axaml"
-                CustomControls.Button), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_33.Build, __avaloniaXamlIlTargetContext));
+                CustomControls.Button), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_33.Build, __avaloniaXamlIlTargetContext));
             // The pop comes only after the last entry, which balances the PushParent above. A new
             // entry placed after this line would be added with the dictionary no longer on the
             // stack.
@@ -60,7 +60,7 @@ namespace CompiledAvaloniaXaml {
         /// until first looked up.
         /// </summary>
         public static void PopulateDatePicker(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { bz.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/DatePicker.axaml");
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoDatePicker.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/DatePicker.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
             Avalonia.Controls.ResourceDictionary __resourceDictionary05;
@@ -80,12 +80,12 @@ namespace CompiledAvaloniaXaml {
             // first lookup.
             __dict.AddDeferred(
                 # line 24 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/DatePicker.axaml"
-                "FluentCalendarDatePickerButton", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_49.Build, __avaloniaXamlIlTargetContext));
+                "FluentCalendarDatePickerButton", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_49.Build, __avaloniaXamlIlTargetContext));
             __dict.AddDeferred(
                 # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/DatePicker.axaml"
                 typeof(
                 # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/DatePicker.axaml"
-                CustomControls.DatePicker), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_51.Build, __avaloniaXamlIlTargetContext));
+                CustomControls.DatePicker), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_51.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
             if ((object)__resourceDictionary05 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
@@ -102,7 +102,7 @@ namespace CompiledAvaloniaXaml {
         /// the order they are added in does not decide which is built first; the first lookup does.
         /// </summary>
         public static void PopulateGroupBox(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { cd.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/GroupBox.axaml");
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoGroupBox.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/GroupBox.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
             Avalonia.Controls.ResourceDictionary __resourceDictionary07;
@@ -113,12 +113,12 @@ namespace CompiledAvaloniaXaml {
             // use this exact name.
             __dict.AddDeferred(
                 # line 20 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GroupBox.axaml"
-                "GroupBoxClipMaskConverter", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_331.Build, __avaloniaXamlIlTargetContext));
+                "GroupBoxClipMaskConverter", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_331.Build, __avaloniaXamlIlTargetContext));
             __dict.AddDeferred(
                 # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GroupBox.axaml"
                 typeof(
                 # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GroupBox.axaml"
-                CustomControls.GroupBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_332.Build, __avaloniaXamlIlTargetContext));
+                CustomControls.GroupBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_332.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
             if ((object)__resourceDictionary07 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
@@ -135,7 +135,7 @@ namespace CompiledAvaloniaXaml {
         /// exactly one key.
         /// </summary>
         public static void PopulateInplaceEdit(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { ce.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/InplaceEdit.axaml");
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoInplaceEdit.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/InplaceEdit.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
             Avalonia.Controls.ResourceDictionary __resourceDictionary08;
@@ -145,7 +145,7 @@ namespace CompiledAvaloniaXaml {
                 # line 17 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/InplaceEdit.axaml"
                 typeof(
                 # line 17 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/InplaceEdit.axaml"
-                CustomControls.InplaceEdit), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_335.Build, __avaloniaXamlIlTargetContext));
+                CustomControls.InplaceEdit), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_335.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
             if ((object)__resourceDictionary08 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
@@ -161,7 +161,7 @@ namespace CompiledAvaloniaXaml {
         /// The label file has a single type-keyed entry, built on first lookup.
         /// </summary>
         public static void PopulateLabel(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { cf.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/Label.axaml");
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoLabel.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/Label.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
             Avalonia.Controls.ResourceDictionary __resourceDictionary09;
@@ -171,7 +171,7 @@ namespace CompiledAvaloniaXaml {
                 # line 17 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/Label.axaml"
                 typeof(
                 # line 17 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/Label.axaml"
-                CustomControls.Label), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_337.Build, __avaloniaXamlIlTargetContext));
+                CustomControls.Label), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_337.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
             if ((object)__resourceDictionary09 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
@@ -189,7 +189,7 @@ namespace CompiledAvaloniaXaml {
         /// Populate methods, each into its own dictionary.
         /// </summary>
         public static void PopulateListView(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { ch.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListView.axaml");
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoListView.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListView.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
             Avalonia.Controls.ResourceDictionary __resourceDictionary11;
@@ -199,12 +199,12 @@ namespace CompiledAvaloniaXaml {
                 # line 13 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListView.axaml"
                 typeof(
                 # line 13 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListView.axaml"
-                CustomControls.ListView), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_346.Build, __avaloniaXamlIlTargetContext));
+                CustomControls.ListView), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_346.Build, __avaloniaXamlIlTargetContext));
             // This string key must match its references exactly. It is deferred, so a missing
             // reference shows up only at lookup.
             __dict.AddDeferred(
                 # line 107 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListView.axaml"
-                "CustomControls.ListViewItemContainerTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_348.Build, __avaloniaXamlIlTargetContext));
+                "CustomControls.ListViewItemContainerTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_348.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
             if ((object)__resourceDictionary11 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
@@ -221,7 +221,7 @@ namespace CompiledAvaloniaXaml {
         /// view dictionary, so filling one does not add the other.
         /// </summary>
         public static void PopulateListViewHeader(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { ci.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListViewHeader.axaml");
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoListViewHeader.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListViewHeader.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
             Avalonia.Controls.ResourceDictionary __resourceDictionary12;
@@ -231,7 +231,7 @@ namespace CompiledAvaloniaXaml {
                 # line 8 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewHeader.axaml"
                 typeof(
                 # line 8 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewHeader.axaml"
-                CustomControls.ListViewHeader), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_351.Build, __avaloniaXamlIlTargetContext));
+                CustomControls.ListViewHeader), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_351.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
             if ((object)__resourceDictionary12 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
@@ -247,7 +247,7 @@ namespace CompiledAvaloniaXaml {
         /// The header item file has a single type-keyed entry.
         /// </summary>
         public static void PopulateListViewHeaderItem(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { cj.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListViewHeaderItem.axaml");
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoListViewHeaderItem.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListViewHeaderItem.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
             Avalonia.Controls.ResourceDictionary __resourceDictionary13;
@@ -257,7 +257,7 @@ namespace CompiledAvaloniaXaml {
                 # line 8 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewHeaderItem.axaml"
                 typeof(
                 # line 8 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewHeaderItem.axaml"
-                CustomControls.ListViewHeaderItem), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_353.Build, __avaloniaXamlIlTargetContext));
+                CustomControls.ListViewHeaderItem), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_353.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
             if ((object)__resourceDictionary13 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
@@ -274,7 +274,7 @@ namespace CompiledAvaloniaXaml {
         /// the others.
         /// </summary>
         public static void PopulateListViewRow(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { ck.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListViewRow.axaml");
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoListViewRow.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListViewRow.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
             __avaloniaXamlIlTargetContext.PushParent(rootFragment);
@@ -282,7 +282,7 @@ namespace CompiledAvaloniaXaml {
                 # line 9 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewRow.axaml"
                 typeof(
                 # line 9 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewRow.axaml"
-                CustomControls.ListViewRow), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_356.Build, __avaloniaXamlIlTargetContext));
+                CustomControls.ListViewRow), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_356.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
             if ((object)rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
@@ -298,7 +298,7 @@ namespace CompiledAvaloniaXaml {
         /// The row item file has a single type-keyed entry.
         /// </summary>
         public static void PopulateListViewRowItem(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { cl.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListViewRowItem.axaml");
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoListViewRowItem.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListViewRowItem.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
             Avalonia.Controls.ResourceDictionary __resourceDictionary15;
@@ -308,7 +308,7 @@ namespace CompiledAvaloniaXaml {
                 # line 9 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewRowItem.axaml"
                 typeof(
                 # line 9 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewRowItem.axaml"
-                CustomControls.ListViewRowItem), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_358.Build, __avaloniaXamlIlTargetContext));
+                CustomControls.ListViewRowItem), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_358.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
             if ((object)__resourceDictionary15 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
@@ -324,7 +324,7 @@ namespace CompiledAvaloniaXaml {
         /// The menu file adds the TopLevelMenuItem entry and then the type-keyed MenuStrip theme.
         /// </summary>
         public static void PopulateMenuStrip(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { cn.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/MenuStrip.axaml");
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoMenuStrip.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/MenuStrip.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
             Avalonia.Controls.ResourceDictionary __resourceDictionary17;
@@ -335,12 +335,12 @@ namespace CompiledAvaloniaXaml {
             // whatever refers to it.
             __dict.AddDeferred(
                 # line 8 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/MenuStrip.axaml"
-                "TopLevelMenuItem", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_366.Build, __avaloniaXamlIlTargetContext));
+                "TopLevelMenuItem", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_366.Build, __avaloniaXamlIlTargetContext));
             __dict.AddDeferred(
                 # line 19 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/MenuStrip.axaml"
                 typeof(
                 # line 19 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/MenuStrip.axaml"
-                CustomControls.MenuStrip), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_369.Build, __avaloniaXamlIlTargetContext));
+                CustomControls.MenuStrip), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_369.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
             if ((object)__resourceDictionary17 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);

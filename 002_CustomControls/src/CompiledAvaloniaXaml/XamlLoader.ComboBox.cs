@@ -1,12 +1,12 @@
 using System;
 namespace CompiledAvaloniaXaml {
-    public partial class bp {
+    public partial class XamlLoader {
         /// <summary>
         /// The combo box file adds three entries: the type-keyed theme and two item themes under
         /// string keys. Each entry is built only when something first looks it up.
         /// </summary>
         public static void PopulateComboBox(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { bw.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ComboBox.axaml");
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoComboBox.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ComboBox.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
             Avalonia.Controls.ResourceDictionary __resourceDictionary03;
@@ -16,16 +16,16 @@ namespace CompiledAvaloniaXaml {
                 # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
                 typeof(
                 # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
-                CustomControls.ComboBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_39.Build, __avaloniaXamlIlTargetContext));
+                CustomControls.ComboBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_39.Build, __avaloniaXamlIlTargetContext));
             // String keys such as this one are matched exactly, case included. Renaming a key
             // means renaming every reference to it. Regular and OwnerDraw are separate keys: a
             // lookup for one never falls back to the other.
             __dict.AddDeferred(
                 # line 115 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
-                "CustomControls.ComboBoxItem.Regular", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_42.Build, __avaloniaXamlIlTargetContext));
+                "CustomControls.ComboBoxItem.Regular", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_42.Build, __avaloniaXamlIlTargetContext));
             __dict.AddDeferred(
                 # line 150 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
-                "CustomControls.ComboBoxItem.OwnerDraw", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_45.Build, __avaloniaXamlIlTargetContext));
+                "CustomControls.ComboBoxItem.OwnerDraw", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_45.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
             if ((object)__resourceDictionary03 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);

@@ -5,8 +5,8 @@ using Avalonia.Controls;
 using Avalonia.Markup.Xaml;
 using Avalonia.Markup.Xaml.XamlIl.Runtime;
 namespace CompiledAvaloniaXaml {
-    public partial class bp {
-        // Nested in bp: the XAML build step emits its own top-level CompiledAvaloniaXaml.XamlIlContext.
+    public partial class XamlLoader {
+        // Nested in XamlLoader: the XAML build step emits its own top-level CompiledAvaloniaXaml.XamlIlContext.
         public class XamlIlContext {
             /// <summary>
             /// The service provider the theme closures build with: root object, parent stack, target

@@ -4,7 +4,7 @@ using Avalonia.Data.Converters;
 using Avalonia.Data.Core;
 using Avalonia.Styling;
 namespace CompiledAvaloniaXaml {
-    public partial class bp {
+    public partial class XamlLoader {
         // Property descriptions for ProvideTargetProperty and compiled binding paths.
         public static partial class XamlIlHelpers {
             public static IPropertyInfo om() =>

@@ -2,7 +2,7 @@ using System;
 using Avalonia.Controls;
 using Avalonia.Markup.Xaml.XamlIl.Runtime;
 namespace CompiledAvaloniaXaml {
-    public partial class bp {
+    public partial class XamlLoader {
         // Theme files whose entries no Populate registered: one dictionary per file, entries built on first lookup.
         private static ResourceDictionary BuildDeferred(IServiceProvider isp, object namespaceInfo, string file, params (object Key, Func<IServiceProvider, object> Build)[] entries) {
             var dict = new ResourceDictionary();
@@ -17,8 +17,8 @@ namespace CompiledAvaloniaXaml {
             return dict;
         }
         public static ResourceDictionary BuildRadioButton(IServiceProvider isp) =>
-            BuildDeferred(isp, cq.Singleton, "RadioButton.axaml", (typeof(CustomControls.RadioButton), XamlClosure_383.Build));
+            BuildDeferred(isp, NamespaceInfoRadioButton.Singleton, "RadioButton.axaml", (typeof(CustomControls.RadioButton), XamlClosure_383.Build));
         public static ResourceDictionary BuildNumericUpDown(IServiceProvider isp) =>
-            BuildDeferred(isp, co.Singleton, "NumericUpDown.axaml", (typeof(CustomControls.NumericUpDown), XamlClosure_374.Build), ("CustomControls.RepeatButton", RepeatButtonTheme.Build));
+            BuildDeferred(isp, NamespaceInfoNumericUpDown.Singleton, "NumericUpDown.axaml", (typeof(CustomControls.NumericUpDown), XamlClosure_374.Build), ("CustomControls.RepeatButton", RepeatButtonTheme.Build));
     }
 }

@@ -14,31 +14,31 @@ using CustomControls;
 namespace CompiledAvaloniaXaml
 {
     // The tool-strip themes: the files with no Populate, and the templates they reference.
-    public partial class bp
+    public partial class XamlLoader
     {
-        public class cr : NamespaceInfo<cr> { }  // Separator.axaml
-        public class cs : NamespaceInfo<cs> { }  // TextBox.axaml
-        public class ct : NamespaceInfo<ct> { }  // ToolBar.axaml
-        public class cu : NamespaceInfo<cu> { }  // ToolStripButton.axaml
-        public class cx : NamespaceInfo<cx> { }  // ToolStripLabel.axaml
+        public class NamespaceInfoSeparator : NamespaceInfo<NamespaceInfoSeparator> { }  // Separator.axaml
+        public class NamespaceInfoTextBox : NamespaceInfo<NamespaceInfoTextBox> { }  // TextBox.axaml
+        public class NamespaceInfoToolBar : NamespaceInfo<NamespaceInfoToolBar> { }  // ToolBar.axaml
+        public class NamespaceInfoToolStripButton : NamespaceInfo<NamespaceInfoToolStripButton> { }  // ToolStripButton.axaml
+        public class NamespaceInfoToolStripLabel : NamespaceInfo<NamespaceInfoToolStripLabel> { }  // ToolStripLabel.axaml
 
         public static ResourceDictionary BuildSeparator(IServiceProvider isp) =>
-            BuildDeferred(isp, cr.Singleton, "Separator.axaml", (typeof(CustomControls.Separator), SeparatorTheme));
+            BuildDeferred(isp, NamespaceInfoSeparator.Singleton, "Separator.axaml", (typeof(CustomControls.Separator), SeparatorTheme));
         public static ResourceDictionary BuildTextBox(IServiceProvider isp) =>
-            BuildDeferred(isp, cs.Singleton, "TextBox.axaml", (typeof(CustomControls.TextBox), LibraryTextBoxTheme));
+            BuildDeferred(isp, NamespaceInfoTextBox.Singleton, "TextBox.axaml", (typeof(CustomControls.TextBox), LibraryTextBoxTheme));
         public static ResourceDictionary BuildToolBar(IServiceProvider isp) =>
-            BuildDeferred(isp, ct.Singleton, "ToolBar.axaml", (typeof(ToolBar), ToolBarTheme));
+            BuildDeferred(isp, NamespaceInfoToolBar.Singleton, "ToolBar.axaml", (typeof(ToolBar), ToolBarTheme));
         public static ResourceDictionary BuildToolStripButton(IServiceProvider isp) =>
-            BuildDeferred(isp, cu.Singleton, "ToolStripButton.axaml", (typeof(ToolStripButton), ToolStripButtonTheme));
+            BuildDeferred(isp, NamespaceInfoToolStripButton.Singleton, "ToolStripButton.axaml", (typeof(ToolStripButton), ToolStripButtonTheme));
         public static ResourceDictionary BuildToolStripLabel(IServiceProvider isp) =>
-            BuildDeferred(isp, cx.Singleton, "ToolStripLabel.axaml", (typeof(ToolStripLabel), ToolStripLabelTheme));
+            BuildDeferred(isp, NamespaceInfoToolStripLabel.Singleton, "ToolStripLabel.axaml", (typeof(ToolStripLabel), ToolStripLabelTheme));
         public static ResourceDictionary BuildToolStripDropDownButton(IServiceProvider isp) =>
-            BuildDeferred(isp, cw.Singleton, "ToolStripDropDownButton.axaml", (typeof(ToolStripDropDownButton), XamlClosure_394.Build));
+            BuildDeferred(isp, NamespaceInfoToolStripDropDownButton.Singleton, "ToolStripDropDownButton.axaml", (typeof(ToolStripDropDownButton), XamlClosure_394.Build));
         public static ResourceDictionary BuildToolStripMenuItem(IServiceProvider isp) =>
-            BuildDeferred(isp, cy.Singleton, "ToolStripMenuItem.axaml", ("KeyGestureConverter", _ => new PlatformKeyGestureConverter()),
+            BuildDeferred(isp, NamespaceInfoToolStripMenuItem.Singleton, "ToolStripMenuItem.axaml", ("KeyGestureConverter", _ => new PlatformKeyGestureConverter()),
                 (typeof(CustomControls.ToolStripMenuItem), XamlClosure_399.Build));
         public static ResourceDictionary BuildToolStripSplitButton(IServiceProvider isp) =>
-            BuildDeferred(isp, cz.Singleton, "ToolStripSplitButton.axaml", (typeof(DropDownButtonBase), XamlClosure_402.Build));
+            BuildDeferred(isp, NamespaceInfoToolStripSplitButton.Singleton, "ToolStripSplitButton.axaml", (typeof(DropDownButtonBase), XamlClosure_402.Build));
 
         // Template values the theme's state styles may override.
         private static T Set<T>(T target, AvaloniaProperty property, object value) where T : AvaloniaObject

@@ -16,7 +16,7 @@ using CustomControls;
 namespace CompiledAvaloniaXaml
 {
     // The CheckBox, ComboBox and ListBox themes and templates the theme files reference (closure ids as referenced).
-    public partial class bp
+    public partial class XamlLoader
     {
         // CheckBox: the theme is CompiledThemes.CheckBoxTheme.
         private class XamlClosure_35
@@ -159,12 +159,12 @@ namespace CompiledAvaloniaXaml
         {
             private static class CheckBoxTemplate
             {
-                public static object Build(IServiceProvider sp) => bp.CheckBoxContent(sp);
+                public static object Build(IServiceProvider sp) => XamlLoader.CheckBoxContent(sp);
             }
 
             private static class IsButtonTemplate
             {
-                public static object Build(IServiceProvider sp) => bp.CheckBoxButtonContent(sp);
+                public static object Build(IServiceProvider sp) => XamlLoader.CheckBoxButtonContent(sp);
             }
         }
     }

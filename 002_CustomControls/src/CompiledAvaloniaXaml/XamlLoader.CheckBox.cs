@@ -1,12 +1,12 @@
 using System;
 namespace CompiledAvaloniaXaml {
-    public partial class bp {
+    public partial class XamlLoader {
         /// <summary>
         /// The check box file has a single type-keyed entry. The pattern is the same as for the
         /// button: push, add deferred, pop, then complete the name scope.
         /// </summary>
         public static void PopulateCheckBox(System.IServiceProvider isp, Avalonia.Controls.ResourceDictionary rootFragment) {
-            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { bv.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/CheckBox.axaml");
+            var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoCheckBox.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/CheckBox.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
             Avalonia.Controls.ResourceDictionary __resourceDictionary02;
@@ -19,7 +19,7 @@ namespace CompiledAvaloniaXaml {
                 # line 31 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/CheckBox.axaml"
                 typeof(
                 # line 31 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/CheckBox.axaml"
-                CustomControls.CheckBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)bp.XamlClosure_35.Build, __avaloniaXamlIlTargetContext));
+                CustomControls.CheckBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_35.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
             if ((object)__resourceDictionary02 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
