@@ -59,7 +59,7 @@ namespace CompiledAvaloniaXaml
                 // Each dynamic resource is given the target property while ProvideValue runs, and
                 // the property is cleared straight after. Leaving it set would let the next
                 // setter's resource lookup see a stale target.
-                __context.ProvideTargetProperty = XamlIlHelpers.om();
+                __context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 // Because this is a dynamic resource, the returned value follows later changes to
                 // the Control.Background resource, for example a theme switch, rather than
                 // freezing the color at load time.
@@ -75,7 +75,7 @@ namespace CompiledAvaloniaXaml
                 __parent_150.Property = global::Avalonia.Controls.Primitives.TemplatedControl.BorderBrushProperty;
                 var __parent_151 = __parent_150;
                 var __child_5 = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension ("Control.Border");
-                __context.ProvideTargetProperty = XamlIlHelpers.om();
+                __context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 var __value_18 = __child_5.ProvideValue(__context);
                 __context.ProvideTargetProperty = null;
                 __parent_151.Value = __value_18;
@@ -88,7 +88,7 @@ namespace CompiledAvaloniaXaml
                 __parent_153.Property = global::Avalonia.Controls.Primitives.TemplatedControl.ForegroundProperty;
                 var __parent_154 = __parent_153;
                 var __child_7 = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension ("Control.Foreground");
-                __context.ProvideTargetProperty = XamlIlHelpers.om();
+                __context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 var __value_19 = __child_7.ProvideValue(__context);
                 __context.ProvideTargetProperty = null;
                 __parent_154.Value = __value_19;
@@ -141,7 +141,7 @@ namespace CompiledAvaloniaXaml
                 __parent_159.Property = global::Avalonia.Controls.Border.BackgroundProperty;
                 var __parent_160 = __parent_159;
                 var __child_16 = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension ("Button.PointerOver.Background");
-                __context.ProvideTargetProperty = XamlIlHelpers.om();
+                __context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 var __value_20 = __child_16.ProvideValue(__context);
                 __context.ProvideTargetProperty = null;
                 __parent_160.Value = __value_20;
@@ -153,7 +153,7 @@ namespace CompiledAvaloniaXaml
                 __parent_161.Property = global::Avalonia.Controls.Border.BorderBrushProperty;
                 var __parent_162 = __parent_161;
                 var __child_18 = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension ("Button.PointerOver.Border");
-                __context.ProvideTargetProperty = XamlIlHelpers.om();
+                __context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 var __value_21 = __child_18.ProvideValue(__context);
                 __context.ProvideTargetProperty = null;
                 __parent_162.Value = __value_21;
@@ -177,7 +177,7 @@ namespace CompiledAvaloniaXaml
                 __parent_167.Property = global::Avalonia.Controls.Border.BackgroundProperty;
                 var __parent_168 = __parent_167;
                 var __child_21 = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension ("Button.Pressed.Background");
-                __context.ProvideTargetProperty = XamlIlHelpers.om();
+                __context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 var __value_22 = __child_21.ProvideValue(__context);
                 __context.ProvideTargetProperty = null;
                 __parent_168.Value = __value_22;
@@ -189,7 +189,7 @@ namespace CompiledAvaloniaXaml
                 __parent_169.Property = global::Avalonia.Controls.Border.BorderBrushProperty;
                 var __parent_170 = __parent_169;
                 var __child_23 = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension ("Button.Pressed.Border");
-                __context.ProvideTargetProperty = XamlIlHelpers.om();
+                __context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 var __value_23 = __child_23.ProvideValue(__context);
                 __context.ProvideTargetProperty = null;
                 __parent_170.Value = __value_23;
@@ -249,7 +249,7 @@ namespace CompiledAvaloniaXaml
                 __parent_180.Property = global::Avalonia.Controls.Border.BackgroundProperty;
                 var __parent_181 = __parent_180;
                 var __child_32 = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension ("Button.Default.Background");
-                __context.ProvideTargetProperty = XamlIlHelpers.om();
+                __context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 var __value_24 = __child_32.ProvideValue(__context);
                 __context.ProvideTargetProperty = null;
                 __parent_181.Value = __value_24;
@@ -261,7 +261,7 @@ namespace CompiledAvaloniaXaml
                 __parent_182.Property = global::Avalonia.Controls.Border.BorderBrushProperty;
                 var __parent_183 = __parent_182;
                 var __child_34 = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension ("Button.Default.Border");
-                __context.ProvideTargetProperty = XamlIlHelpers.om();
+                __context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 var __value_25 = __child_34.ProvideValue(__context);
                 __context.ProvideTargetProperty = null;
                 __parent_183.Value = __value_25;
@@ -284,7 +284,7 @@ namespace CompiledAvaloniaXaml
                 __parent_188.Property = global::Avalonia.Controls.TextBlock.ForegroundProperty;
                 var __parent_189 = __parent_188;
                 var __child_37 = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension ("Button.Default.Foreground");
-                __context.ProvideTargetProperty = XamlIlHelpers.om();
+                __context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 var __value_26 = __child_37.ProvideValue(__context);
                 __context.ProvideTargetProperty = null;
                 __parent_189.Value = __value_26;
@@ -307,7 +307,7 @@ namespace CompiledAvaloniaXaml
                 __parent_193.Property = global::Avalonia.Controls.Border.BackgroundProperty;
                 var __parent_194 = __parent_193;
                 var __child_40 = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension ("Button.Default.PointerOver.Background");
-                __context.ProvideTargetProperty = XamlIlHelpers.om();
+                __context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 var __value_27 = __child_40.ProvideValue(__context);
                 __context.ProvideTargetProperty = null;
                 __parent_194.Value = __value_27;
@@ -319,7 +319,7 @@ namespace CompiledAvaloniaXaml
                 __parent_195.Property = global::Avalonia.Controls.Border.BorderBrushProperty;
                 var __parent_196 = __parent_195;
                 var __child_42 = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension ("Button.Default.PointerOver.Border");
-                __context.ProvideTargetProperty = XamlIlHelpers.om();
+                __context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 var __value_28 = __child_42.ProvideValue(__context);
                 __context.ProvideTargetProperty = null;
                 __parent_196.Value = __value_28;
@@ -354,7 +354,7 @@ namespace CompiledAvaloniaXaml
                 __parent_204.Property = global::Avalonia.Controls.Border.BackgroundProperty;
                 var __parent_205 = __parent_204;
                 var __child_46 = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension ("Control.Disabled.Background");
-                __context.ProvideTargetProperty = XamlIlHelpers.om();
+                __context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 var __value_29 = __child_46.ProvideValue(__context);
                 __context.ProvideTargetProperty = null;
                 __parent_205.Value = __value_29;
@@ -366,7 +366,7 @@ namespace CompiledAvaloniaXaml
                 __parent_206.Property = global::Avalonia.Controls.Border.BorderBrushProperty;
                 var __parent_207 = __parent_206;
                 var __child_48 = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension ("Control.Disabled.Border");
-                __context.ProvideTargetProperty = XamlIlHelpers.om();
+                __context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 var __value_30 = __child_48.ProvideValue(__context);
                 __context.ProvideTargetProperty = null;
                 __parent_207.Value = __value_30;
@@ -389,7 +389,7 @@ namespace CompiledAvaloniaXaml
                 __parent_212.Property = global::Avalonia.Controls.TextBlock.ForegroundProperty;
                 var __parent_213 = __parent_212;
                 var __child_51 = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension ("Control.Disabled.Foreground");
-                __context.ProvideTargetProperty = XamlIlHelpers.om();
+                __context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 var __value_31 = __child_51.ProvideValue(__context);
                 __context.ProvideTargetProperty = null;
                 __parent_213.Value = __value_31;

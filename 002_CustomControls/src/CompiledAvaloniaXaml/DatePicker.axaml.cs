@@ -36,7 +36,7 @@ namespace CompiledAvaloniaXaml {
                 // A dynamic resource needs a target property while it provides its value; it is
                 // set just for this call and cleared right after so the next setter does not
                 // inherit it.
-                context.ProvideTargetProperty = XamlIlHelpers.om();
+                context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 // The result is a binding rather than a fixed brush, so if the
                 // "Control.Background" resource changes later, for example on a theme switch,
                 // controls already styled pick up the new value.
@@ -50,7 +50,7 @@ namespace CompiledAvaloniaXaml {
                 context.PushParent(foregroundSetter);
                 foregroundSetter.Property = (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Primitives.TemplatedControl.ForegroundProperty;
                 var foregroundResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension((object)"Control.Foreground");
-                context.ProvideTargetProperty = XamlIlHelpers.om();
+                context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 global::Avalonia.Data.IBinding foregroundBinding = foregroundResource.ProvideValue((global::System.IServiceProvider)context);
                 context.ProvideTargetProperty = null;
                 foregroundSetter.Value = (object)foregroundBinding;
@@ -61,7 +61,7 @@ namespace CompiledAvaloniaXaml {
                 context.PushParent(borderBrushSetter);
                 borderBrushSetter.Property = (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Primitives.TemplatedControl.BorderBrushProperty;
                 var borderBrushResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension((object)"Control.Border");
-                context.ProvideTargetProperty = XamlIlHelpers.om();
+                context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 global::Avalonia.Data.IBinding borderBrushBinding = borderBrushResource.ProvideValue((global::System.IServiceProvider)context);
                 context.ProvideTargetProperty = null;
                 borderBrushSetter.Value = (object)borderBrushBinding;
@@ -107,7 +107,7 @@ namespace CompiledAvaloniaXaml {
                 // the template's own value while the control is disabled.
                 disabledBackgroundSetter.Property = (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Border.BackgroundProperty;
                 var disabledBackgroundResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension((object)"Control.Disabled.Background");
-                context.ProvideTargetProperty = XamlIlHelpers.om();
+                context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 global::Avalonia.Data.IBinding disabledBackgroundBinding = disabledBackgroundResource.ProvideValue((global::System.IServiceProvider)context);
                 context.ProvideTargetProperty = null;
                 disabledBackgroundSetter.Value = (object)disabledBackgroundBinding;
@@ -118,7 +118,7 @@ namespace CompiledAvaloniaXaml {
                 context.PushParent(disabledBorderBrushSetter);
                 disabledBorderBrushSetter.Property = (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Border.BorderBrushProperty;
                 var disabledBorderBrushResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension((object)"Control.Disabled.Border");
-                context.ProvideTargetProperty = XamlIlHelpers.om();
+                context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 global::Avalonia.Data.IBinding disabledBorderBrushBinding = disabledBorderBrushResource.ProvideValue((global::System.IServiceProvider)context);
                 context.ProvideTargetProperty = null;
                 disabledBorderBrushSetter.Value = (object)disabledBorderBrushBinding;
@@ -139,7 +139,7 @@ namespace CompiledAvaloniaXaml {
                 // on the button also greys out text and glyphs nested inside it.
                 disabledForegroundSetter.Property = (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Documents.TextElement.ForegroundProperty;
                 var disabledForegroundResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension((object)"Control.Disabled.Foreground");
-                context.ProvideTargetProperty = XamlIlHelpers.om();
+                context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 global::Avalonia.Data.IBinding disabledForegroundBinding = disabledForegroundResource.ProvideValue((global::System.IServiceProvider)context);
                 context.ProvideTargetProperty = null;
                 disabledForegroundSetter.Value = (object)disabledForegroundBinding;
@@ -164,7 +164,7 @@ namespace CompiledAvaloniaXaml {
                 // whatever the active theme defines for that key. If the key is missing, the
                 // border brush has no value from this setter.
                 var errorBorderBrushResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension((object)"SystemControlErrorTextForegroundBrush");
-                context.ProvideTargetProperty = XamlIlHelpers.om();
+                context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 global::Avalonia.Data.IBinding errorBorderBrushBinding = errorBorderBrushResource.ProvideValue((global::System.IServiceProvider)context);
                 context.ProvideTargetProperty = null;
                 errorBorderBrushSetter.Value = (object)errorBorderBrushBinding;

@@ -139,7 +139,7 @@ namespace CompiledAvaloniaXaml {
                     var setter = new Setter();
                     context.PushParent(setter);
                     setter.Property = property;
-                    context.ProvideTargetProperty = XamlIlHelpers.om();
+                    context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                     setter.Value = new DynamicResourceExtension(resourceKey).ProvideValue(context);
                     context.ProvideTargetProperty = null;
                     context.PopParent();

@@ -191,7 +191,7 @@ namespace CompiledAvaloniaXaml
                 var extension = new DynamicResourceExtension((object)resourceKey);
                 // The target property must be set only for the duration of ProvideValue and
                 // cleared afterwards, so later extensions do not see a stale target.
-                context.ProvideTargetProperty = XamlIlHelpers.om();
+                context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                 var value = extension.ProvideValue((IServiceProvider)context);
                 context.ProvideTargetProperty = null;
                 setter.Value = value;

@@ -58,7 +58,7 @@ namespace CompiledAvaloniaXaml
                             // The target property must be set before ProvideValue so the dynamic
                             // resource can bind to the setter's property; it is cleared straight
                             // after so the next value does not inherit it.
-                            __context.ProvideTargetProperty = XamlIlHelpers.om();
+                            __context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                             // A dynamic resource follows later changes of "ToolButton.Background",
                             // such as a theme switch, instead of copying the value once.
                             item.Value = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension("ToolButton.Background").ProvideValue(__context);
@@ -72,7 +72,7 @@ namespace CompiledAvaloniaXaml
                         {
                             __context.PushParent(item);
                             item.Property = global::Avalonia.Controls.Primitives.TemplatedControl.BorderBrushProperty;
-                            __context.ProvideTargetProperty = XamlIlHelpers.om();
+                            __context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                             item.Value = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension("ToolButton.Border").ProvideValue(__context);
                             __context.ProvideTargetProperty = null;
                             __context.PopParent();
@@ -84,7 +84,7 @@ namespace CompiledAvaloniaXaml
                         {
                             __context.PushParent(item);
                             item.Property = global::Avalonia.Controls.Primitives.TemplatedControl.ForegroundProperty;
-                            __context.ProvideTargetProperty = XamlIlHelpers.om();
+                            __context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                             item.Value = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension("ToolButton.Foreground").ProvideValue(__context);
                             __context.ProvideTargetProperty = null;
                             __context.PopParent();
@@ -168,7 +168,7 @@ namespace CompiledAvaloniaXaml
                                             // button, so it overrides whatever the template binds
                                             // there without replacing the button's own Background.
                                             subSubItem.Property = global::Avalonia.Controls.Border.BackgroundProperty;
-                                            __context.ProvideTargetProperty = XamlIlHelpers.om();
+                                            __context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                                             subSubItem.Value = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension("ToolButton.PointerOver.Background").ProvideValue(__context);
                                             __context.ProvideTargetProperty = null;
                                             __context.PopParent();
@@ -180,7 +180,7 @@ namespace CompiledAvaloniaXaml
                                         {
                                             __context.PushParent(subSubItem);
                                             subSubItem.Property = global::Avalonia.Controls.Border.BorderBrushProperty;
-                                            __context.ProvideTargetProperty = XamlIlHelpers.om();
+                                            __context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                                             subSubItem.Value = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension("ToolButton.PointerOver.Border").ProvideValue(__context);
                                             __context.ProvideTargetProperty = null;
                                             __context.PopParent();
@@ -229,7 +229,7 @@ namespace CompiledAvaloniaXaml
                                         {
                                             __context.PushParent(subSubItem);
                                             subSubItem.Property = global::Avalonia.Controls.Shapes.Shape.StrokeProperty;
-                                            __context.ProvideTargetProperty = XamlIlHelpers.om();
+                                            __context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
                                             subSubItem.Value = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension("ToolButton.Arrow.Disabled").ProvideValue(__context);
                                             __context.ProvideTargetProperty = null;
                                             __context.PopParent();

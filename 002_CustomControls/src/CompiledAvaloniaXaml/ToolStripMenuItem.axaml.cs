@@ -171,7 +171,7 @@ namespace CompiledAvaloniaXaml
                     // or the lookup fails while this template is built.
                     context.PushParent(inputGestureBinding);
                     StaticResourceExtension converterResource = new StaticResourceExtension("KeyGestureConverter");
-                    context.ProvideTargetProperty = XamlIlHelpers.pu();
+                    context.ProvideTargetProperty = XamlIlHelpers.TemplateBindingConverterPropertyInfo();
                     object converter = converterResource.ProvideValue(context);
                     context.ProvideTargetProperty = null;
                     inputGestureBinding.Converter = (IValueConverter)converter;
