@@ -33,7 +33,7 @@ namespace Tests
       return (AWindow)form.control;
     }
 
-    // L11: a control in a form is drawn at its pixel bounds through the drawing library and takes input.
+    // A control in a form is drawn at its pixel bounds through the drawing library and takes input.
     [AvaloniaFact]
     public void Control_PaintsAndTakesInput()
     {
@@ -90,7 +90,7 @@ namespace Tests
       form.Hide();
     }
 
-    // L10: the message box shows what it is asked and returns the button pressed; Escape gives Cancel.
+    // The message box shows what it is asked and returns the button pressed; Escape gives Cancel.
     [AvaloniaFact]
     public void MessageBox_ReturnsPressedButton()
     {
@@ -115,7 +115,7 @@ namespace Tests
       public string Shown => tooltip.IsOpen ? ((TextBlock)((Border)tooltip.Child).Child).Text : null;
     }
 
-    // L11: TrackBar, ToolTip and ChromeWindow.
+    // TrackBar, ToolTip and ChromeWindow.
     [AvaloniaFact]
     public void TrackBarToolTipAndChromeWindow()
     {
@@ -165,7 +165,7 @@ namespace Tests
       Assert.Equal(Keys.None, new KeyEventArgs((Keys)193 | Keys.Alt).KeyCode);
     }
 
-    // L12: clipboard round trip, DoEvents, a synchronous dialog, colour and font conversions.
+    // Clipboard round trip, DoEvents, a synchronous dialog, colour and font conversions.
     [AvaloniaFact]
     public void Services_ClipboardDialogsAndConversions()
     {
@@ -217,7 +217,7 @@ namespace Tests
       public bool ShowCode(IComponent c, EventDescriptor e) => false;
     }
 
-    // L13: the anchor editor's selector toggles the clicked side and draws it straight; EventsTab lists events.
+    // The anchor editor's selector toggles the clicked side and draws it straight; EventsTab lists events.
     [AvaloniaFact]
     public void DesignTime_AnchorEditorAndEventsTab()
     {

@@ -40,7 +40,7 @@ namespace Tests
             protected override void CancelEdit() { Log += "cancel "; IsVisible = false; }
         }
 
-        // L4: the number spins, the date picker opens its calendar and takes a day, the in-place edit accepts and cancels.
+        // The number spins, the date picker opens its calendar and takes a day, the in-place edit accepts and cancels.
         [AvaloniaFact]
         public void Inputs_SpinPickAndEditInPlace()
         {
@@ -79,7 +79,7 @@ namespace Tests
             Assert.Equal("accept cancel ", edit.Log);
         }
 
-        // L4: an editable combo keeps keys and clicks in its text box and reports each change; its button still opens the list.
+        // An editable combo keeps keys and clicks in its text box and reports each change; its button still opens the list.
         [AvaloniaFact]
         public void EditableCombo_TextBoxKeepsKeysAndClicks()
         {
@@ -111,7 +111,7 @@ namespace Tests
             Assert.Equal(0, combo.SelectedIndex);
         }
 
-        // L4: owner-draw combo items are painted by DrawItem, rows as high as MeasureItem says; the edit field keeps ItemHeight.
+        // Owner-draw combo items are painted by DrawItem, rows as high as MeasureItem says; the edit field keeps ItemHeight.
         [AvaloniaFact]
         public void OwnerDrawCombo_DrawItemPaints_MeasureItemSizesRows()
         {
@@ -132,7 +132,7 @@ namespace Tests
             Assert.Equal(0xFFFF0000, pixel[rows[1], 10, 15]);
         }
 
-        // L5: regular items show their text; owner-draw items are painted by DrawItem at MeasureItem's height, and repainted selected on a click.
+        // Regular items show their text; owner-draw items are painted by DrawItem at MeasureItem's height, and repainted selected on a click.
         [AvaloniaFact]
         public void ListBox_RegularText_OwnerDrawHeightsAndSelection()
         {
@@ -155,7 +155,7 @@ namespace Tests
             Assert.Equal(0xFFFF0000, pixel[rows[2], 10, 15]);
         }
 
-        // L10: the box shows only the icon and buttons asked for, drawn, and a click on a drawn button returns its result.
+        // The box shows only the icon and buttons asked for, drawn, and a click on a drawn button returns its result.
         [AvaloniaFact]
         public void MessageWindow_ShowsIconAndOnlyAskedButtons()
         {

@@ -16,7 +16,7 @@ using Forms = System.Windows.Forms;
 
 namespace Tests
 {
-    // L6 and L7 through real input in a window themed by the app's two Init calls.
+    // ListView and GridView through real input in a window themed by the app's two Init calls.
     public class ListGridTests
     {
         public class Item : INotifyPropertyChanged
@@ -41,7 +41,7 @@ namespace Tests
         static FuncDataTemplate<Item> Cell(string path) => new((_, _) => new TextBlock { [!TextBlock.TextProperty] = new Binding(path) });
 
         [AvaloniaFact]
-        public void L6_ListView_ColumnsResizeClickAndFetchMore()
+        public void ListView_ColumnsResizeClickAndFetchMore()
         {
             var list = new ListView { Height = 140 };
             list.Columns.Add(new ListViewColumn { Text = "Name", Width = 80, CellTemplate = Cell("Name") });
@@ -90,7 +90,7 @@ namespace Tests
         }
 
         [AvaloniaFact]
-        public void L6_ListViewSpecialized_SelectionFollowsIsSelected_AndEditEnds()
+        public void ListViewSpecialized_SelectionFollowsIsSelected_AndEditEnds()
         {
             var list = new ListViewSpecialized { Height = 120 };
             var group = new Forms.ListViewGroup("Fruit");
@@ -136,7 +136,7 @@ namespace Tests
             grid.GetVisualDescendants().OfType<CellContainer>().First(c => c.ColumnIndex == column && c.RowIndex == row);
 
         [AvaloniaFact]
-        public void L7_GridView_ClickKeysAndTextEdit()
+        public void GridView_ClickKeysAndTextEdit()
         {
             var grid = ShowGrid(out var rows, out var window);
             int edited = 0;

@@ -14,7 +14,7 @@ namespace Tests
             return checkBox;
         }
 
-        // L1/L2/L4/L5/L9: the app's themes template these controls; each draws where it stands, owner-draw items through DrawItem.
+        // The app's themes template these controls; each draws where it stands, owner-draw items through DrawItem.
         [AvaloniaFact]
         public void CheckComboListBoxesAndMenu_GetTemplates_AndDraw()
         {

@@ -25,7 +25,7 @@ namespace Tests
             Assert.Equal(Color.FromUInt32(0xFFC0C0C0), ((ISolidColorBrush)deferred).Color);
         }
 
-        // L1: with the colours and control themes joined at start (the app's InitThemeColors/InitControls), each themed control is templated and draws.
+        // With the colours and control themes joined at start (the app's InitThemeColors/InitControls), each themed control is templated and draws.
         [AvaloniaFact]
         public void ThemedControls_GetTemplates_AndDraw()
         {

@@ -12,7 +12,7 @@ namespace Tests
 {
     public class ThemeToolStripTests
     {
-        // L1/L9: the app's Init calls alone give the tool-strip controls their templates, and each draws where it stands.
+        // The app's Init calls alone give the tool-strip controls their templates, and each draws where it stands.
         [AvaloniaFact]
         public void ToolStrip_controls_are_templated_by_the_library_theme_and_draw()
         {

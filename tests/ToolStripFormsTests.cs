@@ -39,9 +39,9 @@ namespace Tests
 
         static void CtrlO(Window w) => w.KeyPress(Key.O, RawInputModifiers.Control, PhysicalKey.O, "o");
 
-        // L9: a forms menu item clicks, checks and fires its shortcut from the window, but not from a text box or while disabled.
+        // A forms menu item clicks, checks and fires its shortcut from the window, but not from a text box or while disabled.
         [AvaloniaFact]
-        public void L9_menu_item_clicks_checks_and_fires_its_shortcut()
+        public void Menu_item_clicks_checks_and_fires_its_shortcut()
         {
             var open = Face(new SWF.ToolStripMenuItem("Open") { ShortcutKeys = SWF.Keys.Control | SWF.Keys.O });
             var bold = Face(new SWF.ToolStripMenuItem("Bold") { CheckOnClick = true });
@@ -69,7 +69,7 @@ namespace Tests
             Assert.Equal(2, opens);
         }
 
-        // L9: a context menu is told which item was clicked, in the menu or on its quick-access toolbar.
+        // A context menu is told which item was clicked, in the menu or on its quick-access toolbar.
         [AvaloniaFact]
         public void ContextMenuStrip_is_told_of_clicks_and_moves_qat_items_to_its_toolbar()
         {
@@ -103,7 +103,7 @@ namespace Tests
             Assert.False(cms.Visible);
         }
 
-        // L9: the split button's main part raises ButtonClick, its arrow part opens the drop-down that holds its items.
+        // The split button's main part raises ButtonClick, its arrow part opens the drop-down that holds its items.
         [AvaloniaFact]
         public void SplitButton_main_part_clicks_arrow_part_opens_the_drop_down()
         {
@@ -143,7 +143,7 @@ namespace Tests
 
         static Color ColorOf(object brush) => ((ISolidColorBrush)brush).Color;
 
-        // L9: label, status label, separator and text box show what is set; a professional renderer colours the items, nested ones too.
+        // Label, status label, separator and text box show what is set; a professional renderer colours the items, nested ones too.
         [AvaloniaFact]
         public void Items_show_their_settings_and_take_the_renderer_brushes()
         {

@@ -21,7 +21,7 @@ namespace Tests
         }
 
         [AvaloniaFact]
-        public void L9_split_button_main_part_clicks_arrow_part_raises_SplitButtonClick()
+        public void Split_button_main_part_clicks_arrow_part_raises_SplitButtonClick()
         {
             // A 40 px button whose right 12 px are the arrow part, as the split button theme docks it.
             var button = new CC.ToolStripSplitButton

@@ -13,7 +13,7 @@ using SWF = System.Windows.Forms;
 
 namespace Tests
 {
-    // L8 tree nodes and L9 the context menu's quick-access toolbar, themed by the app and driven by real input.
+    // Tree nodes and the context menu's quick-access toolbar, themed by the app and driven by real input.
     public class TreeMenuTests
     {
         static void Click(TopLevel top, Visual v, Point at)
@@ -36,7 +36,7 @@ namespace Tests
         static IImage Red => new DrawingImage(new GeometryDrawing { Brush = Brushes.Red, Geometry = new RectangleGeometry(new Rect(0, 0, 16, 16)) });
 
         [AvaloniaFact]
-        public void L8_tree_node_shows_check_box_and_image_selects_and_edits_in_place()
+        public void Tree_node_shows_check_box_and_image_selects_and_edits_in_place()
         {
             var root = new SWF.TreeNode("Root") { Image = Red };
             var child = new SWF.TreeNode("Child");
@@ -99,7 +99,7 @@ namespace Tests
         static SWF.ToolStripSeparator Sep() => new SWF.ToolStripSeparator();
 
         [AvaloniaFact]
-        public void L9_quick_access_toolbar_takes_qat_items_tidies_separators_and_runs_clicks()
+        public void Quick_access_toolbar_takes_qat_items_tidies_separators_and_runs_clicks()
         {
             var bitmap = new System.Drawing.Bitmap(16, 16);
             using (var g = System.Drawing.Graphics.FromImage(bitmap))
