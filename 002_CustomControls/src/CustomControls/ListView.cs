@@ -61,19 +61,19 @@ namespace CustomControls
 			ListViewHeader header = e.NameScope.Get<ListViewHeader>("PART_Header");
 			header.ItemsSource = Columns;
 			ScrollViewer scrollViewer = e.NameScope.Get<ScrollViewer>("PART_ScrollViewer");
-			scrollViewer.ScrollChanged += delegate (object s, ScrollChangedEventArgs a)
+			scrollViewer.ScrollChanged += delegate (object s, ScrollChangedEventArgs args)
 			{
 				// The header is shifted by the horizontal offset so it scrolls with the rows.
 				header.Margin = new Thickness(0.0 - scrollViewer.Offset.X, 0.0);
 				// Fetch only when scrolling down and reaching the bottom. The flag stops the
 				// layout pass and offset reset below from fetching again.
-				if (a.OffsetDelta.Y > 0 && !updating && scrollViewer.Offset.Y + scrollViewer.Viewport.Height >= scrollViewer.Extent.Height)
+				if (args.OffsetDelta.Y > 0 && !updating && scrollViewer.Offset.Y + scrollViewer.Viewport.Height >= scrollViewer.Extent.Height)
 				{
 					updating = true;
 					// The offset is saved and restored around the forced layout so new items do
 					// not move the viewport.
 					var offset = scrollViewer.Offset;
-					FetchMoreItems?.Invoke(this, a);
+					FetchMoreItems?.Invoke(this, args);
 					scrollViewer.UpdateLayout();
 					scrollViewer.Offset = offset;
 					updating = false;
@@ -96,13 +96,13 @@ namespace CustomControls
 			// Groups use GroupItemTemplate. Rows use the column row template when any columns
 			// exist, and ItemTemplate otherwise.
 			IDataTemplate dataTemplate = isGroup ? GroupItemTemplate : (Columns.Count > 0 ? RowTemplate : ItemTemplate);
-			object obj = dataTemplate?.Build((object)item);
+			object content = dataTemplate?.Build(item);
 			// With no template, or one that builds nothing, the raw item becomes the content.
-			if (obj == null)
+			if (content == null)
             {
-				obj = (object)item;
+				content = item;
             }
-			lvItem.Content = obj;
+			lvItem.Content = content;
 		}
 
 		protected override Type StyleKeyOverride => typeof(ListView);

@@ -31,7 +31,7 @@ namespace CustomControls
 			// Bound rather than copied, so a width change on the column moves the header with it.
 			lvhItem[!Layoutable.WidthProperty] = column[!ListViewColumn.WidthProperty];
 			// Without a HeaderTemplate, the column object itself is the content.
-			lvhItem.Content = ((ITemplate<object, Control>)column.HeaderTemplate)?.Build((object)item) ?? (object)item;
+			lvhItem.Content = column.HeaderTemplate?.Build(item) ?? item;
 		}
 	}
 }

@@ -32,19 +32,19 @@ namespace CustomControls
 			// Each cell shares the row's item as DataContext, not its column.
 			lvrItem.DataContext = DataContext;
 			// CellTemplate builds from the row item; without one, the row item itself is shown.
-			lvrItem.Content = ((ITemplate<object, Control>)column.CellTemplate)?.Build(base.DataContext) ?? (object)base.DataContext;
+			lvrItem.Content = column.CellTemplate?.Build(base.DataContext) ?? base.DataContext;
 			// The width binding is disposed on unload, so a cell holds no column binding while it is
 			// out of the tree, and made again on load, so it follows its column once back.
-			var width = column[!ListViewColumn.WidthProperty];
-			var w = lvrItem.Bind(Layoutable.WidthProperty, width);
+			var columnWidth = column[!ListViewColumn.WidthProperty];
+			var widthBinding = lvrItem.Bind(Layoutable.WidthProperty, columnWidth);
 			lvrItem.Loaded += delegate
 			{
-				w.Dispose();
-				w = lvrItem.Bind(Layoutable.WidthProperty, width);
+				widthBinding.Dispose();
+				widthBinding = lvrItem.Bind(Layoutable.WidthProperty, columnWidth);
 			};
 			lvrItem.Unloaded += delegate
 			{
-				w.Dispose();
+				widthBinding.Dispose();
 			};
 		}
 	}
