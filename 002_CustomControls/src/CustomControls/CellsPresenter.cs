@@ -65,8 +65,8 @@ public class CellsPresenter : GridPanelBase
     {
         for (int i = 0; i < Children.Count; i++)
         {
-            var row = Children[i] as RowContainer;
-            if (!visibleRows.Contains(row.Row))
+            var rowContainer = Children[i] as RowContainer;
+            if (!visibleRows.Contains(rowContainer.Row))
             {
                 // Stepping i back after RemoveAt keeps the loop from skipping the element that
                 // shifts into slot i.
@@ -74,7 +74,7 @@ public class CellsPresenter : GridPanelBase
                 i--;
             }
             else
-                row.ReleaseContainers(visibleColumns);
+                rowContainer.ReleaseContainers(visibleColumns);
         }
     }
 
@@ -175,8 +175,8 @@ public class CellsPresenter : GridPanelBase
     /// </summary>
     public void BeginEdit(string typedText)
     {
-        var row = GetOrCreateRowContainer(Grid.SelectedRowIndex, new Rect(), false);
-        _editingCell = row.GetOrCreateCellContainer(Grid.SelectedColumnIndex, new Rect(), false, false);
+        var rowContainer = GetOrCreateRowContainer(Grid.SelectedRowIndex, new Rect(), false);
+        _editingCell = rowContainer.GetOrCreateCellContainer(Grid.SelectedColumnIndex, new Rect(), false, false);
         _editingCell.BeginEdit(typedText);
     }
 

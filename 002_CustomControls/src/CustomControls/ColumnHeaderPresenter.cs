@@ -50,8 +50,8 @@ public class ColumnHeaderPresenter : GridPanelBase
     {
         for (int i = 0; i < Children.Count; i++)
         {
-            var column = Children[i] as ColumnHeaderContainer;
-            if (!visibleColumns.Contains(column.Column))
+            var headerContainer = Children[i] as ColumnHeaderContainer;
+            if (!visibleColumns.Contains(headerContainer.Column))
             {
                 Children.RemoveAt(i);
                 i--;

@@ -40,20 +40,20 @@ public class GridPanelBase : Panel
         double x = 0;
         for (int i = 0; i < Grid.Columns.Count; i++)
         {
-            var cell = Grid.Columns[i];
+            var column = Grid.Columns[i];
             // Hidden columns have zero width and so can never be the first visible column.
-            if (startColumn == -1 && x + cell.EffectiveWidth > visibleRect.Left)
+            if (startColumn == -1 && x + column.EffectiveWidth > visibleRect.Left)
             {
                 startColumn = i;
                 startColumnOffset = x;
             }
-            if (startColumn != -1 && x + cell.EffectiveWidth > visibleRect.Right)
+            if (startColumn != -1 && x + column.EffectiveWidth > visibleRect.Right)
             {
                 endColumn = i;
                 break;
             }
 
-            x += cell.EffectiveWidth;
+            x += column.EffectiveWidth;
         }
 
         // If the content ends before the viewport's right edge, the range runs to the last column.
