@@ -85,15 +85,14 @@ namespace CustomControls
             // The bitmap is sized in device pixels, for example 100x20 at a scale of 1.5 gives
             // 150x30, so the handler draws at full resolution; the image is then drawn back into
             // the logical Bounds.
-            var aScale = System.Windows.Forms.Helper.GetDpiScale(this);
-            var  iWidth = (int)(Bounds.Width*aScale);
-            using (var image = new System.Drawing.Bitmap(iWidth, (int)(Bounds.Height * aScale)))
+            var scale = System.Windows.Forms.Helper.GetDpiScale(this);
+            using (var image = new System.Drawing.Bitmap((int)(Bounds.Width*scale), (int)(Bounds.Height * scale)))
             {
                 using (var gr = System.Drawing.Graphics.FromImage(image))
                 using(var font = System.Windows.Forms.Helper.GetFont(this, 1d))
                 {
                     // Font sizes are scaled to match the enlarged bitmap.
-                    gr.FontScale = (float)aScale;
+                    gr.FontScale = (float)scale;
                     drawItem.Invoke(this, new DrawItemEventArgs(gr, font, new System.Drawing.Rectangle(0, 0,
                         image.Width, image.Height), index, state));
                 }
