@@ -61,7 +61,7 @@ namespace CustomControls
             {
                 content = new TextBlock();
 #pragma warning disable CS0618 // Type or member is obsolete
-                (content as TextBlock).Theme = Grid.CellTextBlockTheme;
+                content.Theme = Grid.CellTextBlockTheme;
 #pragma warning restore CS0618 // Type or member is obsolete
                 content[!TextBlock.TextProperty] = new Avalonia.Data.Binding(Column.DataPropertyName);
             }

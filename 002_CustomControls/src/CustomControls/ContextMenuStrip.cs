@@ -73,7 +73,7 @@ namespace CustomControls
             if (swfMenuItem.GetToolStrip()?.Renderer is System.Windows.Forms.ToolStripProfessionalRenderer)
             {
                 System.Windows.Forms.ToolStripProfessionalRenderer swfRenderer = (System.Windows.Forms.ToolStripProfessionalRenderer)swfMenuItem.GetToolStrip().Renderer;
-                button.Foreground = (IBrush)swfRenderer.Foreground;
+                button.Foreground = swfRenderer.Foreground;
                 button.Resources["ToolButton.Background"] = swfRenderer.ButtonStaticBackground;
                 button.Resources["ToolButton.Border"] = swfRenderer.ButtonStaticBorder;
                 button.Resources["ToolButton.PointerOver.Background"] = swfRenderer.ButtonMouseOverBackground;
