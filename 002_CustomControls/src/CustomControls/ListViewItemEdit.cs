@@ -9,16 +9,16 @@ namespace CustomControls
 		/// <summary>
 		/// DataContext must be the Forms ListViewItem; otherwise accept and cancel do nothing.
 		/// </summary>
-		private System.Windows.Forms.ListViewItem EditedNode => base.DataContext as System.Windows.Forms.ListViewItem;
+		private System.Windows.Forms.ListViewItem EditedItem => base.DataContext as System.Windows.Forms.ListViewItem;
 
 		protected override void AcceptEdit()
 		{
-			EditedNode?.EndEdit(cancel: false);
+			EditedItem?.EndEdit(cancel: false);
 		}
 
 		protected override void CancelEdit()
 		{
-			EditedNode?.EndEdit(cancel: true);
+			EditedItem?.EndEdit(cancel: true);
 		}
 
 		/// <summary>
