@@ -163,7 +163,7 @@ namespace CustomControls
             {
                 // Subscribes on every template application, so a re-templated control forwards
                 // text changes from its new TextBox.
-                editable.TextChanged += (s, b) => OnTextChanged(b);
+                editable.TextChanged += (s, args) => OnTextChanged(args);
             }
 
             UpdateItemContainerTheme();

@@ -38,10 +38,10 @@ public class GridColumnCollection : ObservableCollectionEx<GridColumn>
     internal int LastVisible()
     {
         // PrevVisible returns Count when nothing is visible, which is mapped to -1.
-        int val = PrevVisible(Count);
-        if (val == Count)
+        int index = PrevVisible(Count);
+        if (index == Count)
             return -1;
         else
-            return val;
+            return index;
     }
 }

@@ -160,27 +160,27 @@ public class GridView : TemplatedControl
 
         foreach (PropertyDescriptor propertyDescriptor in properties)
         {
-            GridColumn NewColumn = new GridColumn();
+            GridColumn newColumn = new GridColumn();
 
-            NewColumn.DataPropertyName = NewColumn.Text = propertyDescriptor.Name;
+            newColumn.DataPropertyName = newColumn.Text = propertyDescriptor.Name;
 
             // Boolean properties get a check box bound to the property, plus a check box editor.
             // Other types keep the column's default cell template.
             if (propertyDescriptor.PropertyType == typeof(bool))
             {
-                // The template reads NewColumn inside the lambda. This works because each loop
+                // The template reads newColumn inside the lambda. This works because each loop
                 // pass declares a new variable, so each column captures its own instance.
-                NewColumn.CellTemplate = new FuncDataTemplate<object>((_, _)
+                newColumn.CellTemplate = new FuncDataTemplate<object>((_, _)
                 => new CheckBox
                 {
-                    [!ToggleButton.IsCheckedProperty] = new Binding(NewColumn.DataPropertyName, BindingMode.Default),
+                    [!ToggleButton.IsCheckedProperty] = new Binding(newColumn.DataPropertyName, BindingMode.Default),
                     Theme = CellCheckBoxTheme,
                 });
 
-                NewColumn.CellEditor = () => new CellCheckBoxEditor();
+                newColumn.CellEditor = () => new CellCheckBoxEditor();
             }
 
-            Columns.Add(NewColumn);
+            Columns.Add(newColumn);
         }
     }
 

@@ -32,11 +32,11 @@ namespace CustomControls
             // container decides.
             foreach (var parent in this.GetLogicalAncestors())
             {
-                if (parent is ToolBar tb)
+                if (parent is ToolBar toolBar)
                 {
                     // Inside a toolbar the separator runs across the toolbar's direction, so a
                     // horizontal toolbar gets a vertical separator.
-                    IsVertical = !tb.IsVertical;
+                    IsVertical = !toolBar.IsVertical;
                     return;
                 }
                 if (parent is MenuBase)
