@@ -156,9 +156,7 @@ public class GridView : TemplatedControl
         if (dataSource == null)
             return;
 
-        PropertyDescriptorCollection properties = GetProperties(dataSource);
-
-        foreach (PropertyDescriptor propertyDescriptor in properties)
+        foreach (PropertyDescriptor propertyDescriptor in GetProperties(dataSource))
         {
             GridColumn newColumn = new GridColumn();
 

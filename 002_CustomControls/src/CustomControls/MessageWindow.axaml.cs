@@ -34,8 +34,7 @@ namespace CustomControls
 
         internal static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
-            MessageWindow window = new MessageWindow();
-            return window.ShowDialog(text, caption, buttons, icon);
+            return new MessageWindow().ShowDialog(text, caption, buttons, icon);
         }
 
         private DialogResult ShowDialog(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
