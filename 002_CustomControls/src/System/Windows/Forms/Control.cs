@@ -1095,7 +1095,7 @@ namespace System.Windows.Forms
     }
 
     internal void OnLayout() {
-      OnLayout(new LayoutEventArgs((System.ComponentModel.IComponent)null, ""));
+      OnLayout(new LayoutEventArgs(null, ""));
     }
     #endregion
 
@@ -1254,7 +1254,7 @@ namespace System.Windows.Forms
     }
 
     protected void SetStyle(ControlStyles flag, bool value) {
-      controlStyle = (ControlStyles)(value ? ((int)controlStyle) | ((int)flag) : ((int)controlStyle) & (~(int)flag));
+      controlStyle = value ? controlStyle | flag : controlStyle & ~flag;
       // Focusability always follows the Selectable style, whichever flag was changed.
       control.Focusable = (controlStyle & ControlStyles.Selectable) != 0;
     }
@@ -1722,8 +1722,8 @@ namespace System.Windows.Forms
       // With no padding, a Fill-docked child covers the whole area, so this control's own painting
       // would not be visible.
       if (this.Padding == Windows.Forms.Padding.Empty) {
-        foreach (var child in this.Controls) {
-          if (((Control)child).Dock == DockStyle.Fill)
+        foreach (Control child in this.Controls) {
+          if (child.Dock == DockStyle.Fill)
             return false;
         }
       }
