@@ -26,7 +26,7 @@ public class KeyEventArgs : EventArgs
         }
     }
 
-    public int KeyValue => (int)KeyData & 65535;
+    public int KeyValue => (int)(KeyData & Keys.KeyCode);
 
     public Keys KeyData { get; }
 
