@@ -133,9 +133,9 @@ namespace System.Windows.Forms
 
             // The data object carries only this one format, which replaces the whole clipboard
             // content.
-            var obj = new DataObject();
-            obj.Set(format, data);
-            clipboard.SetDataObjectAsync(obj).WaitOnDispatcherFrame();
+            var dataObject = new DataObject();
+            dataObject.Set(format, data);
+            clipboard.SetDataObjectAsync(dataObject).WaitOnDispatcherFrame();
         }
         #endregion Methods
     }

@@ -1055,10 +1055,10 @@ namespace System.Windows.Forms
           control.Width = double.NaN;
           control.Height = double.NaN;
           control.Measure(new Avalonia.Size(double.PositiveInfinity, double.PositiveInfinity));
-          var s = GetControlDesiredSize();
+          var desiredSize = GetControlDesiredSize();
 
-          autoSizeValue.Width = (int)Math.Round(s.Width * DpiScale);
-          autoSizeValue.Height = (int)Math.Round(s.Height * DpiScale);
+          autoSizeValue.Width = (int)Math.Round(desiredSize.Width * DpiScale);
+          autoSizeValue.Height = (int)Math.Round(desiredSize.Height * DpiScale);
         }
         return autoSizeValue;
       }
@@ -1760,9 +1760,9 @@ namespace System.Windows.Forms
                                                                    Avalonia.Platform.PixelFormat.Bgra8888,
                                                                    Avalonia.Platform.AlphaFormat.Premul);
           }
-          using (var imp = writeableBitmap.Lock())
+          using (var framebuffer = writeableBitmap.Lock())
           using (var surface = SkiaSharp.SKSurface.Create(new SkiaSharp.SKImageInfo(Width, Height, SkiaSharp.SKColorType.Bgra8888, SkiaSharp.SKAlphaType.Premul),
-                                                          imp.Address, imp.RowBytes, new SkiaSharp.SKSurfaceProperties(SkiaSharp.SKPixelGeometry.RgbHorizontal))) {
+                                                          framebuffer.Address, framebuffer.RowBytes, new SkiaSharp.SKSurfaceProperties(SkiaSharp.SKPixelGeometry.RgbHorizontal))) {
             using (var graphics = new Drawing.Graphics(surface.Canvas) { FontScale = (float)DpiScale }) {
               graphics.SetClip(DisplayRectangle);
               PaintEventArgs e = new PaintEventArgs(graphics, new Drawing.Rectangle(0, 0, Width, Height));

@@ -373,13 +373,13 @@ namespace System.Windows.Forms
                 {
                     renderTarget.Save(ms);
                     ms.Position = 0;
-                    using (var bitmap2 = new Drawing.Bitmap(ms))
+                    using (var rendered = new Drawing.Bitmap(ms))
                     using (var graphics = Graphics.FromImage(bitmap))
                     {
                         // The target is filled with the control background grey first, so
                         // transparent areas of the render show that colour.
                         graphics.Clear(SystemColorsControl);
-                        graphics.DrawImageUnscaled(bitmap2, 0, 0);
+                        graphics.DrawImageUnscaled(rendered, 0, 0);
                     }
                 }
             }

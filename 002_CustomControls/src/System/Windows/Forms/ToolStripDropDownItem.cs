@@ -79,7 +79,7 @@ namespace System.Windows.Forms
 
         public int Add(ToolStripItem item)
         {
-            int res = owner.Controls.Add(item);
+            int index = owner.Controls.Add(item);
             // The owner is set after the item joins Controls, so the image and style refreshes
             // below already see the new parent.
             item.SetOwnerItem(owner as ToolStripItem);
@@ -87,7 +87,7 @@ namespace System.Windows.Forms
             // Called without a renderer, so the style comes from the item itself once it has an
             // owner.
             item.ApplyStyle();
-            return res;
+            return index;
         }
 
         public void AddRange(ToolStripItem[] items)
