@@ -41,7 +41,7 @@ namespace System.Windows.Forms.Design
     AnchorStyles styles;
     public AnchorStyles AnchorStyles { get { return styles; } }
 
-    public AnchorSelector(IWindowsFormsEditorService editor_service, AnchorStyles startup)
+    public AnchorSelector(IWindowsFormsEditorService editorService, AnchorStyles startup)
     {
       styles = startup;
       Size = new Size(150, 120);
@@ -53,17 +53,17 @@ namespace System.Windows.Forms.Design
     /// control points sit 10 pixels off the line. For the left side at 150x120, (0,60) to (50,60),
     /// the control points are (25,50) and (25,70).
     /// </summary>
-    void PaintState(Graphics g, int x1, int y1, int x2, int y2, AnchorStyles v)
+    void PaintState(Graphics g, int x1, int y1, int x2, int y2, AnchorStyles side)
     {
-      if ((styles & v) != 0)
+      if ((styles & side) != 0)
       {
         g.DrawLine(Pens.Black, x1, y1, x2, y2);
       }
       else
       {
-        int plus1 = (x1 == x2) ? 10 : 0;
-        int plus2 = (y1 == y2) ? 10 : 0;
-        g.DrawBezier(Pens.Black, new Point(x1, y1), new Point((x1 + x2) / 2 + plus1, (y1 + y2) / 2 - plus2), new Point((x1 + x2) / 2 - plus1, (y1 + y2) / 2 + plus2), new Point(x2, y2));
+        int offsetX = (x1 == x2) ? 10 : 0;
+        int offsetY = (y1 == y2) ? 10 : 0;
+        g.DrawBezier(Pens.Black, new Point(x1, y1), new Point((x1 + x2) / 2 + offsetX, (y1 + y2) / 2 - offsetY), new Point((x1 + x2) / 2 - offsetX, (y1 + y2) / 2 + offsetY), new Point(x2, y2));
       }
     }
 

@@ -21,9 +21,9 @@ namespace System.Windows.Forms.Design
     {
     }
 
-    public EventsTab(IServiceProvider sp)
+    public EventsTab(IServiceProvider serviceProvider)
     {
-      serviceProvider = sp;
+      this.serviceProvider = serviceProvider;
     }
 
     /// <summary>
@@ -32,14 +32,14 @@ namespace System.Windows.Forms.Design
     /// </summary>
     public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, Object component, Attribute[] attributes)
     {
-      IEventBindingService eps = null;
+      IEventBindingService eventService = null;
       EventDescriptorCollection events = null;
 
       if (serviceProvider != null)
-        eps = (IEventBindingService)
+        eventService = (IEventBindingService)
           serviceProvider.GetService(typeof(IEventBindingService));
 
-      if (eps == null)
+      if (eventService == null)
         return new PropertyDescriptorCollection(null);
 
       if (attributes != null)
@@ -47,7 +47,7 @@ namespace System.Windows.Forms.Design
       else
         events = TypeDescriptor.GetEvents(component);
 
-      return eps.GetEventProperties(events);
+      return eventService.GetEventProperties(events);
     }
 
     public override PropertyDescriptorCollection GetProperties(Object component, Attribute[] attributes)
@@ -71,11 +71,11 @@ namespace System.Windows.Forms.Design
       if (serviceProvider == null)
         return null;
 
-      EventDescriptor ed = TypeDescriptor.GetDefaultEvent(obj);
-      IEventBindingService eps = (IEventBindingService)
+      EventDescriptor defaultEvent = TypeDescriptor.GetDefaultEvent(obj);
+      IEventBindingService eventService = (IEventBindingService)
         serviceProvider.GetService(typeof(IEventBindingService));
-      if (ed != null && eps != null)
-        return eps.GetEventProperty(ed);
+      if (defaultEvent != null && eventService != null)
+        return eventService.GetEventProperty(defaultEvent);
       return null;
     }
   }
