@@ -485,10 +485,9 @@ namespace System.Windows.Forms
 
         public static KeyEventArgs GetKeyEventArgs(Input.KeyEventArgs args)
         {
-            var modifiers = GetKeyModifiers(args.KeyModifiers);
             // The virtual key code is combined with the modifier flags in one Keys value, as forms
             // key data expects.
-            return new KeyEventArgs((Keys)(KeyInterop.VirtualKeyFromKey(args.Key) | (int)modifiers));
+            return new KeyEventArgs((Keys)(KeyInterop.VirtualKeyFromKey(args.Key) | (int)GetKeyModifiers(args.KeyModifiers)));
         }
         
         public static Keys GetKeyModifiers(Input.KeyModifiers modifier)

@@ -40,10 +40,9 @@ namespace System.Windows.Forms
       set 
       {
         shortcutKeys = value;
-        TypeConverter tc = TypeDescriptor.GetConverter(typeof(Keys)); 
         // The Keys value is turned into text by its type converter and parsed back as a gesture,
         // so the gesture only shows what the converter's string form can express.
-        menuItem.InputGesture = KeyGesture.Parse(tc.ConvertToString(value));
+        menuItem.InputGesture = KeyGesture.Parse(TypeDescriptor.GetConverter(typeof(Keys)).ConvertToString(value));
         // Binding happens at once if the item is already in a window's logical tree; otherwise the
         // attach handler binds it later.
         SetInputBinding(true);

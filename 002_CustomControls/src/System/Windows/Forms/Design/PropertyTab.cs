@@ -40,8 +40,7 @@ namespace System.Windows.Forms.Design
       {
         if (bitmap == null)
         {
-          var type = this.GetType();
-          bitmap = ResourceLoader.GetBitmap(type.Name + ".png") as Bitmap;
+          bitmap = ResourceLoader.GetBitmap(GetType().Name + ".png") as Bitmap;
         }
 
         return bitmap;
