@@ -516,31 +516,31 @@ namespace System.Windows.Forms
         
         public static ScrollEventArgs GetScrollEventArgs(Controls.Primitives.ScrollEventArgs args, bool horizontal)
         {
-            ScrollEventType et;
+            ScrollEventType eventType;
             switch (args.ScrollEventType)
             {
                 case Controls.Primitives.ScrollEventType.SmallDecrement:
-                    et = ScrollEventType.SmallDecrement;
+                    eventType = ScrollEventType.SmallDecrement;
                     break;
                 case Controls.Primitives.ScrollEventType.SmallIncrement:
-                    et = ScrollEventType.SmallIncrement;
+                    eventType = ScrollEventType.SmallIncrement;
                     break;
                 case Controls.Primitives.ScrollEventType.LargeDecrement:
-                    et = ScrollEventType.LargeDecrement;
+                    eventType = ScrollEventType.LargeDecrement;
                     break;
                 case Controls.Primitives.ScrollEventType.LargeIncrement:
-                    et = ScrollEventType.LargeIncrement;
+                    eventType = ScrollEventType.LargeIncrement;
                     break;
                 case Controls.Primitives.ScrollEventType.ThumbTrack:
-                    et = ScrollEventType.ThumbTrack;
+                    eventType = ScrollEventType.ThumbTrack;
                     break;
                 default:
                     // All other event types, including EndScroll and ThumbPosition, are reported
                     // as EndScroll.
-                    et = ScrollEventType.EndScroll;
+                    eventType = ScrollEventType.EndScroll;
                     break;
             }
-            return new ScrollEventArgs(et, (int)args.NewValue, 
+            return new ScrollEventArgs(eventType, (int)args.NewValue, 
                 horizontal ? ScrollOrientation.HorizontalScroll : ScrollOrientation.VerticalScroll);
         }
         
