@@ -539,11 +539,11 @@ namespace System.Windows.Forms
     }
 
 
-    internal float _dpi(float value) {
+    internal float ScaleByDpi(float value) {
       return (float)(value * DpiScale);
     }
 
-    internal int _dpi(int value) {
+    internal int ScaleByDpi(int value) {
       // This truncates, so 10 at DpiScale 1.25 gives 12.
       return (int)(value * DpiScale);
     }
