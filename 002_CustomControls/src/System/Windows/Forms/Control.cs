@@ -539,11 +539,11 @@ namespace System.Windows.Forms
     }
 
 
-    internal float _dpi(float value) {
+    internal float ScaleByDpi(float value) {
       return (float)(value * DpiScale);
     }
 
-    internal int _dpi(int value) {
+    internal int ScaleByDpi(int value) {
       // This truncates, so 10 at DpiScale 1.25 gives 12.
       return (int)(value * DpiScale);
     }
@@ -1055,10 +1055,10 @@ namespace System.Windows.Forms
           control.Width = double.NaN;
           control.Height = double.NaN;
           control.Measure(new Avalonia.Size(double.PositiveInfinity, double.PositiveInfinity));
-          var s = GetControlDesiredSize();
+          var desiredSize = GetControlDesiredSize();
 
-          autoSizeValue.Width = (int)Math.Round(s.Width * DpiScale);
-          autoSizeValue.Height = (int)Math.Round(s.Height * DpiScale);
+          autoSizeValue.Width = (int)Math.Round(desiredSize.Width * DpiScale);
+          autoSizeValue.Height = (int)Math.Round(desiredSize.Height * DpiScale);
         }
         return autoSizeValue;
       }
@@ -1095,7 +1095,7 @@ namespace System.Windows.Forms
     }
 
     internal void OnLayout() {
-      OnLayout(new LayoutEventArgs((System.ComponentModel.IComponent)null, ""));
+      OnLayout(new LayoutEventArgs(null, ""));
     }
     #endregion
 
@@ -1254,7 +1254,7 @@ namespace System.Windows.Forms
     }
 
     protected void SetStyle(ControlStyles flag, bool value) {
-      controlStyle = (ControlStyles)(value ? ((int)controlStyle) | ((int)flag) : ((int)controlStyle) & (~(int)flag));
+      controlStyle = value ? controlStyle | flag : controlStyle & ~flag;
       // Focusability always follows the Selectable style, whichever flag was changed.
       control.Focusable = (controlStyle & ControlStyles.Selectable) != 0;
     }
@@ -1722,8 +1722,8 @@ namespace System.Windows.Forms
       // With no padding, a Fill-docked child covers the whole area, so this control's own painting
       // would not be visible.
       if (this.Padding == Windows.Forms.Padding.Empty) {
-        foreach (var child in this.Controls) {
-          if (((Control)child).Dock == DockStyle.Fill)
+        foreach (Control child in this.Controls) {
+          if (child.Dock == DockStyle.Fill)
             return false;
         }
       }
@@ -1760,9 +1760,9 @@ namespace System.Windows.Forms
                                                                    Avalonia.Platform.PixelFormat.Bgra8888,
                                                                    Avalonia.Platform.AlphaFormat.Premul);
           }
-          using (var imp = writeableBitmap.Lock())
+          using (var framebuffer = writeableBitmap.Lock())
           using (var surface = SkiaSharp.SKSurface.Create(new SkiaSharp.SKImageInfo(Width, Height, SkiaSharp.SKColorType.Bgra8888, SkiaSharp.SKAlphaType.Premul),
-                                                          imp.Address, imp.RowBytes, new SkiaSharp.SKSurfaceProperties(SkiaSharp.SKPixelGeometry.RgbHorizontal))) {
+                                                          framebuffer.Address, framebuffer.RowBytes, new SkiaSharp.SKSurfaceProperties(SkiaSharp.SKPixelGeometry.RgbHorizontal))) {
             using (var graphics = new Drawing.Graphics(surface.Canvas) { FontScale = (float)DpiScale }) {
               graphics.SetClip(DisplayRectangle);
               PaintEventArgs e = new PaintEventArgs(graphics, new Drawing.Rectangle(0, 0, Width, Height));

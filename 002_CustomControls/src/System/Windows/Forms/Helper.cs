@@ -373,13 +373,13 @@ namespace System.Windows.Forms
                 {
                     renderTarget.Save(ms);
                     ms.Position = 0;
-                    using (var bitmap2 = new Drawing.Bitmap(ms))
+                    using (var rendered = new Drawing.Bitmap(ms))
                     using (var graphics = Graphics.FromImage(bitmap))
                     {
                         // The target is filled with the control background grey first, so
                         // transparent areas of the render show that colour.
                         graphics.Clear(SystemColorsControl);
-                        graphics.DrawImageUnscaled(bitmap2, 0, 0);
+                        graphics.DrawImageUnscaled(rendered, 0, 0);
                     }
                 }
             }
@@ -485,10 +485,9 @@ namespace System.Windows.Forms
 
         public static KeyEventArgs GetKeyEventArgs(Input.KeyEventArgs args)
         {
-            var modifiers = GetKeyModifiers(args.KeyModifiers);
             // The virtual key code is combined with the modifier flags in one Keys value, as forms
             // key data expects.
-            return new KeyEventArgs((Keys)(KeyInterop.VirtualKeyFromKey(args.Key) | (int)modifiers));
+            return new KeyEventArgs((Keys)(KeyInterop.VirtualKeyFromKey(args.Key) | (int)GetKeyModifiers(args.KeyModifiers)));
         }
         
         public static Keys GetKeyModifiers(Input.KeyModifiers modifier)
@@ -517,31 +516,31 @@ namespace System.Windows.Forms
         
         public static ScrollEventArgs GetScrollEventArgs(Controls.Primitives.ScrollEventArgs args, bool horizontal)
         {
-            ScrollEventType et;
+            ScrollEventType eventType;
             switch (args.ScrollEventType)
             {
                 case Controls.Primitives.ScrollEventType.SmallDecrement:
-                    et = ScrollEventType.SmallDecrement;
+                    eventType = ScrollEventType.SmallDecrement;
                     break;
                 case Controls.Primitives.ScrollEventType.SmallIncrement:
-                    et = ScrollEventType.SmallIncrement;
+                    eventType = ScrollEventType.SmallIncrement;
                     break;
                 case Controls.Primitives.ScrollEventType.LargeDecrement:
-                    et = ScrollEventType.LargeDecrement;
+                    eventType = ScrollEventType.LargeDecrement;
                     break;
                 case Controls.Primitives.ScrollEventType.LargeIncrement:
-                    et = ScrollEventType.LargeIncrement;
+                    eventType = ScrollEventType.LargeIncrement;
                     break;
                 case Controls.Primitives.ScrollEventType.ThumbTrack:
-                    et = ScrollEventType.ThumbTrack;
+                    eventType = ScrollEventType.ThumbTrack;
                     break;
                 default:
                     // All other event types, including EndScroll and ThumbPosition, are reported
                     // as EndScroll.
-                    et = ScrollEventType.EndScroll;
+                    eventType = ScrollEventType.EndScroll;
                     break;
             }
-            return new ScrollEventArgs(et, (int)args.NewValue, 
+            return new ScrollEventArgs(eventType, (int)args.NewValue, 
                 horizontal ? ScrollOrientation.HorizontalScroll : ScrollOrientation.VerticalScroll);
         }
         
