@@ -539,11 +539,11 @@ namespace System.Windows.Forms
     }
 
 
-    internal float ScaleByDpi(float value) {
+    internal float _dpi(float value) {
       return (float)(value * DpiScale);
     }
 
-    internal int ScaleByDpi(int value) {
+    internal int _dpi(int value) {
       // This truncates, so 10 at DpiScale 1.25 gives 12.
       return (int)(value * DpiScale);
     }

@@ -37,7 +37,7 @@ namespace System.Windows.Forms
       return result;
     }
 
-    public static T ShowDialogOnDispatcherFrame<T>(this Window window, Window owner)
+    public static T ShowDialogSync1<T>(this Window window, Window owner)
     {
       return window.ShowDialog<T>(owner).WaitOnDispatcherFrame();
     }
