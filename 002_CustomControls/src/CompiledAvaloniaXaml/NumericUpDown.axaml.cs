@@ -57,10 +57,9 @@ namespace CompiledAvaloniaXaml
                                 local.AvaloniaNameScope.Register("PART_IncreaseButton", increaseButtonObject);
                             }
                             global::Avalonia.Data.BindingPriority increasePriority = global::Avalonia.Data.BindingPriority.Template;
-                            global::Avalonia.Markup.Xaml.MarkupExtensions.StaticResourceExtension increaseThemeResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.StaticResourceExtension ((object)"CustomControls.RepeatButton");
-                            XamlIlContext.Context<Avalonia.Controls.ResourceDictionary> increaseThemeContext = local;
+                            global::Avalonia.Markup.Xaml.MarkupExtensions.StaticResourceExtension increaseThemeResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.StaticResourceExtension ("CustomControls.RepeatButton");
                             local.ProvideTargetProperty = global::Avalonia.StyledElement.ThemeProperty;
-                            object increaseTheme = increaseThemeResource.ProvideValue((global::System.IServiceProvider)increaseThemeContext);
+                            object increaseTheme = increaseThemeResource.ProvideValue(local);
                             local.ProvideTargetProperty = null;
                             XamlLoader.XamlClosure_374.XamlClosure_375.DynamicSetters_376.DynamicSetter_1(increaseButton, increasePriority, increaseTheme);
                             increaseButton.SetValue<int>((global::Avalonia.StyledProperty<int>)global::Avalonia.Controls.Grid.ColumnProperty, 1, global::Avalonia.Data.BindingPriority.Template);
@@ -98,10 +97,9 @@ namespace CompiledAvaloniaXaml
                                 local.AvaloniaNameScope.Register("PART_DecreaseButton", decreaseButtonObject);
                             }
                             global::Avalonia.Data.BindingPriority decreasePriority = global::Avalonia.Data.BindingPriority.Template;
-                            global::Avalonia.Markup.Xaml.MarkupExtensions.StaticResourceExtension decreaseThemeResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.StaticResourceExtension ((object)"CustomControls.RepeatButton");
-                            XamlIlContext.Context<Avalonia.Controls.ResourceDictionary> decreaseThemeContext = local;
+                            global::Avalonia.Markup.Xaml.MarkupExtensions.StaticResourceExtension decreaseThemeResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.StaticResourceExtension ("CustomControls.RepeatButton");
                             local.ProvideTargetProperty = global::Avalonia.StyledElement.ThemeProperty;
-                            object decreaseTheme = decreaseThemeResource.ProvideValue((global::System.IServiceProvider)decreaseThemeContext);
+                            object decreaseTheme = decreaseThemeResource.ProvideValue(local);
                             local.ProvideTargetProperty = null;
                             XamlLoader.XamlClosure_374.XamlClosure_375.DynamicSetters_376.DynamicSetter_1(decreaseButton, decreasePriority, decreaseTheme);
                             decreaseButton.SetValue<int>((global::Avalonia.StyledProperty<int>)global::Avalonia.Controls.Grid.ColumnProperty, 1, global::Avalonia.Data.BindingPriority.Template);
