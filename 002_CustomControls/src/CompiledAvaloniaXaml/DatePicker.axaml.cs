@@ -10,7 +10,7 @@ namespace CompiledAvaloniaXaml {
             /// returned.
             /// </summary>
             public static object Build(global::System.IServiceProvider param) {
-                XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary> context = new XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary>(param, new object[] { (object)XamlLoader.NamespaceInfoDatePicker.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/DatePicker.axaml");
+                XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary> context = new XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary>(param, new object[] { XamlLoader.NamespaceInfoDatePicker.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/DatePicker.axaml");
                 object rootProvider;
                 if (param != null) {
                     rootProvider = param.GetService(typeof(global::Avalonia.Markup.Xaml.IRootObjectProvider));
@@ -31,8 +31,8 @@ namespace CompiledAvaloniaXaml {
 
                 var backgroundSetter = new global::Avalonia.Styling.Setter();
                 context.PushParent(backgroundSetter);
-                backgroundSetter.Property = (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Primitives.TemplatedControl.BackgroundProperty;
-                var backgroundResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension((object)"Control.Background");
+                backgroundSetter.Property = global::Avalonia.Controls.Primitives.TemplatedControl.BackgroundProperty;
+                var backgroundResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension("Control.Background");
                 // A dynamic resource needs a target property while it provides its value; it is
                 // set just for this call and cleared right after so the next setter does not
                 // inherit it.
@@ -40,53 +40,53 @@ namespace CompiledAvaloniaXaml {
                 // The result is a binding rather than a fixed brush, so if the
                 // "Control.Background" resource changes later, for example on a theme switch,
                 // controls already styled pick up the new value.
-                global::Avalonia.Data.IBinding backgroundBinding = backgroundResource.ProvideValue((global::System.IServiceProvider)context);
+                global::Avalonia.Data.IBinding backgroundBinding = backgroundResource.ProvideValue(context);
                 context.ProvideTargetProperty = null;
-                backgroundSetter.Value = (object)backgroundBinding;
+                backgroundSetter.Value = backgroundBinding;
                 context.PopParent();
-                ((global::Avalonia.Styling.StyleBase)theme).Add((global::Avalonia.Styling.SetterBase)backgroundSetter);
+                theme.Add(backgroundSetter);
 
                 var foregroundSetter = new global::Avalonia.Styling.Setter();
                 context.PushParent(foregroundSetter);
-                foregroundSetter.Property = (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Primitives.TemplatedControl.ForegroundProperty;
-                var foregroundResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension((object)"Control.Foreground");
+                foregroundSetter.Property = global::Avalonia.Controls.Primitives.TemplatedControl.ForegroundProperty;
+                var foregroundResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension("Control.Foreground");
                 context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
-                global::Avalonia.Data.IBinding foregroundBinding = foregroundResource.ProvideValue((global::System.IServiceProvider)context);
+                global::Avalonia.Data.IBinding foregroundBinding = foregroundResource.ProvideValue(context);
                 context.ProvideTargetProperty = null;
-                foregroundSetter.Value = (object)foregroundBinding;
+                foregroundSetter.Value = foregroundBinding;
                 context.PopParent();
-                ((global::Avalonia.Styling.StyleBase)theme).Add((global::Avalonia.Styling.SetterBase)foregroundSetter);
+                theme.Add(foregroundSetter);
 
                 var borderBrushSetter = new global::Avalonia.Styling.Setter();
                 context.PushParent(borderBrushSetter);
-                borderBrushSetter.Property = (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Primitives.TemplatedControl.BorderBrushProperty;
-                var borderBrushResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension((object)"Control.Border");
+                borderBrushSetter.Property = global::Avalonia.Controls.Primitives.TemplatedControl.BorderBrushProperty;
+                var borderBrushResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension("Control.Border");
                 context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
-                global::Avalonia.Data.IBinding borderBrushBinding = borderBrushResource.ProvideValue((global::System.IServiceProvider)context);
+                global::Avalonia.Data.IBinding borderBrushBinding = borderBrushResource.ProvideValue(context);
                 context.ProvideTargetProperty = null;
-                borderBrushSetter.Value = (object)borderBrushBinding;
+                borderBrushSetter.Value = borderBrushBinding;
                 context.PopParent();
-                ((global::Avalonia.Styling.StyleBase)theme).Add((global::Avalonia.Styling.SetterBase)borderBrushSetter);
+                theme.Add(borderBrushSetter);
 
-                ((global::Avalonia.Styling.StyleBase)theme).Add((global::Avalonia.Styling.SetterBase)new global::Avalonia.Styling.Setter() { Property = (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Primitives.TemplatedControl.BorderThicknessProperty, Value = new global::Avalonia.Thickness(1, 1, 1, 1) });
-                ((global::Avalonia.Styling.StyleBase)theme).Add((global::Avalonia.Styling.SetterBase)new global::Avalonia.Styling.Setter() { Property = (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Primitives.TemplatedControl.CornerRadiusProperty, Value = new global::Avalonia.CornerRadius(2, 2, 2, 2) });
-                ((global::Avalonia.Styling.StyleBase)theme).Add((global::Avalonia.Styling.SetterBase)new global::Avalonia.Styling.Setter() { Property = (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.CalendarDatePicker.HorizontalContentAlignmentProperty, Value = global::Avalonia.Layout.HorizontalAlignment.Left });
-                ((global::Avalonia.Styling.StyleBase)theme).Add((global::Avalonia.Styling.SetterBase)new global::Avalonia.Styling.Setter() { Property = (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.CalendarDatePicker.VerticalContentAlignmentProperty, Value = global::Avalonia.Layout.VerticalAlignment.Center });
-                ((global::Avalonia.Styling.StyleBase)theme).Add((global::Avalonia.Styling.SetterBase)new global::Avalonia.Styling.Setter() { Property = (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Primitives.TemplatedControl.PaddingProperty, Value = new global::Avalonia.Thickness(3, 3, 3, 3) });
+                theme.Add(new global::Avalonia.Styling.Setter() { Property = global::Avalonia.Controls.Primitives.TemplatedControl.BorderThicknessProperty, Value = new global::Avalonia.Thickness(1, 1, 1, 1) });
+                theme.Add(new global::Avalonia.Styling.Setter() { Property = global::Avalonia.Controls.Primitives.TemplatedControl.CornerRadiusProperty, Value = new global::Avalonia.CornerRadius(2, 2, 2, 2) });
+                theme.Add(new global::Avalonia.Styling.Setter() { Property = global::Avalonia.Controls.CalendarDatePicker.HorizontalContentAlignmentProperty, Value = global::Avalonia.Layout.HorizontalAlignment.Left });
+                theme.Add(new global::Avalonia.Styling.Setter() { Property = global::Avalonia.Controls.CalendarDatePicker.VerticalContentAlignmentProperty, Value = global::Avalonia.Layout.VerticalAlignment.Center });
+                theme.Add(new global::Avalonia.Styling.Setter() { Property = global::Avalonia.Controls.Primitives.TemplatedControl.PaddingProperty, Value = new global::Avalonia.Thickness(3, 3, 3, 3) });
 
                 var templateSetter = new global::Avalonia.Styling.Setter();
                 context.PushParent(templateSetter);
-                templateSetter.Property = (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Primitives.TemplatedControl.TemplateProperty;
+                templateSetter.Property = global::Avalonia.Controls.Primitives.TemplatedControl.TemplateProperty;
                 var template = new global::Avalonia.Markup.Xaml.Templates.ControlTemplate();
                 context.PushParent(template);
                 // The template content is built lazily by XamlClosure_52 each time a control
                 // applies the template, so each DatePicker gets its own visual tree instead of
                 // sharing one instance.
-                template.Content = global::Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<global::Avalonia.Controls.Control>(new global::System.Func<global::System.IServiceProvider, object>(XamlClosure_52.Build), (global::System.IServiceProvider)context);
+                template.Content = global::Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<global::Avalonia.Controls.Control>(new global::System.Func<global::System.IServiceProvider, object>(XamlClosure_52.Build), context);
                 context.PopParent();
-                templateSetter.Value = (object)template;
+                templateSetter.Value = template;
                 context.PopParent();
-                ((global::Avalonia.Styling.StyleBase)theme).Add((global::Avalonia.Styling.SetterBase)templateSetter);
+                theme.Add(templateSetter);
 
                 var disabledStyle = new global::Avalonia.Styling.Style();
                 context.PushParent(disabledStyle);
@@ -105,27 +105,27 @@ namespace CompiledAvaloniaXaml {
                 context.PushParent(disabledBackgroundSetter);
                 // Sets Border.BackgroundProperty directly on the template part, which wins over
                 // the template's own value while the control is disabled.
-                disabledBackgroundSetter.Property = (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Border.BackgroundProperty;
-                var disabledBackgroundResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension((object)"Control.Disabled.Background");
+                disabledBackgroundSetter.Property = global::Avalonia.Controls.Border.BackgroundProperty;
+                var disabledBackgroundResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension("Control.Disabled.Background");
                 context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
-                global::Avalonia.Data.IBinding disabledBackgroundBinding = disabledBackgroundResource.ProvideValue((global::System.IServiceProvider)context);
+                global::Avalonia.Data.IBinding disabledBackgroundBinding = disabledBackgroundResource.ProvideValue(context);
                 context.ProvideTargetProperty = null;
-                disabledBackgroundSetter.Value = (object)disabledBackgroundBinding;
+                disabledBackgroundSetter.Value = disabledBackgroundBinding;
                 context.PopParent();
-                ((global::Avalonia.Styling.StyleBase)disabledBorderStyle).Add((global::Avalonia.Styling.SetterBase)disabledBackgroundSetter);
+                disabledBorderStyle.Add(disabledBackgroundSetter);
 
                 var disabledBorderBrushSetter = new global::Avalonia.Styling.Setter();
                 context.PushParent(disabledBorderBrushSetter);
-                disabledBorderBrushSetter.Property = (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Border.BorderBrushProperty;
-                var disabledBorderBrushResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension((object)"Control.Disabled.Border");
+                disabledBorderBrushSetter.Property = global::Avalonia.Controls.Border.BorderBrushProperty;
+                var disabledBorderBrushResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension("Control.Disabled.Border");
                 context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
-                global::Avalonia.Data.IBinding disabledBorderBrushBinding = disabledBorderBrushResource.ProvideValue((global::System.IServiceProvider)context);
+                global::Avalonia.Data.IBinding disabledBorderBrushBinding = disabledBorderBrushResource.ProvideValue(context);
                 context.ProvideTargetProperty = null;
-                disabledBorderBrushSetter.Value = (object)disabledBorderBrushBinding;
+                disabledBorderBrushSetter.Value = disabledBorderBrushBinding;
                 context.PopParent();
-                ((global::Avalonia.Styling.StyleBase)disabledBorderStyle).Add((global::Avalonia.Styling.SetterBase)disabledBorderBrushSetter);
+                disabledBorderStyle.Add(disabledBorderBrushSetter);
                 context.PopParent();
-                ((global::Avalonia.Styling.StyleBase)disabledStyle).Add((global::Avalonia.Styling.IStyle)disabledBorderStyle);
+                disabledStyle.Add(disabledBorderStyle);
 
                 var disabledButtonStyle = new global::Avalonia.Styling.Style();
                 context.PushParent(disabledButtonStyle);
@@ -137,18 +137,18 @@ namespace CompiledAvaloniaXaml {
                 context.PushParent(disabledForegroundSetter);
                 // TextElement.ForegroundProperty is an inherited attached property, so setting it
                 // on the button also greys out text and glyphs nested inside it.
-                disabledForegroundSetter.Property = (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Documents.TextElement.ForegroundProperty;
-                var disabledForegroundResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension((object)"Control.Disabled.Foreground");
+                disabledForegroundSetter.Property = global::Avalonia.Controls.Documents.TextElement.ForegroundProperty;
+                var disabledForegroundResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension("Control.Disabled.Foreground");
                 context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
-                global::Avalonia.Data.IBinding disabledForegroundBinding = disabledForegroundResource.ProvideValue((global::System.IServiceProvider)context);
+                global::Avalonia.Data.IBinding disabledForegroundBinding = disabledForegroundResource.ProvideValue(context);
                 context.ProvideTargetProperty = null;
-                disabledForegroundSetter.Value = (object)disabledForegroundBinding;
+                disabledForegroundSetter.Value = disabledForegroundBinding;
                 context.PopParent();
-                ((global::Avalonia.Styling.StyleBase)disabledButtonStyle).Add((global::Avalonia.Styling.SetterBase)disabledForegroundSetter);
+                disabledButtonStyle.Add(disabledForegroundSetter);
                 context.PopParent();
-                ((global::Avalonia.Styling.StyleBase)disabledStyle).Add((global::Avalonia.Styling.IStyle)disabledButtonStyle);
+                disabledStyle.Add(disabledButtonStyle);
                 context.PopParent();
-                ((global::Avalonia.Styling.StyleBase)theme).Add((global::Avalonia.Styling.IStyle)disabledStyle);
+                theme.Add(disabledStyle);
 
                 var errorStyle = new global::Avalonia.Styling.Style();
                 context.PushParent(errorStyle);
@@ -159,19 +159,19 @@ namespace CompiledAvaloniaXaml {
 
                 var errorBorderBrushSetter = new global::Avalonia.Styling.Setter();
                 context.PushParent(errorBorderBrushSetter);
-                errorBorderBrushSetter.Property = (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Border.BorderBrushProperty;
+                errorBorderBrushSetter.Property = global::Avalonia.Controls.Border.BorderBrushProperty;
                 // The error border reuses the platform's error text brush key, so it follows
                 // whatever the active theme defines for that key. If the key is missing, the
                 // border brush has no value from this setter.
-                var errorBorderBrushResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension((object)"SystemControlErrorTextForegroundBrush");
+                var errorBorderBrushResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension("SystemControlErrorTextForegroundBrush");
                 context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
-                global::Avalonia.Data.IBinding errorBorderBrushBinding = errorBorderBrushResource.ProvideValue((global::System.IServiceProvider)context);
+                global::Avalonia.Data.IBinding errorBorderBrushBinding = errorBorderBrushResource.ProvideValue(context);
                 context.ProvideTargetProperty = null;
-                errorBorderBrushSetter.Value = (object)errorBorderBrushBinding;
+                errorBorderBrushSetter.Value = errorBorderBrushBinding;
                 context.PopParent();
-                ((global::Avalonia.Styling.StyleBase)errorStyle).Add((global::Avalonia.Styling.SetterBase)errorBorderBrushSetter);
+                errorStyle.Add(errorBorderBrushSetter);
                 context.PopParent();
-                ((global::Avalonia.Styling.StyleBase)theme).Add((global::Avalonia.Styling.IStyle)errorStyle);
+                theme.Add(errorStyle);
                 // This pops the theme pushed at the start, leaving the context stack as it was on
                 // entry.
                 context.PopParent();
