@@ -43,13 +43,12 @@ namespace CompiledAvaloniaXaml
                 }
                 // Setters added directly to the theme are base values; the nested styles added
                 // after them override these values only while their selector matches.
-                var __this = new global::Avalonia.Styling.ControlTheme();
+                var theme = new global::Avalonia.Styling.ControlTheme();
                 {
-                    __context.PushParent(__this);
+                    __context.PushParent(theme);
                     // The theme applies only to ToolStripDropDownButton, and its selectors with
                     // Nesting(null) refer to that control.
-                    __this.TargetType = typeof(global::CustomControls.ToolStripDropDownButton);
-                    var __parent = __this;
+                    theme.TargetType = typeof(global::CustomControls.ToolStripDropDownButton);
                     {
                         var item = new global::Avalonia.Styling.Setter();
                         {
@@ -65,7 +64,7 @@ namespace CompiledAvaloniaXaml
                             __context.ProvideTargetProperty = null;
                             __context.PopParent();
                         }
-                        ((global::Avalonia.Styling.StyleBase)__parent).Add((global::Avalonia.Styling.SetterBase)item);
+                        theme.Add(item);
                     }
                     {
                         var item = new global::Avalonia.Styling.Setter();
@@ -77,7 +76,7 @@ namespace CompiledAvaloniaXaml
                             __context.ProvideTargetProperty = null;
                             __context.PopParent();
                         }
-                        ((global::Avalonia.Styling.StyleBase)__parent).Add((global::Avalonia.Styling.SetterBase)item);
+                        theme.Add(item);
                     }
                     {
                         var item = new global::Avalonia.Styling.Setter();
@@ -89,33 +88,33 @@ namespace CompiledAvaloniaXaml
                             __context.ProvideTargetProperty = null;
                             __context.PopParent();
                         }
-                        ((global::Avalonia.Styling.StyleBase)__parent).Add((global::Avalonia.Styling.SetterBase)item);
+                        theme.Add(item);
                     }
                     // Fixed values need no markup extension, so they are added without pushing a
                     // parent or setting a target property.
-                    __parent.Add(new global::Avalonia.Styling.Setter
+                    theme.Add(new global::Avalonia.Styling.Setter
                     {
                         Property = global::Avalonia.Controls.Primitives.TemplatedControl.BorderThicknessProperty,
                         Value = new global::Avalonia.Thickness(1d, 1d, 1d, 1d)
                     });
                     // The 2-pixel corner radius and the 1-pixel border and padding keep the button
                     // compact inside a toolbar.
-                    __parent.Add(new global::Avalonia.Styling.Setter
+                    theme.Add(new global::Avalonia.Styling.Setter
                     {
                         Property = global::Avalonia.Controls.Primitives.TemplatedControl.CornerRadiusProperty,
                         Value = new global::Avalonia.CornerRadius(2d, 2d, 2d, 2d)
                     });
-                    __parent.Add(new global::Avalonia.Styling.Setter
+                    theme.Add(new global::Avalonia.Styling.Setter
                     {
                         Property = global::Avalonia.Controls.ContentControl.HorizontalContentAlignmentProperty,
                         Value = global::Avalonia.Layout.HorizontalAlignment.Center
                     });
-                    __parent.Add(new global::Avalonia.Styling.Setter
+                    theme.Add(new global::Avalonia.Styling.Setter
                     {
                         Property = global::Avalonia.Controls.ContentControl.VerticalContentAlignmentProperty,
                         Value = global::Avalonia.Layout.VerticalAlignment.Center
                     });
-                    __parent.Add(new global::Avalonia.Styling.Setter
+                    theme.Add(new global::Avalonia.Styling.Setter
                     {
                         Property = global::Avalonia.Controls.Primitives.TemplatedControl.PaddingProperty,
                         Value = new global::Avalonia.Thickness(1d, 1d, 1d, 1d)
@@ -138,7 +137,7 @@ namespace CompiledAvaloniaXaml
                             item.Value = template;
                             __context.PopParent();
                         }
-                        ((global::Avalonia.Styling.StyleBase)__parent).Add((global::Avalonia.Styling.SetterBase)item);
+                        theme.Add(item);
                     }
                     {
                         var item = new global::Avalonia.Styling.Style();
@@ -149,8 +148,8 @@ namespace CompiledAvaloniaXaml
                             // even after the pointer leaves.
                             item.Selector = global::Avalonia.Styling.Selectors.Or(new global::System.Collections.Generic.List<global::Avalonia.Styling.Selector>()
                             {
-                                (((global::Avalonia.Styling.Selector)(global::Avalonia.Styling.Selectors.Class(global::Avalonia.Styling.Selectors.Nesting(null),":pointerover")))),
-                                (((global::Avalonia.Styling.Selector)(global::Avalonia.Styling.Selectors.Class(global::Avalonia.Styling.Selectors.Nesting(null),":isdropdownopen"))))
+                                global::Avalonia.Styling.Selectors.Class(global::Avalonia.Styling.Selectors.Nesting(null),":pointerover"),
+                                global::Avalonia.Styling.Selectors.Class(global::Avalonia.Styling.Selectors.Nesting(null),":isdropdownopen")
                             });
                             {
                                 var subItem = new global::Avalonia.Styling.Style();
@@ -159,7 +158,7 @@ namespace CompiledAvaloniaXaml
                                     // This targets only the Border named "border" inside the
                                     // template; if the template renames or drops it, the highlight
                                     // silently stops applying.
-                                    subItem.Selector = (((global::Avalonia.Styling.Selector)(global::Avalonia.Styling.Selectors.Name(global::Avalonia.Styling.Selectors.OfType(global::Avalonia.Styling.Selectors.Template(global::Avalonia.Styling.Selectors.Nesting(null)),typeof(global::Avalonia.Controls.Border)),"border"))));
+                                    subItem.Selector = global::Avalonia.Styling.Selectors.Name(global::Avalonia.Styling.Selectors.OfType(global::Avalonia.Styling.Selectors.Template(global::Avalonia.Styling.Selectors.Nesting(null)),typeof(global::Avalonia.Controls.Border)),"border");
                                     {
                                         var subSubItem = new global::Avalonia.Styling.Setter();
                                         {
@@ -173,7 +172,7 @@ namespace CompiledAvaloniaXaml
                                             __context.ProvideTargetProperty = null;
                                             __context.PopParent();
                                         }
-                                        ((global::Avalonia.Styling.StyleBase)subItem).Add((global::Avalonia.Styling.SetterBase)subSubItem);
+                                        subItem.Add(subSubItem);
                                     }
                                     {
                                         var subSubItem = new global::Avalonia.Styling.Setter();
@@ -185,15 +184,15 @@ namespace CompiledAvaloniaXaml
                                             __context.ProvideTargetProperty = null;
                                             __context.PopParent();
                                         }
-                                        ((global::Avalonia.Styling.StyleBase)subItem).Add((global::Avalonia.Styling.SetterBase)subSubItem);
+                                        subItem.Add(subSubItem);
                                     }
                                     __context.PopParent();
                                 }
-                                ((global::Avalonia.Styling.StyleBase)item).Add(subItem);
+                                item.Add(subItem);
                             }
                             __context.PopParent();
                         }
-                        ((global::Avalonia.Styling.StyleBase)__parent).Add(item);
+                        theme.Add(item);
                     }
                     {
                         var item = new global::Avalonia.Styling.Style();
@@ -201,11 +200,11 @@ namespace CompiledAvaloniaXaml
                             __context.PushParent(item);
                             // The disabled state dims the text and recolours the arrow; the image
                             // is not touched by these rules.
-                            item.Selector = (((global::Avalonia.Styling.Selector)(global::Avalonia.Styling.Selectors.Class(global::Avalonia.Styling.Selectors.Nesting(null),":disabled"))));
+                            item.Selector = global::Avalonia.Styling.Selectors.Class(global::Avalonia.Styling.Selectors.Nesting(null),":disabled");
                             {
                                 var subItem = new global::Avalonia.Styling.Style
                                 {
-                                    Selector = (((global::Avalonia.Styling.Selector)(global::Avalonia.Styling.Selectors.OfType(global::Avalonia.Styling.Selectors.Template(global::Avalonia.Styling.Selectors.Nesting(null)),typeof(global::Avalonia.Controls.TextBlock)))))
+                                    Selector = global::Avalonia.Styling.Selectors.OfType(global::Avalonia.Styling.Selectors.Template(global::Avalonia.Styling.Selectors.Nesting(null)),typeof(global::Avalonia.Controls.TextBlock))
                                 };
                                 subItem.Add(new global::Avalonia.Styling.Setter
                                 {
@@ -223,7 +222,7 @@ namespace CompiledAvaloniaXaml
                                     // The arrow is found by type Path and name "arrow"; both must
                                     // match the template for the disabled stroke and the vertical
                                     // layout to apply.
-                                    subItem.Selector = (((global::Avalonia.Styling.Selector)(global::Avalonia.Styling.Selectors.Name(global::Avalonia.Styling.Selectors.OfType(global::Avalonia.Styling.Selectors.Template(global::Avalonia.Styling.Selectors.Nesting(null)),typeof(global::Avalonia.Controls.Shapes.Path)),"arrow"))));
+                                    subItem.Selector = global::Avalonia.Styling.Selectors.Name(global::Avalonia.Styling.Selectors.OfType(global::Avalonia.Styling.Selectors.Template(global::Avalonia.Styling.Selectors.Nesting(null)),typeof(global::Avalonia.Controls.Shapes.Path)),"arrow");
                                     {
                                         var subSubItem = new global::Avalonia.Styling.Setter();
                                         {
@@ -234,15 +233,15 @@ namespace CompiledAvaloniaXaml
                                             __context.ProvideTargetProperty = null;
                                             __context.PopParent();
                                         }
-                                        ((global::Avalonia.Styling.StyleBase)subItem).Add((global::Avalonia.Styling.SetterBase)subSubItem);
+                                        subItem.Add(subSubItem);
                                     }
                                     __context.PopParent();
                                 }
-                                ((global::Avalonia.Styling.StyleBase)item).Add(subItem);
+                                item.Add(subItem);
                             }
                             __context.PopParent();
                         }
-                        ((global::Avalonia.Styling.StyleBase)__parent).Add(item);
+                        theme.Add(item);
                     }
                     {
                         var item = new global::Avalonia.Styling.Style
@@ -250,12 +249,12 @@ namespace CompiledAvaloniaXaml
                             // In vertical layout the template's DockPanel stretches to full height
                             // and the image and text stack from the top, leaving the arrow at the
                             // bottom.
-                            Selector = (((global::Avalonia.Styling.Selector)(global::Avalonia.Styling.Selectors.Class(global::Avalonia.Styling.Selectors.Nesting(null),":isvertical"))))
+                            Selector = global::Avalonia.Styling.Selectors.Class(global::Avalonia.Styling.Selectors.Nesting(null),":isvertical")
                         };
                         {
                             var subItem = new global::Avalonia.Styling.Style
                             {
-                                Selector = (((global::Avalonia.Styling.Selector)(global::Avalonia.Styling.Selectors.OfType(global::Avalonia.Styling.Selectors.Template(global::Avalonia.Styling.Selectors.Nesting(null)),typeof(global::Avalonia.Controls.DockPanel)))))
+                                Selector = global::Avalonia.Styling.Selectors.OfType(global::Avalonia.Styling.Selectors.Template(global::Avalonia.Styling.Selectors.Nesting(null)),typeof(global::Avalonia.Controls.DockPanel))
                             };
                             subItem.Add(new global::Avalonia.Styling.Setter
                             {
@@ -267,7 +266,7 @@ namespace CompiledAvaloniaXaml
                         {
                             var subItem = new global::Avalonia.Styling.Style
                             {
-                                Selector = (((global::Avalonia.Styling.Selector)(global::Avalonia.Styling.Selectors.OfType(global::Avalonia.Styling.Selectors.Template(global::Avalonia.Styling.Selectors.Nesting(null)),typeof(global::Avalonia.Controls.TextBlock)))))
+                                Selector = global::Avalonia.Styling.Selectors.OfType(global::Avalonia.Styling.Selectors.Template(global::Avalonia.Styling.Selectors.Nesting(null)),typeof(global::Avalonia.Controls.TextBlock))
                             };
                             subItem.Add(new global::Avalonia.Styling.Setter
                             {
@@ -288,7 +287,7 @@ namespace CompiledAvaloniaXaml
                         {
                             var subItem = new global::Avalonia.Styling.Style
                             {
-                                Selector = (((global::Avalonia.Styling.Selector)(global::Avalonia.Styling.Selectors.OfType(global::Avalonia.Styling.Selectors.Template(global::Avalonia.Styling.Selectors.Nesting(null)),typeof(global::CustomControls.ImageEx)))))
+                                Selector = global::Avalonia.Styling.Selectors.OfType(global::Avalonia.Styling.Selectors.Template(global::Avalonia.Styling.Selectors.Nesting(null)),typeof(global::CustomControls.ImageEx))
                             };
                             subItem.Add(new global::Avalonia.Styling.Setter
                             {
@@ -300,7 +299,7 @@ namespace CompiledAvaloniaXaml
                         {
                             var subItem = new global::Avalonia.Styling.Style
                             {
-                                Selector = (((global::Avalonia.Styling.Selector)(global::Avalonia.Styling.Selectors.Name(global::Avalonia.Styling.Selectors.OfType(global::Avalonia.Styling.Selectors.Template(global::Avalonia.Styling.Selectors.Nesting(null)),typeof(global::Avalonia.Controls.Shapes.Path)),"arrow"))))
+                                Selector = global::Avalonia.Styling.Selectors.Name(global::Avalonia.Styling.Selectors.OfType(global::Avalonia.Styling.Selectors.Template(global::Avalonia.Styling.Selectors.Nesting(null)),typeof(global::Avalonia.Controls.Shapes.Path)),"arrow")
                             };
                             subItem.Add(new global::Avalonia.Styling.Setter
                             {
@@ -326,7 +325,7 @@ namespace CompiledAvaloniaXaml
                             });
                             item.Add(subItem);
                         }
-                        __parent.Add(item);
+                        theme.Add(item);
                     }
                     {
                         var item = new global::Avalonia.Styling.Style
@@ -334,7 +333,7 @@ namespace CompiledAvaloniaXaml
                             // The ":text-empty" class is tested on the button itself, and the rule
                             // hides every TextBlock in its template, so an image-only button takes
                             // no space for an empty label.
-                            Selector = (((global::Avalonia.Styling.Selector)(global::Avalonia.Styling.Selectors.OfType(global::Avalonia.Styling.Selectors.Template(global::Avalonia.Styling.Selectors.Class(global::Avalonia.Styling.Selectors.Nesting(null),":text-empty")),typeof(global::Avalonia.Controls.TextBlock)))))
+                            Selector = global::Avalonia.Styling.Selectors.OfType(global::Avalonia.Styling.Selectors.Template(global::Avalonia.Styling.Selectors.Class(global::Avalonia.Styling.Selectors.Nesting(null),":text-empty")),typeof(global::Avalonia.Controls.TextBlock))
                         };
                         item.Add(new global::Avalonia.Styling.Setter
                         {
@@ -343,13 +342,13 @@ namespace CompiledAvaloniaXaml
                             Property = global::Avalonia.Visual.IsVisibleProperty,
                             Value = false,
                         });
-                        __parent.Add(item);
+                        theme.Add(item);
                     }
                     // Pops the theme itself, balancing the first PushParent so the context stack
                     // is empty again on return.
                     __context.PopParent();
                 }
-                return __this;
+                return theme;
             }
         }
     }
