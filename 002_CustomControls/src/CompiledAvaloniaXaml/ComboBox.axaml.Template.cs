@@ -6,7 +6,7 @@ namespace CompiledAvaloniaXaml {
             private partial class XamlClosure_40 {
                 public static object Build(global::System.IServiceProvider serviceProvider)
                 {
-                    XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary> ctx = new XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary>(serviceProvider, new object[]{(object)global::CompiledAvaloniaXaml.XamlLoader.NamespaceInfoComboBox.Singleton}, "avares://FastReport.Forms.Avalonia/Themes/ComboBox.axaml");
+                    XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary> ctx = new XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary>(serviceProvider, new object[]{global::CompiledAvaloniaXaml.XamlLoader.NamespaceInfoComboBox.Singleton}, "avares://FastReport.Forms.Avalonia/Themes/ComboBox.axaml");
                     object rootProviderService;
                     if (serviceProvider != null) {
                         rootProviderService = serviceProvider.GetService(typeof(global::Avalonia.Markup.Xaml.IRootObjectProvider));
@@ -40,7 +40,7 @@ namespace CompiledAvaloniaXaml {
                     ctx.PushParent(buttonColumn);
                     var buttonWidthBinding = new global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindingExtension(new global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.CompiledBindingPathBuilder().Self().Property(global::Avalonia.StyledElement.TemplatedParentProperty, global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor).Property(global::CustomControls.ComboBoxBase.ButtonWidthProperty, global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor).Build());
                     ctx.ProvideTargetProperty = global::Avalonia.Controls.ColumnDefinition.MinWidthProperty;
-                    var buttonWidthValue = (global::Avalonia.Data.IBinding)buttonWidthBinding.ProvideValue(ctx);
+                    var buttonWidthValue = buttonWidthBinding.ProvideValue(ctx);
                     ctx.ProvideTargetProperty = null;
                     global::Avalonia.AvaloniaObjectExtensions.Bind(buttonColumn, global::Avalonia.Controls.ColumnDefinition.MinWidthProperty, buttonWidthValue, null);
                     buttonColumn.SetValue(global::Avalonia.Controls.ColumnDefinition.WidthProperty, new global::Avalonia.Controls.GridLength(0d, global::Avalonia.Controls.GridUnitType.Auto), global::Avalonia.Data.BindingPriority.Template);
@@ -131,7 +131,7 @@ namespace CompiledAvaloniaXaml {
                     global::Avalonia.AvaloniaObjectExtensions.Bind(popup, global::Avalonia.Controls.Primitives.Popup.IsOpenProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.ComboBox.IsDropDownOpenProperty) {Mode = global::Avalonia.Data.BindingMode.TwoWay}.ProvideValue(), null);
                     var popupWidthBinding = new global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindingExtension(new global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.CompiledBindingPathBuilder().Self().Property(global::Avalonia.StyledElement.TemplatedParentProperty, global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor).Property(global::Avalonia.Visual.BoundsProperty, global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor).Property(global::CompiledAvaloniaXaml.XamlLoader.XamlIlHelpers.RectWidthProperty(), global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateInpcPropertyAccessor).Build());
                     ctx.ProvideTargetProperty = global::Avalonia.Layout.Layoutable.WidthProperty;
-                    var popupWidthValue = (global::Avalonia.Data.IBinding)popupWidthBinding.ProvideValue(ctx);
+                    var popupWidthValue = popupWidthBinding.ProvideValue(ctx);
                     ctx.ProvideTargetProperty = null;
                     global::Avalonia.AvaloniaObjectExtensions.Bind(popup, global::Avalonia.Layout.Layoutable.WidthProperty, popupWidthValue, null);
                     global::Avalonia.AvaloniaObjectExtensions.Bind(popup, global::Avalonia.Layout.Layoutable.MinWidthProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::CustomControls.ComboBoxBase.DropDownWidthProperty).ProvideValue(), null);
