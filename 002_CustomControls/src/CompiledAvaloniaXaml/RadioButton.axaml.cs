@@ -188,11 +188,11 @@ namespace CompiledAvaloniaXaml
                 var setter = new Setter();
                 context.PushParent(setter);
                 setter.Property = property;
-                var extension = new DynamicResourceExtension((object)resourceKey);
+                var extension = new DynamicResourceExtension(resourceKey);
                 // The target property must be set only for the duration of ProvideValue and
                 // cleared afterwards, so later extensions do not see a stale target.
                 context.ProvideTargetProperty = XamlIlHelpers.SetterValuePropertyInfo();
-                var value = extension.ProvideValue((IServiceProvider)context);
+                var value = extension.ProvideValue(context);
                 context.ProvideTargetProperty = null;
                 setter.Value = value;
                 context.PopParent();
