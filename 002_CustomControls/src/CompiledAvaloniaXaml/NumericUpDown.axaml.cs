@@ -8,9 +8,9 @@ namespace CompiledAvaloniaXaml
             {
                 public static object Build(global::System.IServiceProvider prov)
                 {
-                    XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary> local;
+                    XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary> context;
                     {
-                        local = new XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary>(prov, new object[]{
+                        context = new XamlIlContext.Context<global::Avalonia.Controls.ResourceDictionary>(prov, new object[]{
                         XamlLoader.NamespaceInfoNumericUpDown.Singleton}, "avares://FastReport.Forms.Avalonia/Themes/NumericUpDown.axaml");
                         object parentRoot;
                         {
@@ -20,13 +20,13 @@ namespace CompiledAvaloniaXaml
                                 if (parentRoot != null)
                                 {
                                     parentRoot = ((global::Avalonia.Markup.Xaml.IRootObjectProvider) (parentRoot)).RootObject;
-                                    local.RootObject = (Avalonia.Controls.ResourceDictionary)parentRoot;
+                                    context.RootObject = (Avalonia.Controls.ResourceDictionary)parentRoot;
                                 }
                             }
-                            local.IntermediateRoot = new global::Avalonia.Controls.Border ();
-                            global::Avalonia.Controls.Border border = (Avalonia.Controls.Border)local.IntermediateRoot;
+                            context.IntermediateRoot = new global::Avalonia.Controls.Border ();
+                            global::Avalonia.Controls.Border border = (Avalonia.Controls.Border)context.IntermediateRoot;
                             border.BeginInit();
-                            local.PushParent(border);
+                            context.PushParent(border);
                             global::Avalonia.AvaloniaObjectExtensions.Bind(border, (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Border.BackgroundProperty, new global::Avalonia.Data.TemplateBinding (global::Avalonia.Controls.Primitives.TemplatedControl.BackgroundProperty).ProvideValue(), (object)(null));
                             global::Avalonia.AvaloniaObjectExtensions.Bind(border, (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Border.BorderBrushProperty, new global::Avalonia.Data.TemplateBinding (global::Avalonia.Controls.Primitives.TemplatedControl.BorderBrushProperty).ProvideValue(), (object)(null));
                             border.SetValue<global::Avalonia.Thickness>(global::Avalonia.Controls.Border.BorderThicknessProperty, new global::Avalonia.Thickness (1d, 1d, 1d, 1d), global::Avalonia.Data.BindingPriority.Template);
@@ -34,7 +34,7 @@ namespace CompiledAvaloniaXaml
                             global::Avalonia.Controls.Grid grid = new global::Avalonia.Controls.Grid ();
                             grid.BeginInit();
                             border.Child = grid;
-                            local.PushParent(grid);
+                            context.PushParent(grid);
                             global::Avalonia.Controls.ColumnDefinitions columnDefinitions = new global::Avalonia.Controls.ColumnDefinitions ();
                             columnDefinitions.Capacity = 2;
                             columnDefinitions.Add(new global::Avalonia.Controls.ColumnDefinition (new global::Avalonia.Controls.GridLength (1d, global::Avalonia.Controls.GridUnitType.Star)));
@@ -48,94 +48,73 @@ namespace CompiledAvaloniaXaml
                             global::Avalonia.Controls.RepeatButton increaseButton = new global::Avalonia.Controls.RepeatButton ();
                             increaseButton.BeginInit();
                             grid.Children.Add(increaseButton);
-                            local.PushParent(increaseButton);
+                            context.PushParent(increaseButton);
                             increaseButton.Name = "PART_IncreaseButton";
-                            object increaseButtonObject;
-                            {
-                                increaseButtonObject = increaseButton;
-                                
-                                local.AvaloniaNameScope.Register("PART_IncreaseButton", increaseButtonObject);
-                            }
-                            global::Avalonia.Data.BindingPriority increasePriority = global::Avalonia.Data.BindingPriority.Template;
+                            context.AvaloniaNameScope.Register("PART_IncreaseButton", increaseButton);
                             global::Avalonia.Markup.Xaml.MarkupExtensions.StaticResourceExtension increaseThemeResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.StaticResourceExtension ("CustomControls.RepeatButton");
-                            local.ProvideTargetProperty = global::Avalonia.StyledElement.ThemeProperty;
-                            object increaseTheme = increaseThemeResource.ProvideValue(local);
-                            local.ProvideTargetProperty = null;
-                            XamlLoader.XamlClosure_374.XamlClosure_375.DynamicSetters_376.DynamicSetter_1(increaseButton, increasePriority, increaseTheme);
+                            context.ProvideTargetProperty = global::Avalonia.StyledElement.ThemeProperty;
+                            object increaseTheme = increaseThemeResource.ProvideValue(context);
+                            context.ProvideTargetProperty = null;
+                            XamlLoader.XamlClosure_374.XamlClosure_375.DynamicSetters_376.DynamicSetter_1(increaseButton, global::Avalonia.Data.BindingPriority.Template, increaseTheme);
                             increaseButton.SetValue<int>((global::Avalonia.StyledProperty<int>)global::Avalonia.Controls.Grid.ColumnProperty, 1, global::Avalonia.Data.BindingPriority.Template);
                             global::Avalonia.Controls.Shapes.Path increasePath = new global::Avalonia.Controls.Shapes.Path ();
                             increasePath.BeginInit();
                             increaseButton.Content = increasePath;
-                            local.PushParent(increasePath);
-                            global::Avalonia.StyledProperty<global::Avalonia.Media.IBrush> increaseStrokeProperty = global::Avalonia.Controls.Shapes.Shape.StrokeProperty;
+                            context.PushParent(increasePath);
                             global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindingExtension increaseStrokeExtension = new global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindingExtension (new global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.CompiledBindingPathBuilder ().Ancestor (typeof (global::Avalonia.Controls.RepeatButton), 0).Property ((global::Avalonia.Data.Core.IPropertyInfo)global::Avalonia.Controls.Primitives.TemplatedControl.ForegroundProperty, new global::System.Func<global::System.WeakReference<object>,Avalonia.Data.Core.IPropertyInfo,Avalonia.Data.Core.Plugins.IPropertyAccessor> (global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor)).Build());
-                            XamlIlContext.Context<Avalonia.Controls.ResourceDictionary> increaseStrokeContext = local;
-                            local.ProvideTargetProperty = global::Avalonia.Controls.Shapes.Shape.StrokeProperty;
-                            global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindingExtension increaseStrokeBinding = increaseStrokeExtension.ProvideValue((global::System.IServiceProvider)increaseStrokeContext);
-                            local.ProvideTargetProperty = null;
-                            global::Avalonia.AvaloniaObjectExtensions.Bind(increasePath, (global::Avalonia.AvaloniaProperty)increaseStrokeProperty, (global::Avalonia.Data.IBinding)increaseStrokeBinding, (object)(null));
+                            context.ProvideTargetProperty = global::Avalonia.Controls.Shapes.Shape.StrokeProperty;
+                            global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindingExtension increaseStrokeBinding = increaseStrokeExtension.ProvideValue(context);
+                            context.ProvideTargetProperty = null;
+                            global::Avalonia.AvaloniaObjectExtensions.Bind(increasePath, global::Avalonia.Controls.Shapes.Shape.StrokeProperty, increaseStrokeBinding, (object)(null));
                             increasePath.SetValue<double>(global::Avalonia.Controls.Shapes.Shape.StrokeThicknessProperty, 1d, global::Avalonia.Data.BindingPriority.Template);
                             increasePath.SetValue<global::Avalonia.Thickness>(global::Avalonia.Layout.Layoutable.MarginProperty, new global::Avalonia.Thickness (0d, 1d, 0d, 0d), global::Avalonia.Data.BindingPriority.Template);
                             increasePath.SetValue<global::Avalonia.Media.Geometry>(global::Avalonia.Controls.Shapes.Path.DataProperty, global::Avalonia.Media.Geometry.Parse ("M 0,3 L 3,0 L 6,3"), global::Avalonia.Data.BindingPriority.Template);
                             {
-                                local.PopParent();
+                                context.PopParent();
                                 increasePath.EndInit();
                             }
                             {
-                                local.PopParent();
+                                context.PopParent();
                                 increaseButton.EndInit();
                             }
                             global::Avalonia.Controls.RepeatButton decreaseButton = new global::Avalonia.Controls.RepeatButton ();
                             decreaseButton.BeginInit();
                             grid.Children.Add(decreaseButton);
-                            local.PushParent(decreaseButton);
+                            context.PushParent(decreaseButton);
                             decreaseButton.Name = "PART_DecreaseButton";
-                            object decreaseButtonObject;
-                            {
-                                decreaseButtonObject = decreaseButton;
-                                
-                                local.AvaloniaNameScope.Register("PART_DecreaseButton", decreaseButtonObject);
-                            }
-                            global::Avalonia.Data.BindingPriority decreasePriority = global::Avalonia.Data.BindingPriority.Template;
+                            context.AvaloniaNameScope.Register("PART_DecreaseButton", decreaseButton);
                             global::Avalonia.Markup.Xaml.MarkupExtensions.StaticResourceExtension decreaseThemeResource = new global::Avalonia.Markup.Xaml.MarkupExtensions.StaticResourceExtension ("CustomControls.RepeatButton");
-                            local.ProvideTargetProperty = global::Avalonia.StyledElement.ThemeProperty;
-                            object decreaseTheme = decreaseThemeResource.ProvideValue(local);
-                            local.ProvideTargetProperty = null;
-                            XamlLoader.XamlClosure_374.XamlClosure_375.DynamicSetters_376.DynamicSetter_1(decreaseButton, decreasePriority, decreaseTheme);
+                            context.ProvideTargetProperty = global::Avalonia.StyledElement.ThemeProperty;
+                            object decreaseTheme = decreaseThemeResource.ProvideValue(context);
+                            context.ProvideTargetProperty = null;
+                            XamlLoader.XamlClosure_374.XamlClosure_375.DynamicSetters_376.DynamicSetter_1(decreaseButton, global::Avalonia.Data.BindingPriority.Template, decreaseTheme);
                             decreaseButton.SetValue<int>((global::Avalonia.StyledProperty<int>)global::Avalonia.Controls.Grid.ColumnProperty, 1, global::Avalonia.Data.BindingPriority.Template);
                             decreaseButton.SetValue<int>((global::Avalonia.StyledProperty<int>)global::Avalonia.Controls.Grid.RowProperty, 1, global::Avalonia.Data.BindingPriority.Template);
                             global::Avalonia.Controls.Shapes.Path decreasePath = new global::Avalonia.Controls.Shapes.Path ();
                             decreasePath.BeginInit();
                             decreaseButton.Content = decreasePath;
-                            local.PushParent(decreasePath);
-                            global::Avalonia.StyledProperty<global::Avalonia.Media.IBrush> decreaseStrokeProperty = global::Avalonia.Controls.Shapes.Shape.StrokeProperty;
+                            context.PushParent(decreasePath);
                             global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindingExtension decreaseStrokeExtension = new global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindingExtension (new global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.CompiledBindingPathBuilder ().Ancestor (typeof (global::Avalonia.Controls.RepeatButton), 0).Property ((global::Avalonia.Data.Core.IPropertyInfo)global::Avalonia.Controls.Primitives.TemplatedControl.ForegroundProperty, new global::System.Func<global::System.WeakReference<object>,Avalonia.Data.Core.IPropertyInfo,Avalonia.Data.Core.Plugins.IPropertyAccessor> (global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor)).Build());
-                            XamlIlContext.Context<Avalonia.Controls.ResourceDictionary> decreaseStrokeContext = local;
-                            local.ProvideTargetProperty = global::Avalonia.Controls.Shapes.Shape.StrokeProperty;
-                            global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindingExtension decreaseStrokeBinding = decreaseStrokeExtension.ProvideValue((global::System.IServiceProvider)decreaseStrokeContext);
-                            local.ProvideTargetProperty = null;
-                            global::Avalonia.AvaloniaObjectExtensions.Bind(decreasePath, (global::Avalonia.AvaloniaProperty)decreaseStrokeProperty, (global::Avalonia.Data.IBinding)decreaseStrokeBinding, (object)(null));
+                            context.ProvideTargetProperty = global::Avalonia.Controls.Shapes.Shape.StrokeProperty;
+                            global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindingExtension decreaseStrokeBinding = decreaseStrokeExtension.ProvideValue(context);
+                            context.ProvideTargetProperty = null;
+                            global::Avalonia.AvaloniaObjectExtensions.Bind(decreasePath, global::Avalonia.Controls.Shapes.Shape.StrokeProperty, decreaseStrokeBinding, (object)(null));
                             decreasePath.SetValue<double>(global::Avalonia.Controls.Shapes.Shape.StrokeThicknessProperty, 1d, global::Avalonia.Data.BindingPriority.Template);
                             decreasePath.SetValue<global::Avalonia.Thickness>(global::Avalonia.Layout.Layoutable.MarginProperty, new global::Avalonia.Thickness (0d, 0d, 0d, 1d), global::Avalonia.Data.BindingPriority.Template);
                             decreasePath.SetValue<global::Avalonia.Media.Geometry>(global::Avalonia.Controls.Shapes.Path.DataProperty, global::Avalonia.Media.Geometry.Parse ("M 0,0 L 3,3 L 6,0"), global::Avalonia.Data.BindingPriority.Template);
                             {
-                                local.PopParent();
+                                context.PopParent();
                                 decreasePath.EndInit();
                             }
                             {
-                                local.PopParent();
+                                context.PopParent();
                                 decreaseButton.EndInit();
                             }
                             global::Avalonia.Controls.Presenters.ContentPresenter contentPresenter = new global::Avalonia.Controls.Presenters.ContentPresenter ();
                             contentPresenter.BeginInit();
                             grid.Children.Add(contentPresenter);
                             contentPresenter.Name = "PART_ContentPresenter";
-                            object contentPresenterObject;
-                            {
-                                contentPresenterObject = contentPresenter;
-                                
-                                local.AvaloniaNameScope.Register("PART_ContentPresenter", contentPresenterObject);
-                            }
+                            context.AvaloniaNameScope.Register("PART_ContentPresenter", contentPresenter);
                             contentPresenter.SetValue<int>((global::Avalonia.StyledProperty<int>)global::Avalonia.Controls.Grid.RowSpanProperty, 2, global::Avalonia.Data.BindingPriority.Template);
                             global::Avalonia.AvaloniaObjectExtensions.Bind(contentPresenter, (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Presenters.ContentPresenter.ContentTemplateProperty, new global::Avalonia.Data.TemplateBinding (global::Avalonia.Controls.ContentControl.ContentTemplateProperty).ProvideValue(), (object)(null));
                             XamlLoader.XamlClosure_374.XamlClosure_375.DynamicSetters_376.DynamicSetter_2(contentPresenter, global::Avalonia.Data.BindingPriority.Template, new global::Avalonia.Data.TemplateBinding ((global::Avalonia.StyledProperty<object>)(global::Avalonia.Controls.ContentControl.ContentProperty)).ProvideValue());
@@ -144,11 +123,11 @@ namespace CompiledAvaloniaXaml
                             global::Avalonia.AvaloniaObjectExtensions.Bind(contentPresenter, (global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Presenters.ContentPresenter.PaddingProperty, new global::Avalonia.Data.TemplateBinding (global::Avalonia.Controls.Primitives.TemplatedControl.PaddingProperty).ProvideValue(), (object)(null));
                             contentPresenter.EndInit();
                             {
-                                local.PopParent();
+                                context.PopParent();
                                 grid.EndInit();
                             }
                             {
-                                local.PopParent();
+                                context.PopParent();
                                 border.EndInit();
                             }
                             return border;
