@@ -33,14 +33,10 @@ namespace CompiledAvaloniaXaml
                     // TemplateBinding reads from the templated parent, so the border's background,
                     // brush, thickness and corner radius follow the ListView's own values and
                     // update when they change.
-                    var source = new Avalonia.Data.TemplateBinding(Avalonia.Controls.Primitives.TemplatedControl.BackgroundProperty).ProvideValue();
-                    Avalonia.AvaloniaObjectExtensions.Bind(border, Avalonia.Controls.Border.BackgroundProperty, source, (object)null);
-                    var source1 = new Avalonia.Data.TemplateBinding(Avalonia.Controls.Primitives.TemplatedControl.BorderBrushProperty).ProvideValue();
-                    Avalonia.AvaloniaObjectExtensions.Bind(border, Avalonia.Controls.Border.BorderBrushProperty, source1, (object)null);
-                    var source2 = new Avalonia.Data.TemplateBinding(Avalonia.Controls.Primitives.TemplatedControl.BorderThicknessProperty).ProvideValue();
-                    Avalonia.AvaloniaObjectExtensions.Bind(border, Avalonia.Controls.Border.BorderThicknessProperty, source2, (object)null);
-                    var source3 = new Avalonia.Data.TemplateBinding(Avalonia.Controls.Primitives.TemplatedControl.CornerRadiusProperty).ProvideValue();
-                    Avalonia.AvaloniaObjectExtensions.Bind(border, Avalonia.Controls.Border.CornerRadiusProperty, source3, (object)null);
+                    Avalonia.AvaloniaObjectExtensions.Bind(border, Avalonia.Controls.Border.BackgroundProperty, new Avalonia.Data.TemplateBinding(Avalonia.Controls.Primitives.TemplatedControl.BackgroundProperty).ProvideValue(), (object)null);
+                    Avalonia.AvaloniaObjectExtensions.Bind(border, Avalonia.Controls.Border.BorderBrushProperty, new Avalonia.Data.TemplateBinding(Avalonia.Controls.Primitives.TemplatedControl.BorderBrushProperty).ProvideValue(), (object)null);
+                    Avalonia.AvaloniaObjectExtensions.Bind(border, Avalonia.Controls.Border.BorderThicknessProperty, new Avalonia.Data.TemplateBinding(Avalonia.Controls.Primitives.TemplatedControl.BorderThicknessProperty).ProvideValue(), (object)null);
+                    Avalonia.AvaloniaObjectExtensions.Bind(border, Avalonia.Controls.Border.CornerRadiusProperty, new Avalonia.Data.TemplateBinding(Avalonia.Controls.Primitives.TemplatedControl.CornerRadiusProperty).ProvideValue(), (object)null);
                     var grid = new Avalonia.Controls.Grid();
                     grid.BeginInit();
                     // The grid is attached to the border before its rows and children are set, and
@@ -67,8 +63,7 @@ namespace CompiledAvaloniaXaml
                     context.AvaloniaNameScope.Register("PART_Header", header);
                     // IsHeaderVisible drives IsVisible directly, so a hidden header collapses its
                     // Auto row instead of leaving an empty gap.
-                    var source4 = new Avalonia.Data.TemplateBinding(CustomControls.ListView.IsHeaderVisibleProperty).ProvideValue();
-                    Avalonia.AvaloniaObjectExtensions.Bind(header, Avalonia.Visual.IsVisibleProperty, source4, (object)null);
+                    Avalonia.AvaloniaObjectExtensions.Bind(header, Avalonia.Visual.IsVisibleProperty, new Avalonia.Data.TemplateBinding(CustomControls.ListView.IsHeaderVisibleProperty).ProvideValue(), (object)null);
                     header.EndInit();
                     var viewer = new Avalonia.Controls.ScrollViewer();
                     viewer.BeginInit();
@@ -82,22 +77,14 @@ namespace CompiledAvaloniaXaml
                     // The ScrollViewer attached properties are forwarded from the ListView, so
                     // snap points, scroll bar visibility, chaining, inertia, auto-hide and
                     // bring-into-view behaviour can be set on the list itself.
-                    var source5 = new Avalonia.Data.TemplateBinding(Avalonia.Controls.ScrollViewer.VerticalSnapPointsTypeProperty).ProvideValue();
-                    Avalonia.AvaloniaObjectExtensions.Bind(viewer, Avalonia.Controls.ScrollViewer.VerticalSnapPointsTypeProperty, source5, (object)null);
-                    var source6 = new Avalonia.Data.TemplateBinding(Avalonia.Controls.ScrollViewer.HorizontalSnapPointsTypeProperty).ProvideValue();
-                    Avalonia.AvaloniaObjectExtensions.Bind(viewer, Avalonia.Controls.ScrollViewer.HorizontalSnapPointsTypeProperty, source6, (object)null);
-                    var source7 = new Avalonia.Data.TemplateBinding(Avalonia.Controls.ScrollViewer.HorizontalScrollBarVisibilityProperty).ProvideValue();
-                    Avalonia.AvaloniaObjectExtensions.Bind(viewer, Avalonia.Controls.ScrollViewer.HorizontalScrollBarVisibilityProperty, source7, (object)null);
-                    var source8 = new Avalonia.Data.TemplateBinding(Avalonia.Controls.ScrollViewer.VerticalScrollBarVisibilityProperty).ProvideValue();
-                    Avalonia.AvaloniaObjectExtensions.Bind(viewer, Avalonia.Controls.ScrollViewer.VerticalScrollBarVisibilityProperty, source8, (object)null);
-                    var source9 = new Avalonia.Data.TemplateBinding(Avalonia.Controls.ScrollViewer.IsScrollChainingEnabledProperty).ProvideValue();
-                    Avalonia.AvaloniaObjectExtensions.Bind(viewer, Avalonia.Controls.ScrollViewer.IsScrollChainingEnabledProperty, source9, (object)null);
-                    var source10 = new Avalonia.Data.TemplateBinding(Avalonia.Controls.ScrollViewer.IsScrollInertiaEnabledProperty).ProvideValue();
-                    Avalonia.AvaloniaObjectExtensions.Bind(viewer, Avalonia.Controls.ScrollViewer.IsScrollInertiaEnabledProperty, source10, (object)null);
-                    var source11 = new Avalonia.Data.TemplateBinding(Avalonia.Controls.ScrollViewer.AllowAutoHideProperty).ProvideValue();
-                    Avalonia.AvaloniaObjectExtensions.Bind(viewer, Avalonia.Controls.ScrollViewer.AllowAutoHideProperty, source11, (object)null);
-                    var source12 = new Avalonia.Data.TemplateBinding(Avalonia.Controls.ScrollViewer.BringIntoViewOnFocusChangeProperty).ProvideValue();
-                    Avalonia.AvaloniaObjectExtensions.Bind(viewer, Avalonia.Controls.ScrollViewer.BringIntoViewOnFocusChangeProperty, source12, (object)null);
+                    Avalonia.AvaloniaObjectExtensions.Bind(viewer, Avalonia.Controls.ScrollViewer.VerticalSnapPointsTypeProperty, new Avalonia.Data.TemplateBinding(Avalonia.Controls.ScrollViewer.VerticalSnapPointsTypeProperty).ProvideValue(), (object)null);
+                    Avalonia.AvaloniaObjectExtensions.Bind(viewer, Avalonia.Controls.ScrollViewer.HorizontalSnapPointsTypeProperty, new Avalonia.Data.TemplateBinding(Avalonia.Controls.ScrollViewer.HorizontalSnapPointsTypeProperty).ProvideValue(), (object)null);
+                    Avalonia.AvaloniaObjectExtensions.Bind(viewer, Avalonia.Controls.ScrollViewer.HorizontalScrollBarVisibilityProperty, new Avalonia.Data.TemplateBinding(Avalonia.Controls.ScrollViewer.HorizontalScrollBarVisibilityProperty).ProvideValue(), (object)null);
+                    Avalonia.AvaloniaObjectExtensions.Bind(viewer, Avalonia.Controls.ScrollViewer.VerticalScrollBarVisibilityProperty, new Avalonia.Data.TemplateBinding(Avalonia.Controls.ScrollViewer.VerticalScrollBarVisibilityProperty).ProvideValue(), (object)null);
+                    Avalonia.AvaloniaObjectExtensions.Bind(viewer, Avalonia.Controls.ScrollViewer.IsScrollChainingEnabledProperty, new Avalonia.Data.TemplateBinding(Avalonia.Controls.ScrollViewer.IsScrollChainingEnabledProperty).ProvideValue(), (object)null);
+                    Avalonia.AvaloniaObjectExtensions.Bind(viewer, Avalonia.Controls.ScrollViewer.IsScrollInertiaEnabledProperty, new Avalonia.Data.TemplateBinding(Avalonia.Controls.ScrollViewer.IsScrollInertiaEnabledProperty).ProvideValue(), (object)null);
+                    Avalonia.AvaloniaObjectExtensions.Bind(viewer, Avalonia.Controls.ScrollViewer.AllowAutoHideProperty, new Avalonia.Data.TemplateBinding(Avalonia.Controls.ScrollViewer.AllowAutoHideProperty).ProvideValue(), (object)null);
+                    Avalonia.AvaloniaObjectExtensions.Bind(viewer, Avalonia.Controls.ScrollViewer.BringIntoViewOnFocusChangeProperty, new Avalonia.Data.TemplateBinding(Avalonia.Controls.ScrollViewer.BringIntoViewOnFocusChangeProperty).ProvideValue(), (object)null);
                     // The items presenter is the scroll viewer's content, so the items scroll
                     // while the header above stays fixed.
                     var presenter = new Avalonia.Controls.Presenters.ItemsPresenter();
@@ -108,8 +95,7 @@ namespace CompiledAvaloniaXaml
                     // The presenter takes its panel from the ListView's ItemsPanel, so swapping
                     // the panel on the control changes the layout of the items without changing
                     // this template.
-                    var source13 = new Avalonia.Data.TemplateBinding(Avalonia.Controls.ItemsControl.ItemsPanelProperty).ProvideValue();
-                    Avalonia.AvaloniaObjectExtensions.Bind(presenter, Avalonia.Controls.Presenters.ItemsPresenter.ItemsPanelProperty, source13, (object)null);
+                    Avalonia.AvaloniaObjectExtensions.Bind(presenter, Avalonia.Controls.Presenters.ItemsPresenter.ItemsPanelProperty, new Avalonia.Data.TemplateBinding(Avalonia.Controls.ItemsControl.ItemsPanelProperty).ProvideValue(), (object)null);
                     presenter.EndInit();
                     viewer.EndInit();
                     grid.EndInit();
