@@ -47,106 +47,98 @@ namespace FastReport.Forms.Avalonia {
                         if (__xamlIlProvideTarget != null)
                             __ctx.RootObject = (DefaultThemeControls) __xamlIlProvideTarget.RootObject;
                     }
-                    var __xamlIlRoot = new global::Avalonia.Controls.Border();
-                    __ctx.IntermediateRoot = __xamlIlRoot;
+                    var border = new global::Avalonia.Controls.Border();
+                    __ctx.IntermediateRoot = border;
                     // BeginInit defers initialization until the whole subtree is assembled; the
                     // matching EndInit calls run innermost first (presenter, scroll viewer,
                     // border), so each child finishes before its parent.
-                    var _ = ((global::System.ComponentModel.ISupportInitialize)(__xamlIlRoot));
-                    _.BeginInit();
-                        ((global::Avalonia.StyledElement)__xamlIlRoot).Name = "border";
-                    global::System.Object name = __xamlIlRoot;
+                    border.BeginInit();
+                    border.Name = "border";
                     // The name must match the Name set just above, because template lookups
                     // resolve parts through this name scope, not through the Name property alone.
-                    __ctx.AvaloniaNameScope.Register("border", name);
-                    var __xamlIlObj11 = __xamlIlRoot;
+                    __ctx.AvaloniaNameScope.Register("border", border);
                     // A TemplateBinding reads from the control the template is applied to, so the
                     // border follows the control's Background rather than holding a fixed brush.
                     var bind1 = new global::Avalonia.Data.TemplateBinding(
                         global::Avalonia.Controls.Primitives.TemplatedControl.BackgroundProperty).ProvideValue();
                     global::Avalonia.AvaloniaObjectExtensions.Bind(
-                        __xamlIlObj11,
+                        border,
                         global::Avalonia.Controls.Border.BackgroundProperty,
                         bind1,
                         null);
                     var bind2 = new global::Avalonia.Data.TemplateBinding(
                         global::Avalonia.Controls.Primitives.TemplatedControl.BorderBrushProperty).ProvideValue();
                     global::Avalonia.AvaloniaObjectExtensions.Bind(
-                        __xamlIlObj11,
+                        border,
                         global::Avalonia.Controls.Border.BorderBrushProperty,
                         bind2,
                         null);
                     var bind3 = new global::Avalonia.Data.TemplateBinding(
                         global::Avalonia.Controls.Primitives.TemplatedControl.BorderThicknessProperty).ProvideValue();
                     global::Avalonia.AvaloniaObjectExtensions.Bind(
-                        __xamlIlObj11,
+                        border,
                         global::Avalonia.Controls.Border.BorderThicknessProperty,
                         bind3,
                         null);
                     var bind4 = new global::Avalonia.Data.TemplateBinding(
                         global::Avalonia.Controls.Primitives.TemplatedControl.CornerRadiusProperty).ProvideValue();
                     global::Avalonia.AvaloniaObjectExtensions.Bind(
-                        __xamlIlObj11,
+                        border,
                         global::Avalonia.Controls.Border.CornerRadiusProperty,
                         bind4,
                         null);
                     // The border is a Decorator and holds exactly one child; assigning Child here
                     // replaces any earlier one.
-                    var __xamlIlParent0 = __xamlIlObj11;
-                    var __xamlIlObj12 = new global::Avalonia.Controls.ScrollViewer();
-                    var _0 = ((global::System.ComponentModel.ISupportInitialize)(__xamlIlObj12));
-                    _0.BeginInit();
-                            ((global::Avalonia.Controls.Decorator)__xamlIlParent0).Child = ((global::Avalonia.Controls.Control)__xamlIlObj12);
-                        var __xamlIlObj13 = __xamlIlObj12;
-                        var __xamlIlObj14 = __xamlIlObj13;
-                                ((global::Avalonia.StyledElement)__xamlIlObj14).Name = "PART_ScrollViewer";
-                        global::System.Object name0 = __xamlIlObj13;
+                    var scrollViewer = new global::Avalonia.Controls.ScrollViewer();
+                    scrollViewer.BeginInit();
+                    border.Child = scrollViewer;
+                        scrollViewer.Name = "PART_ScrollViewer";
                         // The "PART_" prefix marks names the templated control looks up by name;
                         // renaming this part would keep the control from finding its scroll
                         // viewer.
-                        __ctx.AvaloniaNameScope.Register("PART_ScrollViewer", name0);
+                        __ctx.AvaloniaNameScope.Register("PART_ScrollViewer", scrollViewer);
                         // The scroll viewer's own properties are used as the source, so these
                         // bindings only carry values when the templated control also has these
                         // properties; otherwise the defaults apply.
                         var bind5 = new global::Avalonia.Data.TemplateBinding(
                             global::Avalonia.Controls.ScrollViewer.VerticalSnapPointsTypeProperty).ProvideValue();
                         global::Avalonia.AvaloniaObjectExtensions.Bind(
-                            __xamlIlObj14,
+                            scrollViewer,
                             global::Avalonia.Controls.ScrollViewer.VerticalSnapPointsTypeProperty,
                             bind5,
                             null);
                         var bind6 = new global::Avalonia.Data.TemplateBinding(
                             global::Avalonia.Controls.ScrollViewer.HorizontalSnapPointsTypeProperty).ProvideValue();
                         global::Avalonia.AvaloniaObjectExtensions.Bind(
-                            __xamlIlObj14,
+                            scrollViewer,
                             global::Avalonia.Controls.ScrollViewer.HorizontalSnapPointsTypeProperty,
                             bind6,
                             null);
                         var bind7 = new global::Avalonia.Data.TemplateBinding(
                             global::Avalonia.Controls.ScrollViewer.HorizontalScrollBarVisibilityProperty).ProvideValue();
                         global::Avalonia.AvaloniaObjectExtensions.Bind(
-                            __xamlIlObj14,
+                            scrollViewer,
                             global::Avalonia.Controls.ScrollViewer.HorizontalScrollBarVisibilityProperty,
                             bind7,
                             null);
                         var bind8 = new global::Avalonia.Data.TemplateBinding(
                             global::Avalonia.Controls.ScrollViewer.VerticalScrollBarVisibilityProperty).ProvideValue();
                         global::Avalonia.AvaloniaObjectExtensions.Bind(
-                            __xamlIlObj14,
+                            scrollViewer,
                             global::Avalonia.Controls.ScrollViewer.VerticalScrollBarVisibilityProperty,
                             bind8,
                             null);
                         var bind9 = new global::Avalonia.Data.TemplateBinding(
                             global::Avalonia.Controls.ScrollViewer.IsScrollChainingEnabledProperty).ProvideValue();
                         global::Avalonia.AvaloniaObjectExtensions.Bind(
-                            __xamlIlObj14,
+                            scrollViewer,
                             global::Avalonia.Controls.ScrollViewer.IsScrollChainingEnabledProperty,
                             bind9,
                             null);
                         var bind10 = new global::Avalonia.Data.TemplateBinding(
                             global::Avalonia.Controls.ScrollViewer.IsScrollInertiaEnabledProperty).ProvideValue();
                         global::Avalonia.AvaloniaObjectExtensions.Bind(
-                            __xamlIlObj14,
+                            scrollViewer,
                             global::Avalonia.Controls.ScrollViewer.IsScrollInertiaEnabledProperty,
                             bind10,
                             null);
@@ -155,7 +147,7 @@ namespace FastReport.Forms.Avalonia {
                         var bind11 = new global::Avalonia.Data.TemplateBinding(
                             global::Avalonia.Controls.ScrollViewer.AllowAutoHideProperty).ProvideValue();
                         global::Avalonia.AvaloniaObjectExtensions.Bind(
-                            __xamlIlObj14,
+                            scrollViewer,
                             global::Avalonia.Controls.ScrollViewer.AllowAutoHideProperty,
                             bind11,
                             null);
@@ -164,38 +156,33 @@ namespace FastReport.Forms.Avalonia {
                         // Keeps the focused item scrolled into view when focus moves, following
                         // the control's setting.
                         global::Avalonia.AvaloniaObjectExtensions.Bind(
-                            __xamlIlObj14,
+                            scrollViewer,
                             global::Avalonia.Controls.ScrollViewer.BringIntoViewOnFocusChangeProperty,
                             bind12,
                             null);
-                        var __xamlIlParent2 = __xamlIlObj14;
-                        var __xamlIlObj15 = new global::Avalonia.Controls.Presenters.ItemsPresenter();
-                        var _1 = ((global::System.ComponentModel.ISupportInitialize)(__xamlIlObj15));
-                        _1.BeginInit();
-                                ((global::Avalonia.Controls.ContentControl)__xamlIlParent2).Content = __xamlIlObj15;
-                            var __xamlIlObj16 = __xamlIlObj15;
-                            var __xamlIlObj17 = __xamlIlObj16;
-                                    ((global::Avalonia.StyledElement)__xamlIlObj17).Name = "PART_ItemsPresenter";
-                            global::System.Object name1 = __xamlIlObj16;
+                        var presenter = new global::Avalonia.Controls.Presenters.ItemsPresenter();
+                        presenter.BeginInit();
+                        scrollViewer.Content = presenter;
+                            presenter.Name = "PART_ItemsPresenter";
                             // Registered as "PART_ItemsPresenter" so the items control can find
                             // the presenter that hosts its generated item containers.
-                            __ctx.AvaloniaNameScope.Register("PART_ItemsPresenter", name1);
+                            __ctx.AvaloniaNameScope.Register("PART_ItemsPresenter", presenter);
                             // The source property is ItemsControl.ItemsPanel while the target is
                             // ItemsPresenter.ItemsPanel, so the panel template chosen on the
                             // control is forwarded to the presenter that creates it.
                             var bind13 = new global::Avalonia.Data.TemplateBinding(
                                 global::Avalonia.Controls.ItemsControl.ItemsPanelProperty).ProvideValue();
                             global::Avalonia.AvaloniaObjectExtensions.Bind(
-                                __xamlIlObj17,
+                                presenter,
                                 global::Avalonia.Controls.Presenters.ItemsPresenter.ItemsPanelProperty,
                                 bind13,
                                 null);
-                        _1.EndInit();
-                    _0.EndInit();
-                    _.EndInit();
+                        presenter.EndInit();
+                    scrollViewer.EndInit();
+                    border.EndInit();
                     // The border is returned as the root of the applied template; the scroll
                     // viewer and presenter are reached through it and through the name scope.
-                    return __xamlIlRoot;
+                    return border;
                 }
             }
         }
