@@ -5,8 +5,8 @@ namespace CompiledAvaloniaXaml {
     public partial class XamlLoader {
         /// <summary>
         /// XamlLoader holds one Populate and Build pair per theme file. Populate fills a dictionary the
-        /// caller already owns. rootFragment must be a non-null ResourceDictionary: a null passes
-        /// the cast and then fails no later than the first AddDeferred. Entries are added, not set,
+        /// caller already owns. rootFragment must be a non-null ResourceDictionary: a null is not
+        /// checked and fails no later than the first AddDeferred. Entries are added, not set,
         /// so a dictionary that already has one of these keys throws instead of being overwritten.
         /// Calling Populate twice on the same dictionary fails the same way.
         /// </summary>
@@ -17,16 +17,14 @@ namespace CompiledAvaloniaXaml {
             var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoButton.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/Button.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary01;
-            var __dict = (__resourceDictionary01 = (Avalonia.Controls.ResourceDictionary)rootFragment);
             // The dictionary stays on the context's parent stack while its entries are added. Keep
             // this push matched by the PopParent below, and add every entry between the two.
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
+            __avaloniaXamlIlTargetContext.PushParent(rootFragment);
             // AddDeferred stores a factory, not the theme. XamlClosure_33.Build runs on the first
             // lookup of this key, not during Populate, and it gets the target context captured
             // here. RootObject, IntermediateRoot and the pushed parent must therefore already be
             // set before this call.
-            __dict.AddDeferred(
+            rootFragment.AddDeferred(
                 # line 18 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/Button.axaml"
                 typeof(
                 # line 18 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/Button.axaml"
@@ -37,7 +35,7 @@ namespace CompiledAvaloniaXaml {
             __avaloniaXamlIlTargetContext.PopParent();
             // The name scope is attached only when the root is a StyledElement. For any other root
             // this is skipped, and the scope is reachable only through the context.
-            if ((object)__resourceDictionary01 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             // This runs last, after every entry is in place. Once the scope is complete it accepts
@@ -63,31 +61,29 @@ namespace CompiledAvaloniaXaml {
             var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoDatePicker.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/DatePicker.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary05;
-            var __dict = (__resourceDictionary05 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
+            __avaloniaXamlIlTargetContext.PushParent(rootFragment);
             // This entry is stored at once with Add, unlike the deferred entries around it. It is
             // boxed as a double, and the 10d literal is what keeps it a double. A plain 10 would
             // box as Int32, and a consumer reading the value as a font size would get the wrong
             // type.
-            __dict.Add(
+            rootFragment.Add(
                 # line 16 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/DatePicker.axaml"
-                "CalendarDatePickerCurrentDayFontSize", (object)
+                "CalendarDatePickerCurrentDayFontSize",
 # line 16 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/DatePicker.axaml"
                 10d);
             // This key is matched exactly, like the other string keys. It sits in the same
             // dictionary as the DatePicker entry and the font size above, and is built only on its
             // first lookup.
-            __dict.AddDeferred(
+            rootFragment.AddDeferred(
                 # line 24 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/DatePicker.axaml"
                 "FluentCalendarDatePickerButton", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_49.Build, __avaloniaXamlIlTargetContext));
-            __dict.AddDeferred(
+            rootFragment.AddDeferred(
                 # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/DatePicker.axaml"
                 typeof(
                 # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/DatePicker.axaml"
                 CustomControls.DatePicker), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_51.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if ((object)__resourceDictionary05 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
@@ -105,22 +101,20 @@ namespace CompiledAvaloniaXaml {
             var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoGroupBox.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/GroupBox.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary07;
-            var __dict = (__resourceDictionary07 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
+            __avaloniaXamlIlTargetContext.PushParent(rootFragment);
             // The converter is deferred like the themes. It is created on the first lookup of its
             // key, not when the dictionary is filled, and it is keyed by string so references must
             // use this exact name.
-            __dict.AddDeferred(
+            rootFragment.AddDeferred(
                 # line 20 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GroupBox.axaml"
                 "GroupBoxClipMaskConverter", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_331.Build, __avaloniaXamlIlTargetContext));
-            __dict.AddDeferred(
+            rootFragment.AddDeferred(
                 # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GroupBox.axaml"
                 typeof(
                 # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GroupBox.axaml"
                 CustomControls.GroupBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_332.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if ((object)__resourceDictionary07 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
@@ -138,16 +132,14 @@ namespace CompiledAvaloniaXaml {
             var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoInplaceEdit.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/InplaceEdit.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary08;
-            var __dict = (__resourceDictionary08 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            __dict.AddDeferred(
+            __avaloniaXamlIlTargetContext.PushParent(rootFragment);
+            rootFragment.AddDeferred(
                 # line 17 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/InplaceEdit.axaml"
                 typeof(
                 # line 17 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/InplaceEdit.axaml"
                 CustomControls.InplaceEdit), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_335.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if ((object)__resourceDictionary08 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
@@ -164,16 +156,14 @@ namespace CompiledAvaloniaXaml {
             var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoLabel.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/Label.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary09;
-            var __dict = (__resourceDictionary09 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            __dict.AddDeferred(
+            __avaloniaXamlIlTargetContext.PushParent(rootFragment);
+            rootFragment.AddDeferred(
                 # line 17 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/Label.axaml"
                 typeof(
                 # line 17 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/Label.axaml"
                 CustomControls.Label), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_337.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if ((object)__resourceDictionary09 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
@@ -192,21 +182,19 @@ namespace CompiledAvaloniaXaml {
             var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoListView.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListView.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary11;
-            var __dict = (__resourceDictionary11 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            __dict.AddDeferred(
+            __avaloniaXamlIlTargetContext.PushParent(rootFragment);
+            rootFragment.AddDeferred(
                 # line 13 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListView.axaml"
                 typeof(
                 # line 13 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListView.axaml"
                 CustomControls.ListView), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_346.Build, __avaloniaXamlIlTargetContext));
             // This string key must match its references exactly. It is deferred, so a missing
             // reference shows up only at lookup.
-            __dict.AddDeferred(
+            rootFragment.AddDeferred(
                 # line 107 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListView.axaml"
                 "CustomControls.ListViewItemContainerTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_348.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if ((object)__resourceDictionary11 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
@@ -224,16 +212,14 @@ namespace CompiledAvaloniaXaml {
             var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoListViewHeader.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListViewHeader.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary12;
-            var __dict = (__resourceDictionary12 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            __dict.AddDeferred(
+            __avaloniaXamlIlTargetContext.PushParent(rootFragment);
+            rootFragment.AddDeferred(
                 # line 8 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewHeader.axaml"
                 typeof(
                 # line 8 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewHeader.axaml"
                 CustomControls.ListViewHeader), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_351.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if ((object)__resourceDictionary12 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
@@ -250,16 +236,14 @@ namespace CompiledAvaloniaXaml {
             var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoListViewHeaderItem.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListViewHeaderItem.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary13;
-            var __dict = (__resourceDictionary13 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            __dict.AddDeferred(
+            __avaloniaXamlIlTargetContext.PushParent(rootFragment);
+            rootFragment.AddDeferred(
                 # line 8 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewHeaderItem.axaml"
                 typeof(
                 # line 8 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewHeaderItem.axaml"
                 CustomControls.ListViewHeaderItem), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_353.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if ((object)__resourceDictionary13 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
@@ -301,16 +285,14 @@ namespace CompiledAvaloniaXaml {
             var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoListViewRowItem.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListViewRowItem.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary15;
-            var __dict = (__resourceDictionary15 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            __dict.AddDeferred(
+            __avaloniaXamlIlTargetContext.PushParent(rootFragment);
+            rootFragment.AddDeferred(
                 # line 9 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewRowItem.axaml"
                 typeof(
                 # line 9 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewRowItem.axaml"
                 CustomControls.ListViewRowItem), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_358.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if ((object)__resourceDictionary15 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
@@ -327,22 +309,20 @@ namespace CompiledAvaloniaXaml {
             var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoMenuStrip.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/MenuStrip.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary17;
-            var __dict = (__resourceDictionary17 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
+            __avaloniaXamlIlTargetContext.PushParent(rootFragment);
             // Both menu entries are deferred, so the fact that TopLevelMenuItem comes first in
             // this dictionary does not make it built first. Keep this key name in step with
             // whatever refers to it.
-            __dict.AddDeferred(
+            rootFragment.AddDeferred(
                 # line 8 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/MenuStrip.axaml"
                 "TopLevelMenuItem", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_366.Build, __avaloniaXamlIlTargetContext));
-            __dict.AddDeferred(
+            rootFragment.AddDeferred(
                 # line 19 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/MenuStrip.axaml"
                 typeof(
                 # line 19 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/MenuStrip.axaml"
                 CustomControls.MenuStrip), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_369.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if ((object)__resourceDictionary17 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
