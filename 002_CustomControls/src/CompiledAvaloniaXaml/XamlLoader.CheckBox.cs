@@ -9,19 +9,17 @@ namespace CompiledAvaloniaXaml {
             var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoCheckBox.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/CheckBox.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary02;
-            var __dict = (__resourceDictionary02 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
+            __avaloniaXamlIlTargetContext.PushParent(rootFragment);
             // This entry is keyed by the control's Type, not a string. Avalonia finds a control's
             // default theme by the type it uses as its style key, so this key must stay the exact
             // CustomControls type. A string with the same name would not match.
-            __dict.AddDeferred(
+            rootFragment.AddDeferred(
                 # line 31 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/CheckBox.axaml"
                 typeof(
                 # line 31 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/CheckBox.axaml"
                 CustomControls.CheckBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_35.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if ((object)__resourceDictionary02 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();

@@ -9,10 +9,8 @@ namespace CompiledAvaloniaXaml {
             var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoComboBox.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ComboBox.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary03;
-            var __dict = (__resourceDictionary03 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            __dict.AddDeferred(
+            __avaloniaXamlIlTargetContext.PushParent(rootFragment);
+            rootFragment.AddDeferred(
                 # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
                 typeof(
                 # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
@@ -20,14 +18,14 @@ namespace CompiledAvaloniaXaml {
             // String keys such as this one are matched exactly, case included. Renaming a key
             // means renaming every reference to it. Regular and OwnerDraw are separate keys: a
             // lookup for one never falls back to the other.
-            __dict.AddDeferred(
+            rootFragment.AddDeferred(
                 # line 115 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
                 "CustomControls.ComboBoxItem.Regular", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_42.Build, __avaloniaXamlIlTargetContext));
-            __dict.AddDeferred(
+            rootFragment.AddDeferred(
                 # line 150 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
                 "CustomControls.ComboBoxItem.OwnerDraw", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_45.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if ((object)__resourceDictionary03 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();

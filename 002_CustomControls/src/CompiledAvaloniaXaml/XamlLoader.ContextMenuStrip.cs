@@ -44,16 +44,14 @@ namespace CompiledAvaloniaXaml {
             var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoContextMenuStrip.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ContextMenuStrip.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary04;
-            var __dict = (__resourceDictionary04 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            __dict.AddDeferred(
+            __avaloniaXamlIlTargetContext.PushParent(rootFragment);
+            rootFragment.AddDeferred(
                 # line 7 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ContextMenuStrip.axaml"
                 typeof(
                 # line 7 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ContextMenuStrip.axaml"
                 CustomControls.ContextMenuStrip), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_47.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if ((object)__resourceDictionary04 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();

@@ -9,22 +9,20 @@ namespace CompiledAvaloniaXaml {
             var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoListBox.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListBox.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary10;
-            var __dict = (__resourceDictionary10 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            __dict.AddDeferred(
+            __avaloniaXamlIlTargetContext.PushParent(rootFragment);
+            rootFragment.AddDeferred(
                 # line 30 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListBox.axaml"
                 typeof(
                 # line 30 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListBox.axaml"
                 CustomControls.ListBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_339.Build, __avaloniaXamlIlTargetContext));
-            __dict.AddDeferred(
+            rootFragment.AddDeferred(
                 # line 116 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListBox.axaml"
                 "CustomControls.ListBoxItem.Regular", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_341.Build, __avaloniaXamlIlTargetContext));
-            __dict.AddDeferred(
+            rootFragment.AddDeferred(
                 # line 144 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListBox.axaml"
                 "CustomControls.ListBoxItem.OwnerDraw", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_344.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if ((object)__resourceDictionary10 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
