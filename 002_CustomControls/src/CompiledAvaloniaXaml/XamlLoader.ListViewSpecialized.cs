@@ -10,24 +10,22 @@ namespace CompiledAvaloniaXaml {
             var __avaloniaXamlIlTargetContext = new XamlIlContext.Context<Avalonia.Controls.ResourceDictionary>(isp, new object [] { NamespaceInfoListViewSpecialized.Singleton }, "avares://FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml");
             __avaloniaXamlIlTargetContext.RootObject = rootFragment;
             __avaloniaXamlIlTargetContext.IntermediateRoot = rootFragment;
-            Avalonia.Controls.ResourceDictionary __resourceDictionary16;
-            var __dict = (__resourceDictionary16 = (Avalonia.Controls.ResourceDictionary)rootFragment);
-            __avaloniaXamlIlTargetContext.PushParent(__dict);
-            __dict.AddDeferred(
+            __avaloniaXamlIlTargetContext.PushParent(rootFragment);
+            rootFragment.AddDeferred(
                 # line 13 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml"
                 typeof(
                 # line 13 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml"
                 CustomControls.ListViewSpecialized), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_361.Build, __avaloniaXamlIlTargetContext));
             // Group and item templates are separate keys. Renaming either one breaks only the
             // lookups that use that name.
-            __dict.AddDeferred(
+            rootFragment.AddDeferred(
                 # line 72 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml"
                 "CustomControls.ListViewSpecializedGroupItemTemplate", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_362.Build, __avaloniaXamlIlTargetContext));
-            __dict.AddDeferred(
+            rootFragment.AddDeferred(
                 # line 114 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml"
                 "CustomControls.ListViewSpecializedItemTemplate", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_364.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
-            if ((object)__resourceDictionary16 is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
+            if ((object)rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
             }
             __avaloniaXamlIlTargetContext.AvaloniaNameScope.Complete();
