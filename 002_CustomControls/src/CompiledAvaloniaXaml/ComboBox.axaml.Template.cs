@@ -22,13 +22,13 @@ namespace CompiledAvaloniaXaml {
                     ctx.PushParent(background);
                     background.Name = @"Background";
                     ctx.AvaloniaNameScope.Register(@"Background", background);
-                    global::Avalonia.AvaloniaObjectExtensions.Bind(background, global::Avalonia.Controls.Border.BackgroundProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Primitives.TemplatedControl.BackgroundProperty).ProvideValue(), null);
-                    global::Avalonia.AvaloniaObjectExtensions.Bind(background, global::Avalonia.Controls.Border.BorderBrushProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Primitives.TemplatedControl.BorderBrushProperty).ProvideValue(), null);
-                    global::Avalonia.AvaloniaObjectExtensions.Bind(background, global::Avalonia.Controls.Border.BorderThicknessProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Primitives.TemplatedControl.BorderThicknessProperty).ProvideValue(), null);
-                    global::Avalonia.AvaloniaObjectExtensions.Bind(background, global::Avalonia.Controls.Border.CornerRadiusProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Primitives.TemplatedControl.CornerRadiusProperty).ProvideValue(), null);
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(background, global::Avalonia.Controls.Border.BackgroundProperty, new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.Primitives.TemplatedControl.BackgroundProperty).ProvideValue(), null);
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(background, global::Avalonia.Controls.Border.BorderBrushProperty, new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.Primitives.TemplatedControl.BorderBrushProperty).ProvideValue(), null);
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(background, global::Avalonia.Controls.Border.BorderThicknessProperty, new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.Primitives.TemplatedControl.BorderThicknessProperty).ProvideValue(), null);
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(background, global::Avalonia.Controls.Border.CornerRadiusProperty, new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.Primitives.TemplatedControl.CornerRadiusProperty).ProvideValue(), null);
 
                     var grid = new global::Avalonia.Controls.Grid();
-                    ((global::System.ComponentModel.ISupportInitialize)grid).BeginInit();
+                    grid.BeginInit();
                     background.Child = grid;
                     ctx.PushParent(grid);
 
@@ -48,59 +48,59 @@ namespace CompiledAvaloniaXaml {
                     grid.ColumnDefinitions.Add(buttonColumn);
 
                     var regularItem = new global::Avalonia.Controls.ContentControl();
-                    ((global::System.ComponentModel.ISupportInitialize)regularItem).BeginInit();
+                    regularItem.BeginInit();
                     grid.Children.Add(regularItem);
                     regularItem.Name = @"RegularItem";
                     ctx.AvaloniaNameScope.Register(@"RegularItem", regularItem);
-                    XamlClosure_40.DynamicSetters_41.DynamicSetter_1(regularItem, global::Avalonia.Data.BindingPriority.Template, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.ComboBox.SelectionBoxItemProperty).ProvideValue());
-                    global::Avalonia.AvaloniaObjectExtensions.Bind(regularItem, global::Avalonia.Controls.ContentControl.ContentTemplateProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.ItemsControl.ItemTemplateProperty).ProvideValue(), null);
-                    global::Avalonia.AvaloniaObjectExtensions.Bind(regularItem, global::Avalonia.Layout.Layoutable.MarginProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Primitives.TemplatedControl.PaddingProperty).ProvideValue(), null);
-                    global::Avalonia.AvaloniaObjectExtensions.Bind(regularItem, global::Avalonia.Controls.ContentControl.HorizontalContentAlignmentProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.ComboBox.HorizontalContentAlignmentProperty).ProvideValue(), null);
-                    global::Avalonia.AvaloniaObjectExtensions.Bind(regularItem, global::Avalonia.Controls.ContentControl.VerticalContentAlignmentProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.ComboBox.VerticalContentAlignmentProperty).ProvideValue(), null);
-                    ((global::System.ComponentModel.ISupportInitialize)regularItem).EndInit();
+                    XamlClosure_40.DynamicSetters_41.DynamicSetter_1(regularItem, global::Avalonia.Data.BindingPriority.Template, new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.ComboBox.SelectionBoxItemProperty).ProvideValue());
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(regularItem, global::Avalonia.Controls.ContentControl.ContentTemplateProperty, new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.ItemsControl.ItemTemplateProperty).ProvideValue(), null);
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(regularItem, global::Avalonia.Layout.Layoutable.MarginProperty, new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.Primitives.TemplatedControl.PaddingProperty).ProvideValue(), null);
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(regularItem, global::Avalonia.Controls.ContentControl.HorizontalContentAlignmentProperty, new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.ComboBox.HorizontalContentAlignmentProperty).ProvideValue(), null);
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(regularItem, global::Avalonia.Controls.ContentControl.VerticalContentAlignmentProperty, new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.ComboBox.VerticalContentAlignmentProperty).ProvideValue(), null);
+                    regularItem.EndInit();
 
                     var regularNullItem = new global::Avalonia.Controls.TextBlock();
-                    ((global::System.ComponentModel.ISupportInitialize)regularNullItem).BeginInit();
+                    regularNullItem.BeginInit();
                     grid.Children.Add(regularNullItem);
                     regularNullItem.Name = @"RegularNullItem";
                     ctx.AvaloniaNameScope.Register(@"RegularNullItem", regularNullItem);
-                    global::Avalonia.AvaloniaObjectExtensions.Bind(regularNullItem, global::Avalonia.Layout.Layoutable.MarginProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Primitives.TemplatedControl.PaddingProperty).ProvideValue(), null);
-                    ((global::System.ComponentModel.ISupportInitialize)regularNullItem).EndInit();
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(regularNullItem, global::Avalonia.Layout.Layoutable.MarginProperty, new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.Primitives.TemplatedControl.PaddingProperty).ProvideValue(), null);
+                    regularNullItem.EndInit();
 
                     var ownerDrawBorder = new global::Avalonia.Controls.Border();
-                    ((global::System.ComponentModel.ISupportInitialize)ownerDrawBorder).BeginInit();
+                    ownerDrawBorder.BeginInit();
                     grid.Children.Add(ownerDrawBorder);
                     ownerDrawBorder.Name = @"OwnerDrawBorder";
                     ctx.AvaloniaNameScope.Register(@"OwnerDrawBorder", ownerDrawBorder);
-                    global::Avalonia.AvaloniaObjectExtensions.Bind(ownerDrawBorder, global::Avalonia.Controls.Border.BackgroundProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Primitives.TemplatedControl.BackgroundProperty).ProvideValue(), null);
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(ownerDrawBorder, global::Avalonia.Controls.Border.BackgroundProperty, new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.Primitives.TemplatedControl.BackgroundProperty).ProvideValue(), null);
                     ownerDrawBorder.SetValue(global::Avalonia.Controls.Decorator.PaddingProperty, new global::Avalonia.Thickness(0d, 0d, 0d, 1d), global::Avalonia.Data.BindingPriority.Template);
                     ownerDrawBorder.SetValue(global::Avalonia.Controls.Border.CornerRadiusProperty, new global::Avalonia.CornerRadius(1d, 0d, 0d, 1d), global::Avalonia.Data.BindingPriority.Template);
                     ownerDrawBorder.SetValue(global::Avalonia.Visual.IsVisibleProperty, false, global::Avalonia.Data.BindingPriority.Template);
 
                     var ownerDrawItem = new global::CustomControls.OwnerDrawComboBoxItem();
-                    ((global::System.ComponentModel.ISupportInitialize)ownerDrawItem).BeginInit();
+                    ownerDrawItem.BeginInit();
                     ownerDrawBorder.Child = ownerDrawItem;
                     ownerDrawItem.Name = @"OwnerDrawItem";
                     ctx.AvaloniaNameScope.Register(@"OwnerDrawItem", ownerDrawItem);
-                    XamlClosure_40.DynamicSetters_41.DynamicSetter_2(ownerDrawItem, global::Avalonia.Data.BindingPriority.Template, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Primitives.SelectingItemsControl.SelectedItemProperty).ProvideValue());
-                    global::Avalonia.AvaloniaObjectExtensions.Bind(ownerDrawItem, global::Avalonia.Layout.Layoutable.MarginProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Primitives.TemplatedControl.PaddingProperty).ProvideValue(), null);
-                    ((global::System.ComponentModel.ISupportInitialize)ownerDrawItem).EndInit();
-                    ((global::System.ComponentModel.ISupportInitialize)ownerDrawBorder).EndInit();
+                    XamlClosure_40.DynamicSetters_41.DynamicSetter_2(ownerDrawItem, global::Avalonia.Data.BindingPriority.Template, new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.Primitives.SelectingItemsControl.SelectedItemProperty).ProvideValue());
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(ownerDrawItem, global::Avalonia.Layout.Layoutable.MarginProperty, new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.Primitives.TemplatedControl.PaddingProperty).ProvideValue(), null);
+                    ownerDrawItem.EndInit();
+                    ownerDrawBorder.EndInit();
 
                     var editable = new global::CustomControls.TextBox();
-                    ((global::System.ComponentModel.ISupportInitialize)editable).BeginInit();
+                    editable.BeginInit();
                     grid.Children.Add(editable);
                     editable.Name = @"Editable";
                     ctx.AvaloniaNameScope.Register(@"Editable", editable);
-                    global::Avalonia.AvaloniaObjectExtensions.Bind(editable, global::Avalonia.Controls.TextBox.TextProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::CustomControls.ComboBoxBase.ComboTextProperty) {Mode = global::Avalonia.Data.BindingMode.TwoWay}.ProvideValue(), null);
-                    global::Avalonia.AvaloniaObjectExtensions.Bind(editable, global::Avalonia.Controls.Primitives.TemplatedControl.PaddingProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.Primitives.TemplatedControl.PaddingProperty).ProvideValue(), null);
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(editable, global::Avalonia.Controls.TextBox.TextProperty, new global::Avalonia.Data.TemplateBinding(global::CustomControls.ComboBoxBase.ComboTextProperty) {Mode = global::Avalonia.Data.BindingMode.TwoWay}.ProvideValue(), null);
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(editable, global::Avalonia.Controls.Primitives.TemplatedControl.PaddingProperty, new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.Primitives.TemplatedControl.PaddingProperty).ProvideValue(), null);
                     editable.SetValue(global::Avalonia.Layout.Layoutable.MarginProperty, new global::Avalonia.Thickness(1d, 0d, 0d, 0d), global::Avalonia.Data.BindingPriority.Template);
                     editable.SetValue(global::CustomControls.TextBox.IsBorderlessProperty, true, global::Avalonia.Data.BindingPriority.Template);
                     editable.SetValue(global::Avalonia.Visual.IsVisibleProperty, false, global::Avalonia.Data.BindingPriority.Template);
-                    ((global::System.ComponentModel.ISupportInitialize)editable).EndInit();
+                    editable.EndInit();
 
                     var dropDownGlyph = new global::Avalonia.Controls.Shapes.Path();
-                    ((global::System.ComponentModel.ISupportInitialize)dropDownGlyph).BeginInit();
+                    dropDownGlyph.BeginInit();
                     grid.Children.Add(dropDownGlyph);
                     ctx.PushParent(dropDownGlyph);
                     dropDownGlyph.Name = @"DropDownGlyph";
@@ -109,7 +109,7 @@ namespace CompiledAvaloniaXaml {
                     dropDownGlyph.SetValue(global::Avalonia.Input.InputElement.IsHitTestVisibleProperty, false, global::Avalonia.Data.BindingPriority.Template);
                     dropDownGlyph.SetValue(global::Avalonia.Layout.Layoutable.HorizontalAlignmentProperty, global::Avalonia.Layout.HorizontalAlignment.Center, global::Avalonia.Data.BindingPriority.Template);
                     dropDownGlyph.SetValue(global::Avalonia.Layout.Layoutable.VerticalAlignmentProperty, global::Avalonia.Layout.VerticalAlignment.Center, global::Avalonia.Data.BindingPriority.Template);
-                    global::Avalonia.AvaloniaObjectExtensions.Bind(dropDownGlyph, global::Avalonia.Layout.Layoutable.WidthProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::CustomControls.ComboBoxBase.GlyphWidthProperty).ProvideValue(), null);
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(dropDownGlyph, global::Avalonia.Layout.Layoutable.WidthProperty, new global::Avalonia.Data.TemplateBinding(global::CustomControls.ComboBoxBase.GlyphWidthProperty).ProvideValue(), null);
                     dropDownGlyph.SetValue(global::Avalonia.Controls.Shapes.Shape.StretchProperty, global::Avalonia.Media.Stretch.Uniform, global::Avalonia.Data.BindingPriority.Template);
                     var glyphBrush = new global::Avalonia.Markup.Xaml.MarkupExtensions.DynamicResourceExtension("ComboBox.Glyph");
                     ctx.ProvideTargetProperty = global::Avalonia.Controls.Shapes.Shape.StrokeProperty;
@@ -119,23 +119,23 @@ namespace CompiledAvaloniaXaml {
                     dropDownGlyph.SetValue(global::Avalonia.Controls.Shapes.Shape.StrokeThicknessProperty, 1d, global::Avalonia.Data.BindingPriority.Template);
                     dropDownGlyph.SetValue(global::Avalonia.Controls.Shapes.Path.DataProperty, global::Avalonia.Media.Geometry.Parse("M 0,0 L 4,4 L 8,0"), global::Avalonia.Data.BindingPriority.Template);
                     ctx.PopParent();
-                    ((global::System.ComponentModel.ISupportInitialize)dropDownGlyph).EndInit();
+                    dropDownGlyph.EndInit();
 
                     var popup = new global::Avalonia.Controls.Primitives.Popup();
-                    ((global::System.ComponentModel.ISupportInitialize)popup).BeginInit();
+                    popup.BeginInit();
                     grid.Children.Add(popup);
                     ctx.PushParent(popup);
                     popup.Name = @"PART_Popup";
                     ctx.AvaloniaNameScope.Register(@"PART_Popup", popup);
                     popup.SetValue(global::Avalonia.Controls.Primitives.Popup.WindowManagerAddShadowHintProperty, false, global::Avalonia.Data.BindingPriority.Template);
-                    global::Avalonia.AvaloniaObjectExtensions.Bind(popup, global::Avalonia.Controls.Primitives.Popup.IsOpenProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.ComboBox.IsDropDownOpenProperty) {Mode = global::Avalonia.Data.BindingMode.TwoWay}.ProvideValue(), null);
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(popup, global::Avalonia.Controls.Primitives.Popup.IsOpenProperty, new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.ComboBox.IsDropDownOpenProperty) {Mode = global::Avalonia.Data.BindingMode.TwoWay}.ProvideValue(), null);
                     var popupWidthBinding = new global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindingExtension(new global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.CompiledBindingPathBuilder().Self().Property(global::Avalonia.StyledElement.TemplatedParentProperty, global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor).Property(global::Avalonia.Visual.BoundsProperty, global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor).Property(global::CompiledAvaloniaXaml.XamlLoader.XamlIlHelpers.RectWidthProperty(), global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateInpcPropertyAccessor).Build());
                     ctx.ProvideTargetProperty = global::Avalonia.Layout.Layoutable.WidthProperty;
                     var popupWidthValue = popupWidthBinding.ProvideValue(ctx);
                     ctx.ProvideTargetProperty = null;
                     global::Avalonia.AvaloniaObjectExtensions.Bind(popup, global::Avalonia.Layout.Layoutable.WidthProperty, popupWidthValue, null);
-                    global::Avalonia.AvaloniaObjectExtensions.Bind(popup, global::Avalonia.Layout.Layoutable.MinWidthProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::CustomControls.ComboBoxBase.DropDownWidthProperty).ProvideValue(), null);
-                    global::Avalonia.AvaloniaObjectExtensions.Bind(popup, global::Avalonia.Layout.Layoutable.MaxHeightProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.ComboBox.MaxDropDownHeightProperty).ProvideValue(), null);
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(popup, global::Avalonia.Layout.Layoutable.MinWidthProperty, new global::Avalonia.Data.TemplateBinding(global::CustomControls.ComboBoxBase.DropDownWidthProperty).ProvideValue(), null);
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(popup, global::Avalonia.Layout.Layoutable.MaxHeightProperty, new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.ComboBox.MaxDropDownHeightProperty).ProvideValue(), null);
                     var placementTarget = new global::Avalonia.Markup.Xaml.MarkupExtensions.ResolveByNameExtension("Background");
                     ctx.ProvideTargetProperty = global::Avalonia.Controls.Primitives.Popup.PlacementTargetProperty;
                     object placementTargetValue = placementTarget.ProvideValue(ctx);
@@ -148,7 +148,7 @@ namespace CompiledAvaloniaXaml {
                     popup.SetValue(global::Avalonia.Controls.Primitives.Popup.InheritsTransformProperty, true, global::Avalonia.Data.BindingPriority.Template);
 
                     var popupBorder = new global::Avalonia.Controls.Border();
-                    ((global::System.ComponentModel.ISupportInitialize)popupBorder).BeginInit();
+                    popupBorder.BeginInit();
                     popup.Child = popupBorder;
                     ctx.PushParent(popupBorder);
                     popupBorder.Name = @"PopupBorder";
@@ -168,25 +168,25 @@ namespace CompiledAvaloniaXaml {
                     popupBorder.SetValue(global::Avalonia.Controls.Border.CornerRadiusProperty, new global::Avalonia.CornerRadius(0d, 0d, 2d, 2d), global::Avalonia.Data.BindingPriority.Template);
 
                     var scrollViewer = new global::Avalonia.Controls.ScrollViewer();
-                    ((global::System.ComponentModel.ISupportInitialize)scrollViewer).BeginInit();
+                    scrollViewer.BeginInit();
                     popupBorder.Child = scrollViewer;
-                    global::Avalonia.AvaloniaObjectExtensions.Bind(scrollViewer, global::Avalonia.Controls.ScrollViewer.HorizontalScrollBarVisibilityProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.ScrollViewer.HorizontalScrollBarVisibilityProperty).ProvideValue(), null);
-                    global::Avalonia.AvaloniaObjectExtensions.Bind(scrollViewer, global::Avalonia.Controls.ScrollViewer.VerticalScrollBarVisibilityProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.ScrollViewer.VerticalScrollBarVisibilityProperty).ProvideValue(), null);
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(scrollViewer, global::Avalonia.Controls.ScrollViewer.HorizontalScrollBarVisibilityProperty, new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.ScrollViewer.HorizontalScrollBarVisibilityProperty).ProvideValue(), null);
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(scrollViewer, global::Avalonia.Controls.ScrollViewer.VerticalScrollBarVisibilityProperty, new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.ScrollViewer.VerticalScrollBarVisibilityProperty).ProvideValue(), null);
 
                     var itemsPresenter = new global::Avalonia.Controls.Presenters.ItemsPresenter();
-                    ((global::System.ComponentModel.ISupportInitialize)itemsPresenter).BeginInit();
+                    itemsPresenter.BeginInit();
                     scrollViewer.Content = itemsPresenter;
                     itemsPresenter.Name = @"PART_ItemsPresenter";
                     ctx.AvaloniaNameScope.Register(@"PART_ItemsPresenter", itemsPresenter);
-                    global::Avalonia.AvaloniaObjectExtensions.Bind(itemsPresenter, global::Avalonia.Controls.Presenters.ItemsPresenter.ItemsPanelProperty, new global::Avalonia.Data.TemplateBinding((global::Avalonia.AvaloniaProperty)global::Avalonia.Controls.ItemsControl.ItemsPanelProperty).ProvideValue(), null);
-                    ((global::System.ComponentModel.ISupportInitialize)itemsPresenter).EndInit();
-                    ((global::System.ComponentModel.ISupportInitialize)scrollViewer).EndInit();
+                    global::Avalonia.AvaloniaObjectExtensions.Bind(itemsPresenter, global::Avalonia.Controls.Presenters.ItemsPresenter.ItemsPanelProperty, new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.ItemsControl.ItemsPanelProperty).ProvideValue(), null);
+                    itemsPresenter.EndInit();
+                    scrollViewer.EndInit();
                     ctx.PopParent();
-                    ((global::System.ComponentModel.ISupportInitialize)popupBorder).EndInit();
+                    popupBorder.EndInit();
                     ctx.PopParent();
-                    ((global::System.ComponentModel.ISupportInitialize)popup).EndInit();
+                    popup.EndInit();
                     ctx.PopParent();
-                    ((global::System.ComponentModel.ISupportInitialize)grid).EndInit();
+                    grid.EndInit();
                     ctx.PopParent();
                     ((global::System.ComponentModel.ISupportInitialize)root).EndInit();
                     return root;

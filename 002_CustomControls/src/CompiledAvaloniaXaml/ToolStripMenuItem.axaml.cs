@@ -39,7 +39,7 @@ namespace CompiledAvaloniaXaml
 
                     Panel root = new Panel();
                     context.IntermediateRoot = root;
-                    ((ISupportInitialize)root).BeginInit();
+                    root.BeginInit();
                     // Each PushParent must be matched by a PopParent in reverse order, so the
                     // parent stack always points at the element whose properties are being
                     // resolved. Resource lookups rely on that stack to walk up from the current
@@ -48,7 +48,7 @@ namespace CompiledAvaloniaXaml
 
                     // Layout root border
                     Border layoutRoot = new Border();
-                    ((ISupportInitialize)layoutRoot).BeginInit();
+                    layoutRoot.BeginInit();
                     root.Children.Add(layoutRoot);
                     context.PushParent(layoutRoot);
                     layoutRoot.Name = "PART_LayoutRoot";
@@ -63,7 +63,7 @@ namespace CompiledAvaloniaXaml
                     AvaloniaObjectExtensions.Bind(layoutRoot, Border.CornerRadiusProperty, new TemplateBinding(TemplatedControl.CornerRadiusProperty).ProvideValue());
 
                     Grid grid = new Grid();
-                    ((ISupportInitialize)grid).BeginInit();
+                    grid.BeginInit();
                     layoutRoot.Child = grid;
                     context.PushParent(grid);
 
@@ -94,7 +94,7 @@ namespace CompiledAvaloniaXaml
 
                     // Icon
                     CustomControls.ImageEx image = new CustomControls.ImageEx();
-                    ((ISupportInitialize)image).BeginInit();
+                    image.BeginInit();
                     grid.Children.Add(image);
                     image.Name = "PART_Image";
                     context.AvaloniaNameScope.Register("PART_Image", image);
@@ -107,11 +107,11 @@ namespace CompiledAvaloniaXaml
                     image.SetValue(Layoutable.WidthProperty, 16d, BindingPriority.Template);
                     image.SetValue(Layoutable.HeightProperty, 16d, BindingPriority.Template);
                     image.SetValue(Layoutable.HorizontalAlignmentProperty, HorizontalAlignment.Left, BindingPriority.Template);
-                    ((ISupportInitialize)image).EndInit();
+                    image.EndInit();
 
                     // Check mark
                     Path checkMark = new Path();
-                    ((ISupportInitialize)checkMark).BeginInit();
+                    checkMark.BeginInit();
                     grid.Children.Add(checkMark);
                     context.PushParent(checkMark);
                     checkMark.Name = "PART_CheckMark";
@@ -135,11 +135,11 @@ namespace CompiledAvaloniaXaml
                     // entry makes it visible, and the template itself never does.
                     checkMark.SetValue(Visual.IsVisibleProperty, false, BindingPriority.Template);
                     context.PopParent();
-                    ((ISupportInitialize)checkMark).EndInit();
+                    checkMark.EndInit();
 
                     // Header
                     ContentPresenter headerPresenter = new ContentPresenter();
-                    ((ISupportInitialize)headerPresenter).BeginInit();
+                    headerPresenter.BeginInit();
                     grid.Children.Add(headerPresenter);
                     headerPresenter.Name = "PART_HeaderPresenter";
                     context.AvaloniaNameScope.Register("PART_HeaderPresenter", headerPresenter);
@@ -151,11 +151,11 @@ namespace CompiledAvaloniaXaml
                     headerPresenter.SetValue(Layoutable.VerticalAlignmentProperty, VerticalAlignment.Center, BindingPriority.Template);
                     headerPresenter.SetValue(Layoutable.HorizontalAlignmentProperty, HorizontalAlignment.Stretch, BindingPriority.Template);
                     headerPresenter.SetValue(Grid.ColumnProperty, 1, BindingPriority.Template);
-                    ((ISupportInitialize)headerPresenter).EndInit();
+                    headerPresenter.EndInit();
 
                     // Input gesture text
                     TextBlock inputGestureText = new TextBlock();
-                    ((ISupportInitialize)inputGestureText).BeginInit();
+                    inputGestureText.BeginInit();
                     grid.Children.Add(inputGestureText);
                     context.PushParent(inputGestureText);
                     inputGestureText.Name = "PART_InputGestureText";
@@ -187,11 +187,11 @@ namespace CompiledAvaloniaXaml
                     context.ProvideTargetProperty = null;
                     AvaloniaObjectExtensions.Bind(inputGestureText, TextBlock.ForegroundProperty, gestureForeground);
                     context.PopParent();
-                    ((ISupportInitialize)inputGestureText).EndInit();
+                    inputGestureText.EndInit();
 
                     // Submenu chevron
                     Path chevronPath = new Path();
-                    ((ISupportInitialize)chevronPath).BeginInit();
+                    chevronPath.BeginInit();
                     grid.Children.Add(chevronPath);
                     context.PushParent(chevronPath);
                     chevronPath.Name = "PART_ChevronPath";
@@ -210,18 +210,18 @@ namespace CompiledAvaloniaXaml
                     chevronPath.SetValue(Layoutable.MarginProperty, new Thickness(4d, 0d, 4d, 0d), BindingPriority.Template);
                     chevronPath.SetValue(Grid.ColumnProperty, 3, BindingPriority.Template);
                     context.PopParent();
-                    ((ISupportInitialize)chevronPath).EndInit();
+                    chevronPath.EndInit();
 
                     // The grid and the border are popped in reverse order of pushing. The popup
                     // below then goes on the root panel, not inside the border.
                     context.PopParent();
-                    ((ISupportInitialize)grid).EndInit();
+                    grid.EndInit();
                     context.PopParent();
-                    ((ISupportInitialize)layoutRoot).EndInit();
+                    layoutRoot.EndInit();
 
                     // Submenu popup
                     Popup popup = new Popup();
-                    ((ISupportInitialize)popup).BeginInit();
+                    popup.BeginInit();
                     root.Children.Add(popup);
                     context.PushParent(popup);
                     popup.Name = "PART_Popup";
@@ -245,7 +245,7 @@ namespace CompiledAvaloniaXaml
                     }.ProvideValue());
 
                     Border popupBorder = new Border();
-                    ((ISupportInitialize)popupBorder).BeginInit();
+                    popupBorder.BeginInit();
                     popup.Child = popupBorder;
                     context.PushParent(popupBorder);
                     DynamicResourceExtension popupBackgroundResource = new DynamicResourceExtension("Menu.Background");
@@ -268,7 +268,7 @@ namespace CompiledAvaloniaXaml
                     popupBorder.SetValue(Decorator.PaddingProperty, new Thickness(2d, 2d, 2d, 2d), BindingPriority.Template);
 
                     ItemsPresenter itemsPresenter = new ItemsPresenter();
-                    ((ISupportInitialize)itemsPresenter).BeginInit();
+                    itemsPresenter.BeginInit();
                     popupBorder.Child = itemsPresenter;
                     itemsPresenter.Name = "PART_ItemsPresenter";
                     context.AvaloniaNameScope.Register("PART_ItemsPresenter", itemsPresenter);
@@ -277,14 +277,14 @@ namespace CompiledAvaloniaXaml
                     // gesture and chevron columns with each other. They do not align with the
                     // parent menu's columns.
                     itemsPresenter.SetValue(Grid.IsSharedSizeScopeProperty, true, BindingPriority.Template);
-                    ((ISupportInitialize)itemsPresenter).EndInit();
+                    itemsPresenter.EndInit();
 
                     context.PopParent();
-                    ((ISupportInitialize)popupBorder).EndInit();
+                    popupBorder.EndInit();
                     context.PopParent();
-                    ((ISupportInitialize)popup).EndInit();
+                    popup.EndInit();
                     context.PopParent();
-                    ((ISupportInitialize)root).EndInit();
+                    root.EndInit();
                     // The root is returned only after every BeginInit has been matched by an
                     // EndInit, children before parents.
                     return root;
