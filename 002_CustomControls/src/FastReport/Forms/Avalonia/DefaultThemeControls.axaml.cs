@@ -59,33 +59,25 @@ namespace FastReport.Forms.Avalonia {
                     __ctx.AvaloniaNameScope.Register("border", border);
                     // A TemplateBinding reads from the control the template is applied to, so the
                     // border follows the control's Background rather than holding a fixed brush.
-                    var bind1 = new global::Avalonia.Data.TemplateBinding(
-                        global::Avalonia.Controls.Primitives.TemplatedControl.BackgroundProperty).ProvideValue();
                     global::Avalonia.AvaloniaObjectExtensions.Bind(
                         border,
                         global::Avalonia.Controls.Border.BackgroundProperty,
-                        bind1,
+                        new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.Primitives.TemplatedControl.BackgroundProperty).ProvideValue(),
                         null);
-                    var bind2 = new global::Avalonia.Data.TemplateBinding(
-                        global::Avalonia.Controls.Primitives.TemplatedControl.BorderBrushProperty).ProvideValue();
                     global::Avalonia.AvaloniaObjectExtensions.Bind(
                         border,
                         global::Avalonia.Controls.Border.BorderBrushProperty,
-                        bind2,
+                        new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.Primitives.TemplatedControl.BorderBrushProperty).ProvideValue(),
                         null);
-                    var bind3 = new global::Avalonia.Data.TemplateBinding(
-                        global::Avalonia.Controls.Primitives.TemplatedControl.BorderThicknessProperty).ProvideValue();
                     global::Avalonia.AvaloniaObjectExtensions.Bind(
                         border,
                         global::Avalonia.Controls.Border.BorderThicknessProperty,
-                        bind3,
+                        new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.Primitives.TemplatedControl.BorderThicknessProperty).ProvideValue(),
                         null);
-                    var bind4 = new global::Avalonia.Data.TemplateBinding(
-                        global::Avalonia.Controls.Primitives.TemplatedControl.CornerRadiusProperty).ProvideValue();
                     global::Avalonia.AvaloniaObjectExtensions.Bind(
                         border,
                         global::Avalonia.Controls.Border.CornerRadiusProperty,
-                        bind4,
+                        new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.Primitives.TemplatedControl.CornerRadiusProperty).ProvideValue(),
                         null);
                     // The border is a Decorator and holds exactly one child; assigning Child here
                     // replaces any earlier one.
@@ -100,65 +92,49 @@ namespace FastReport.Forms.Avalonia {
                         // The scroll viewer's own properties are used as the source, so these
                         // bindings only carry values when the templated control also has these
                         // properties; otherwise the defaults apply.
-                        var bind5 = new global::Avalonia.Data.TemplateBinding(
-                            global::Avalonia.Controls.ScrollViewer.VerticalSnapPointsTypeProperty).ProvideValue();
                         global::Avalonia.AvaloniaObjectExtensions.Bind(
                             scrollViewer,
                             global::Avalonia.Controls.ScrollViewer.VerticalSnapPointsTypeProperty,
-                            bind5,
+                            new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.ScrollViewer.VerticalSnapPointsTypeProperty).ProvideValue(),
                             null);
-                        var bind6 = new global::Avalonia.Data.TemplateBinding(
-                            global::Avalonia.Controls.ScrollViewer.HorizontalSnapPointsTypeProperty).ProvideValue();
                         global::Avalonia.AvaloniaObjectExtensions.Bind(
                             scrollViewer,
                             global::Avalonia.Controls.ScrollViewer.HorizontalSnapPointsTypeProperty,
-                            bind6,
+                            new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.ScrollViewer.HorizontalSnapPointsTypeProperty).ProvideValue(),
                             null);
-                        var bind7 = new global::Avalonia.Data.TemplateBinding(
-                            global::Avalonia.Controls.ScrollViewer.HorizontalScrollBarVisibilityProperty).ProvideValue();
                         global::Avalonia.AvaloniaObjectExtensions.Bind(
                             scrollViewer,
                             global::Avalonia.Controls.ScrollViewer.HorizontalScrollBarVisibilityProperty,
-                            bind7,
+                            new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.ScrollViewer.HorizontalScrollBarVisibilityProperty).ProvideValue(),
                             null);
-                        var bind8 = new global::Avalonia.Data.TemplateBinding(
-                            global::Avalonia.Controls.ScrollViewer.VerticalScrollBarVisibilityProperty).ProvideValue();
                         global::Avalonia.AvaloniaObjectExtensions.Bind(
                             scrollViewer,
                             global::Avalonia.Controls.ScrollViewer.VerticalScrollBarVisibilityProperty,
-                            bind8,
+                            new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.ScrollViewer.VerticalScrollBarVisibilityProperty).ProvideValue(),
                             null);
-                        var bind9 = new global::Avalonia.Data.TemplateBinding(
-                            global::Avalonia.Controls.ScrollViewer.IsScrollChainingEnabledProperty).ProvideValue();
                         global::Avalonia.AvaloniaObjectExtensions.Bind(
                             scrollViewer,
                             global::Avalonia.Controls.ScrollViewer.IsScrollChainingEnabledProperty,
-                            bind9,
+                            new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.ScrollViewer.IsScrollChainingEnabledProperty).ProvideValue(),
                             null);
-                        var bind10 = new global::Avalonia.Data.TemplateBinding(
-                            global::Avalonia.Controls.ScrollViewer.IsScrollInertiaEnabledProperty).ProvideValue();
                         global::Avalonia.AvaloniaObjectExtensions.Bind(
                             scrollViewer,
                             global::Avalonia.Controls.ScrollViewer.IsScrollInertiaEnabledProperty,
-                            bind10,
+                            new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.ScrollViewer.IsScrollInertiaEnabledProperty).ProvideValue(),
                             null);
                         // Allows the scroll bars to auto-hide when the templated control sets
                         // this, instead of always taking layout space.
-                        var bind11 = new global::Avalonia.Data.TemplateBinding(
-                            global::Avalonia.Controls.ScrollViewer.AllowAutoHideProperty).ProvideValue();
                         global::Avalonia.AvaloniaObjectExtensions.Bind(
                             scrollViewer,
                             global::Avalonia.Controls.ScrollViewer.AllowAutoHideProperty,
-                            bind11,
+                            new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.ScrollViewer.AllowAutoHideProperty).ProvideValue(),
                             null);
-                        var bind12 = new global::Avalonia.Data.TemplateBinding(
-                            global::Avalonia.Controls.ScrollViewer.BringIntoViewOnFocusChangeProperty).ProvideValue();
                         // Keeps the focused item scrolled into view when focus moves, following
                         // the control's setting.
                         global::Avalonia.AvaloniaObjectExtensions.Bind(
                             scrollViewer,
                             global::Avalonia.Controls.ScrollViewer.BringIntoViewOnFocusChangeProperty,
-                            bind12,
+                            new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.ScrollViewer.BringIntoViewOnFocusChangeProperty).ProvideValue(),
                             null);
                         var presenter = new global::Avalonia.Controls.Presenters.ItemsPresenter();
                         presenter.BeginInit();
@@ -170,12 +146,10 @@ namespace FastReport.Forms.Avalonia {
                             // The source property is ItemsControl.ItemsPanel while the target is
                             // ItemsPresenter.ItemsPanel, so the panel template chosen on the
                             // control is forwarded to the presenter that creates it.
-                            var bind13 = new global::Avalonia.Data.TemplateBinding(
-                                global::Avalonia.Controls.ItemsControl.ItemsPanelProperty).ProvideValue();
                             global::Avalonia.AvaloniaObjectExtensions.Bind(
                                 presenter,
                                 global::Avalonia.Controls.Presenters.ItemsPresenter.ItemsPanelProperty,
-                                bind13,
+                                new global::Avalonia.Data.TemplateBinding(global::Avalonia.Controls.ItemsControl.ItemsPanelProperty).ProvideValue(),
                                 null);
                         presenter.EndInit();
                     scrollViewer.EndInit();
