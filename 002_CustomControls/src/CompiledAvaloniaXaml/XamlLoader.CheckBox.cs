@@ -17,7 +17,7 @@ namespace CompiledAvaloniaXaml {
                 # line 31 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/CheckBox.axaml"
                 typeof(
                 # line 31 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/CheckBox.axaml"
-                CustomControls.CheckBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_35.Build, __avaloniaXamlIlTargetContext));
+                CustomControls.CheckBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>(XamlLoader.XamlClosure_35.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
             if ((object)rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);

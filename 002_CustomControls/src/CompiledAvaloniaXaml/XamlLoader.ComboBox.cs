@@ -14,16 +14,16 @@ namespace CompiledAvaloniaXaml {
                 # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
                 typeof(
                 # line 26 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
-                CustomControls.ComboBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_39.Build, __avaloniaXamlIlTargetContext));
+                CustomControls.ComboBox), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>(XamlLoader.XamlClosure_39.Build, __avaloniaXamlIlTargetContext));
             // String keys such as this one are matched exactly, case included. Renaming a key
             // means renaming every reference to it. Regular and OwnerDraw are separate keys: a
             // lookup for one never falls back to the other.
             rootFragment.AddDeferred(
                 # line 115 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
-                "CustomControls.ComboBoxItem.Regular", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_42.Build, __avaloniaXamlIlTargetContext));
+                "CustomControls.ComboBoxItem.Regular", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>(XamlLoader.XamlClosure_42.Build, __avaloniaXamlIlTargetContext));
             rootFragment.AddDeferred(
                 # line 150 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ComboBox.axaml"
-                "CustomControls.ComboBoxItem.OwnerDraw", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_45.Build, __avaloniaXamlIlTargetContext));
+                "CustomControls.ComboBoxItem.OwnerDraw", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>(XamlLoader.XamlClosure_45.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
             if ((object)rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);

@@ -17,22 +17,22 @@ namespace CompiledAvaloniaXaml {
                 # line 43 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
                 typeof(
                 # line 43 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
-                CustomControls.GridView), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_322.Build, __avaloniaXamlIlTargetContext));
+                CustomControls.GridView), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>(XamlLoader.XamlClosure_322.Build, __avaloniaXamlIlTargetContext));
             // Keys like ColumnHeaderContainerTheme are plain strings shared with whatever refers
             // to them. A rename or typo turns up only when the lookup runs, not when the
             // dictionary is filled.
             rootFragment.AddDeferred(
                 # line 80 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
-                "ColumnHeaderContainerTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_324.Build, __avaloniaXamlIlTargetContext));
+                "ColumnHeaderContainerTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>(XamlLoader.XamlClosure_324.Build, __avaloniaXamlIlTargetContext));
             rootFragment.AddDeferred(
                 # line 110 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
-                "CellTextBlockTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_327.Build, __avaloniaXamlIlTargetContext));
+                "CellTextBlockTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>(XamlLoader.XamlClosure_327.Build, __avaloniaXamlIlTargetContext));
             rootFragment.AddDeferred(
                 # line 119 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
-                "CellCheckBoxTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_328.Build, __avaloniaXamlIlTargetContext));
+                "CellCheckBoxTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>(XamlLoader.XamlClosure_328.Build, __avaloniaXamlIlTargetContext));
             rootFragment.AddDeferred(
                 # line 127 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/GridView.axaml"
-                "CellTextBoxTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_329.Build, __avaloniaXamlIlTargetContext));
+                "CellTextBoxTheme", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>(XamlLoader.XamlClosure_329.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
             if ((object)rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);

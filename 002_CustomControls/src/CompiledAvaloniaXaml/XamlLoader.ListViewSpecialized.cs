@@ -15,15 +15,15 @@ namespace CompiledAvaloniaXaml {
                 # line 13 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml"
                 typeof(
                 # line 13 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml"
-                CustomControls.ListViewSpecialized), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_361.Build, __avaloniaXamlIlTargetContext));
+                CustomControls.ListViewSpecialized), Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>(XamlLoader.XamlClosure_361.Build, __avaloniaXamlIlTargetContext));
             // Group and item templates are separate keys. Renaming either one breaks only the
             // lookups that use that name.
             rootFragment.AddDeferred(
                 # line 72 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml"
-                "CustomControls.ListViewSpecializedGroupItemTemplate", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_362.Build, __avaloniaXamlIlTargetContext));
+                "CustomControls.ListViewSpecializedGroupItemTemplate", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>(XamlLoader.XamlClosure_362.Build, __avaloniaXamlIlTargetContext));
             rootFragment.AddDeferred(
                 # line 114 "/Users/runner/work/FastReport.Forms/FastReport.Forms/FastReport.Forms.Avalonia/Themes/ListViewSpecialized.axaml"
-                "CustomControls.ListViewSpecializedItemTemplate", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>((Func<IServiceProvider, object>)XamlLoader.XamlClosure_364.Build, __avaloniaXamlIlTargetContext));
+                "CustomControls.ListViewSpecializedItemTemplate", Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<object>(XamlLoader.XamlClosure_364.Build, __avaloniaXamlIlTargetContext));
             __avaloniaXamlIlTargetContext.PopParent();
             if ((object)rootFragment is Avalonia.StyledElement __avaloniaXamlIlStyledElement) {
                 Avalonia.Controls.NameScope.SetNameScope(__avaloniaXamlIlStyledElement, __avaloniaXamlIlTargetContext.AvaloniaNameScope);
