@@ -51,8 +51,9 @@ namespace System.Windows.Forms
       if (!task.IsCompleted)
       {
         var frame = new DispatcherFrame();
+        // ended by a posted job: a flag set on a pool thread alone does not wake the dispatcher
         task.ContinueWith(
-            (_, s) => ((DispatcherFrame)s).Continue = false,
+            (_, s) => Dispatcher.UIThread.Post(() => ((DispatcherFrame)s).Continue = false),
             frame
         );
 
@@ -64,11 +65,11 @@ namespace System.Windows.Forms
     }
 
     /// <summary>
-    /// The same wait for a task with no result.
+    /// The same wait for a task with no result; no frame is pushed for a completed task either.
     /// </summary>
     public static void WaitOnDispatcherFrame(this Task task)
     {
-      task.ContinueWith(t => t).WaitOnDispatcherFrame().GetAwaiter().GetResult();
+      (task.IsCompleted ? task : task.ContinueWith(t => t).WaitOnDispatcherFrame()).GetAwaiter().GetResult();
     }
   }
 }
